@@ -2,8 +2,6 @@ using System;
 using System.Drawing.Imaging;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Microsoft.Office.Interop;
-using Excel = Microsoft.Office.Interop.Excel;
 using System .Xml;
 using System .Collections.Specialized;
 using System .Net.Mail;

@@ -7,7 +7,6 @@ using System.Net;
 using Internet;
 using System.Data.SqlClient;
 using Joaqs.UI;
-using SELNODEX.Basc;
 
 namespace SELNODEX
 {

@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using System.IO;
 using System.Net;
 using GlacialComponents.Controls;
-using Microsoft.Office.Interop;
 
 namespace SELNODEX
 {

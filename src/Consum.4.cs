@@ -10,10 +10,9 @@ namespace SELNODEX
     using System.Xml;
     using System.Collections;       using System.Text.RegularExpressions;       using System.Xml.XPath;
     using System.Security.Cryptography;
-    using Excel = Microsoft.Office.Interop.Excel;       using System.Reflection;
+ using System.Reflection;
     using Joaqs.UI;
     using GlacialComponents.Controls;
-    using Microsoft.Office.Interop.Excel;
     
     public partial class Consum : System.Windows.Forms.Form
     {

@@ -11,7 +11,6 @@ using Internet;
 using GlacialComponents.Controls;
 using Microsoft.Win32;
 using System.Net.Security;
-using Microsoft.Office.Interop.Excel;
 using MySQLDriverCS;
 using Microsoft.Web.WebView2.WinForms;
 using System.Xml.Serialization;

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.IO;
-using SELNODEX.RtpGpsClient;
 using System.Xml;
 namespace SELNODEX
 {

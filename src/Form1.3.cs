@@ -8,17 +8,12 @@ using System.Security.Cryptography;
 using System.Security.Policy;
 using System.Windows.Forms;
 using SELNODEX.Properties;
-using GlacialList;
 using Joaqs.UI;
-using Microsoft.Office.Interop.Excel;
 using Microsoft.Web.WebView2.Core;
 using MySQLDriverCS;
-using Excel = Microsoft.Office.Interop.Excel;
 using System.Net.Sockets;
-using ZipUIRE;
 using System.Web;
 using System.Web.UI.WebControls;
-using SELNODEX.Templates;
 
 namespace SELNODEX
 {

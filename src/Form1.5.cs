@@ -11,7 +11,6 @@ using System.Windows.Forms;
 using System.Drawing.Printing;
 using AxShockwaveFlashObjects;
 using Joaqs.UI;
-using Microsoft.Office.Interop.Excel;
 using Microsoft.Web.WebView2.Core;
 using Microsoft.Web.WebView2.WinForms;
 

@@ -4,7 +4,6 @@ using System.IO;
 using Microsoft.Win32;
 using System.Net;
 using System.Net.Mail;
-using Excel = Microsoft.Office.Interop.Excel;
 using System.Security.Cryptography;
 using System.Security;
 

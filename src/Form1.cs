@@ -5,10 +5,8 @@ using System.Windows.Forms;
 using System.Xml;
 using Microsoft.Win32;
 using System.Threading;
-using Microsoft.Office.Interop.Excel;
-using Application = Microsoft.Office.Interop.Excel.Application;
 using Microsoft.Web.WebView2.Core;
-using ControlInvoker = Joaqs.UI.ControlInvoker;
+using ControlInvoker = SELNODEX.ControlInvoker;
 using ListView = System.Windows.Forms.ListView;
 
 

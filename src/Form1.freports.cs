@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.IO;
 using GlacialComponents.Controls;
-using GlacialComponents.Controls.GlacialTreeList;
 namespace SELNODEX
 {
     public partial class Form1 : Form

@@ -11,7 +11,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Runtime.InteropServices;
 using Internet;
-using Excel = Microsoft.Office.Interop.Excel;
 
 namespace SELNODEX
 {

@@ -4,8 +4,6 @@ using System.IO;
 using System.ComponentModel;
 using Microsoft.Win32;
 using System.Security.Cryptography;
-using ClasaMare;
-using Microsoft.Office.Interop;
 using System.Net.Mail;
 using GlacialComponents.Controls;
 using System.Linq;

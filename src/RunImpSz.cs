@@ -3,7 +3,6 @@ using System.IO;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Drawing;
-using Excel = Microsoft.Office.Interop.Excel;
 using Joaqs.UI;
 namespace SELNODEX
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using AxShockwaveFlashObjects;
-using Microsoft.Office.Interop.Excel;
 
 namespace SELNODEX
 {

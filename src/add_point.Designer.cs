@@ -5,7 +5,6 @@ namespace SELNODEX
     using System.IO;
     using System.Windows.Forms;
     using Joaqs.UI;
-    using Excel = Microsoft.Office.Interop.Excel;
     using System.Net.Sockets;
     using Microsoft.Win32;
     using Microsoft.Web.WebView2.WinForms;

@@ -2,11 +2,9 @@ using System;
 using System.Windows.Forms;
 using System.IO;
 using Joaqs.UI;
-using Microsoft.Office.Interop.Excel;
 using Microsoft.Web.WebView2.Core;
 using Microsoft.Web.WebView2.WinForms;
 using AxShockwaveFlashObjects;
-using zipuire;
 using Microsoft.Win32;
 
 namespace SELNODEX

@@ -6,8 +6,6 @@ using System.Net;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Joaqs.UI;
-using Microsoft.Office.Interop.Excel;
-using Application = Microsoft.Office.Interop.Excel.Application;
 using CheckBox = System.Windows.Forms.CheckBox;
 using DataTable = System.Data.DataTable;
 using NumericUpDown = System.Windows.Forms.NumericUpDown;

@@ -9,15 +9,7 @@ using System.Timers;
 
 using System.Security.Cryptography;
 using SELNODEX;
-using mysqlio;
-using XMLHelper;
-using zipuire;
-using zipsii;
-using rt;
-using GlacialList.Controls;
 using Joaqs.UI;
-using GL_EyeCandy;
-using GL_EyeCandy.EyeCandy;
 using System.Xml.Serialization;
 using System.Collections.Generic;
 

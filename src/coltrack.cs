@@ -7,7 +7,6 @@ using System.Drawing;
 using System.Globalization;
 using AxShockwaveFlashObjects;
 using SELNODEX;
-using Excel = Microsoft.Office.Interop.Excel;
 
 namespace SELNODEX
 {

@@ -5,7 +5,6 @@ using System.Net.Mail;
 using System.Drawing;
 using System.Net.Mime;
 using System.Security;
-using Excel = Microsoft.Office.Interop.Excel;
 using GlacialComponents.Controls;
 using Microsoft.Win32;
 using System.IO;

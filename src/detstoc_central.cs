@@ -3,8 +3,6 @@ using System.Drawing;
 using System.IO;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Microsoft.Office;
-using Excel = Microsoft.Office.Interop.Excel;
 
 namespace SELNODEX
 {

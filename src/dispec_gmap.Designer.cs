@@ -8,7 +8,6 @@ using System.Net.Mail;
 using System.Net.Security;
 using System.Net.Sockets;
 using System.Net.NetworkInformation;
-using Joaqs.UI.Controls;
 using System.Web;
 using Microsoft.Web.WebView2;
 using Microsoft.Web.WebView2.Core;

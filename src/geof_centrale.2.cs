@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
 using System.Data.OleDb;
-using Microsoft.Office.Interop.Excel;
 using MySQLDriverCS;
 using System.Net;
 using System.IO;

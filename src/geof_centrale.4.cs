@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Net.Sockets;
 using System.Net.NetworkInformation;
 using System.IO;
-using zipuire;
 
 namespace SELNODEX
 {

@@ -3,7 +3,6 @@ using System.IO;
 using System.Drawing;
 using System.Windows.Forms;
 using AxShockwaveFlashObjects;
-using Excel = Microsoft.Office.Interop.Excel;
 using MySQLDriverCS;
 
 namespace SELNODEX {

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Data;
 using System.IO;
 using System.Xml;
-using Excel = Microsoft.Office.Interop.Excel;
 
 namespace SELNODEX
 {

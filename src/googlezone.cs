@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Joaqs.Globalization;
 using Joaqs.UI;
 using System.IO;
 using System.Web;
@@ -11,7 +10,6 @@ using Microsoft.Web;
 
 using Microsoft.Web.WebView2;
 using Microsoft.Web.WebView2.WinForms;
-using Microsoft.Office.Interop.Excel;
 using Microsoft.Web.WebView2.Core;
 namespace SELNODEX
 {

@@ -3,7 +3,6 @@ using System.Net;
 using System.Windows.Forms;
 using System.IO;
 
-using Excel = Microsoft.Office.Interop.Excel;
 
 namespace SELNODEX
 {

@@ -10,7 +10,6 @@ using System.Runtime.CompilerServices;
 using System.CodeDom.Compiler;
 using System.IO.Ports;
 using System.Net.NetworkInformation;
-using Excel = Microsoft.Office.Interop.Excel;
 using Joaqs.UI;
 using SELNODEX;
 

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
-using Excel = Microsoft.Office.Interop.Excel;
 using System.Net; 
 using System.IO;
 using System.Text;
@@ -10,7 +9,6 @@ using Microsoft.Win32;
 using Joaqs.UI;
 using MySQLDriverCS;
 using AxShockwaveFlashObjects;
-using zipuire;
 using Microsoft.Web.WebView2.WinForms;
 
 namespace SELNODEX

@@ -4,7 +4,6 @@ using Joaqs.UI;
 using System.Web;
 using System.IO;
 using System.Net;
-using Microsoft.Office.Interop;
 using SELNODEX;
 namespace SELNODEX
 {

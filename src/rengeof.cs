@@ -1,6 +1,5 @@
 using System;
 using System.Windows;
-using Excel = Microsoft.Office.Interop.Excel;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Imaging;

@@ -10,8 +10,6 @@ using global::MySQLDriverCS;
 using System.Security.Cryptography;   
 using System.Web.Security;
 using System.Collections.Generic;
-using Excel = Microsoft.Office.Interop.Excel;
-using zipuire;
 
 namespace SELNODEX {
 	public class stoc : System.Windows.Forms.Form {

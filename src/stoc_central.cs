@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Joaqs.UI;
-using Microsoft.Office.Interop.Excel;
 using Exception=System.Exception;
 
 namespace SELNODEX
