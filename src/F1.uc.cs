@@ -24,7 +24,7 @@ namespace SELNODEX
             string[] v1 = (mesaj).Split(';');
             if (v1[0].ToLower() == "pozitie")
             {
-                myOwner_F1.runjava("undee", "");
+                myOwner_F1.runjava2("undee", "");
             }
             if (v1[0].ToLower() == "doartraseu")
             {
@@ -224,7 +224,7 @@ namespace SELNODEX
 
                 try
                 {
-                    myOwner_F1.runjava("traseu_local", v24);
+                    myOwner_F1.runjava2("traseu_local", v24);
                 }
                 catch (Exception exc)
                 {
@@ -538,7 +538,7 @@ namespace SELNODEX
 
                 try
                 {
-                    myOwner_F1.runjava("search_local", v24);
+                    myOwner_F1.runjava2("search_local", v24);
                 }
                 catch (Exception exc)
                 {
@@ -1109,7 +1109,8 @@ namespace SELNODEX
                         if (wh != null)
                         ((IDisposable)wh).Dispose();
                     }
-                    Form_ie f = new Form_ie(myOwner_F1, System.IO.Directory.GetCurrentDirectory() + System.IO.Path.DirectorySeparatorChar + "temp" + System.IO.Path.DirectorySeparatorChar + "raport.html");
+                    Form_ie f = new Form_ie(myOwner_F1);
+                    f.webView21.Source = new Uri(System.IO.Directory.GetCurrentDirectory() + System.IO.Path.DirectorySeparatorChar + "temp" + System.IO.Path.DirectorySeparatorChar + "raport.html");
                     f.Show();
                 }
 
@@ -1597,7 +1598,8 @@ namespace SELNODEX
                         if (wh != null)
                         ((IDisposable)wh).Dispose();
                     }
-                    Form_ie f = new Form_ie(myOwner_F1, System.IO.Directory.GetCurrentDirectory() + System.IO.Path.DirectorySeparatorChar + "temp" + System.IO.Path.DirectorySeparatorChar + "raport.html");
+                    Form_ie f = new Form_ie(myOwner_F1);
+                    f.webView21.Source = new Uri(System.IO.Directory.GetCurrentDirectory() + System.IO.Path.DirectorySeparatorChar + "temp" + System.IO.Path.DirectorySeparatorChar + "raport.html");
                     f.Show();
                 }
                 catch (Exception exc)

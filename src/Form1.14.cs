@@ -427,7 +427,7 @@ namespace SELNODEX
 					string[] t_p_int=p_int[i].Split(',');
 					if(t_p_int.Length==2)
 					{
-						colt.lst_car.Items.Add(new ListViewItem(new string[]{t_p_int[0],t_p_int[1]}));
+						colt.CarListView.Items.Add(new ListViewItem(new string[]{t_p_int[0],t_p_int[1]}));
 					}
 				}
 			}

@@ -86,6 +86,34 @@ namespace SELNODEX {
 			}
 		}
 
+		public void ProcessControls(System.Windows.Forms.Control ctrl, string oldt, string newt) {
+			if (ctrl.Text == oldt) ctrl.Text = newt;
+			foreach (System.Windows.Forms.Control c in ctrl.Controls) {
+				if (c.Text == oldt) c.Text = newt;
+				if (c.GetType().ToString().ToLower().IndexOf("menustrip") >= 0)
+					SetToolStripItems(((System.Windows.Forms.MenuStrip)c).Items, oldt, newt);
+				if (c.GetType().ToString().ToLower().IndexOf("listview") >= 0)
+					foreach (System.Windows.Forms.ColumnHeader h in ((System.Windows.Forms.ListView)c).Columns)
+						if (h.Text == oldt) h.Text = newt;
+				ProcessControls(c, oldt, newt);
+			}
+		}
+
+		private void SetToolStripItems(System.Windows.Forms.ToolStripItemCollection dropDownItems, string oldt, string newt) {
+			try {
+				foreach (object o in dropDownItems) {
+					System.Windows.Forms.ToolStripMenuItem tsm = o as System.Windows.Forms.ToolStripMenuItem;
+					if (tsm != null) {
+						if (tsm.Text == oldt) tsm.Text = newt;
+						if (tsm.HasDropDownItems) SetToolStripItems(tsm.DropDownItems, oldt, newt);
+					}
+				}
+			}
+			catch (Exception ex) {
+				System.Windows.Forms.MessageBox.Show(ex.Message, "SetToolStripItems", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+			}
+		}
+
 		/// <summary>
 		/// Walks targetDirectory depth-first and appends results to georeze, georezeh and
 		/// georezehdet. Only the "mas" extension produces results.

@@ -1007,7 +1007,8 @@ namespace SELNODEX
 						}
 					}
 					Form1 parforme=myOwner.parinte1;
-					Form_ie formaie=new Form_ie(parforme,Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"temp"+Path.DirectorySeparatorChar+"raport.html");
+					Form_ie formaie=new Form_ie(parforme);
+					formaie.webView21.Source=new Uri(Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"temp"+Path.DirectorySeparatorChar+"raport.html");
 					formaie.Show();
 				}
 				catch (Exception err2)

@@ -66,4 +66,9 @@ namespace SELNODEX
     {
         void PopulateWindow(string item);
     }
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface IPopulateWindow_F1
+    {
+        void PopulateWindow(string item);
+    }
 }
