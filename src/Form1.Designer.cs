@@ -709,7 +709,7 @@ namespace SELNODEX
 			this.flowLayoutPanel1.Controls.Add(this.label2);
 			this.flowLayoutPanel1.Location = new System.Drawing.Point(0, 24);
 			this.flowLayoutPanel1.Name = "flowLayoutPanel1";
-			this.flowLayoutPanel1.Size = new System.Drawing.Size(988, 58);
+			this.flowLayoutPanel1.Size = new System.Drawing.Size(988, 30);
 			this.flowLayoutPanel1.TabIndex = 1;
 			// 
 			// button1
@@ -919,9 +919,9 @@ namespace SELNODEX
 			this.webView21.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
 			this.webView21.CreationProperties = null;
 			this.webView21.DefaultBackgroundColor = System.Drawing.Color.White;
-			this.webView21.Location = new System.Drawing.Point(0, 84);
+			this.webView21.Location = new System.Drawing.Point(0, 54);
 			this.webView21.Name = "webView21";
-			this.webView21.Size = new System.Drawing.Size(1016, 650);
+			this.webView21.Size = new System.Drawing.Size(1016, 680);
 			this.webView21.TabIndex = 2;
 			this.webView21.ZoomFactor = 1D;
 			// 
@@ -945,7 +945,7 @@ namespace SELNODEX
 			// 
 			this.pze.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			this.pze.Controls.Add(this.tabControl1);
-			this.pze.Location = new System.Drawing.Point(10, 94);
+			this.pze.Location = new System.Drawing.Point(10, 64);
 			this.pze.Name = "pze";
 			this.pze.Padding = new System.Windows.Forms.Padding(0, 12, 0, 0);
 			this.pze.Size = new System.Drawing.Size(300, 330);
@@ -1217,7 +1217,7 @@ namespace SELNODEX
 			this.dezarm.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
 			this.Column1,
 			this.Column2});
-			this.dezarm.Location = new System.Drawing.Point(600, 94);
+			this.dezarm.Location = new System.Drawing.Point(600, 64);
 			this.dezarm.Name = "dezarm";
 			this.dezarm.ReadOnly = true;
 			this.dezarm.RowHeadersVisible = false;
