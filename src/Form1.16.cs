@@ -260,6 +260,12 @@ namespace SELNODEX
             string[,] rez = new string[2, 16];
             // the same stretch is asked for by every input that has no change in it
             Dictionary<string, double[]> calculat = new Dictionary<string, double[]>();
+            Dictionary<DateTime, string[]> ev_zile = new Dictionary<DateTime, string[]>();
+            for (DateTime zi = d_hdel.Date; zi <= d_hpan.Date; zi = zi.AddDays(1))
+            {
+                string ev_file = Directory.GetCurrentDirectory() + Path.DirectorySeparatorChar + "date" + Path.DirectorySeparatorChar + zi.Year.ToString() + Path.DirectorySeparatorChar + zi.Month.ToString() + Path.DirectorySeparatorChar + zi.Day.ToString() + Path.DirectorySeparatorChar + "ev_" + carf + ".txt";
+                ev_zile[zi] = File.Exists(ev_file) ? File.ReadAllLines(ev_file) : new string[0];
+            }
             for (int io = 1; io <= 16; io++)
             {
                 // [state 0, 1, unknown][fuel, distance, seconds, count]
@@ -269,14 +275,12 @@ namespace SELNODEX
                 {
                     double t = zi == d_hdel.Date ? TimeToSeconds(TimeToStringMySQL(d_hdel)) : 0;
                     double sf = zi == d_hpan.Date ? TimeToSeconds(TimeToStringMySQL(d_hpan)) : 86400;
-                    string ev_file = Directory.GetCurrentDirectory() + Path.DirectorySeparatorChar + "date" + Path.DirectorySeparatorChar + zi.Year.ToString() + Path.DirectorySeparatorChar + zi.Month.ToString() + Path.DirectorySeparatorChar + zi.Day.ToString() + Path.DirectorySeparatorChar + "ev_" + carf + ".txt";
                     List<double[]> schimbari = new List<double[]>();
-                    if (File.Exists(ev_file))
-                        foreach (string line in File.ReadAllLines(ev_file))
-                        {
-                            string[] ev = line.Split('\t');
-                            if (ev.Length > 2 && ev[1] == io.ToString()) schimbari.Add(new double[] { TimeToSeconds(ev[0]), ev[2] == "1" ? 1 : 0 });
-                        }
+                    foreach (string line in ev_zile[zi])
+                    {
+                        string[] ev = line.Split('\t');
+                        if (ev.Length > 2 && ev[1] == io.ToString()) schimbari.Add(new double[] { TimeToSeconds(ev[0]), ev[2] == "1" ? 1 : 0 });
+                    }
                     schimbari.Add(new double[] { sf, -1 });
                     foreach (double[] sch in schimbari)
                     {
