@@ -457,7 +457,7 @@ namespace SELNODEX
 					this.CodeLabel.Text
 				}));
 				this.parinte.parinte.tippunct.Items.Add(this.denumire.Text);
-				this.parinte.parinte.lst_tip.Items.Add(new ListViewItem(new string[]
+				this.parinte.parinte.PointTypeList.Items.Add(new ListViewItem(new string[]
 				{
 					this.denumire.Text,
 					this.CodeLabel.Text
@@ -474,9 +474,9 @@ namespace SELNODEX
 				// name, tab, code.
 				using (StreamWriter streamWriter = File.CreateText(string.Concat(value)))
 				{
-					for (int j = 0; j < this.parinte.parinte.lst_tip.Items.Count; j++)
+					for (int j = 0; j < this.parinte.parinte.PointTypeList.Items.Count; j++)
 					{
-						streamWriter.Write(this.parinte.parinte.lst_tip.Items[j].SubItems[0].Text + "\t" + this.parinte.parinte.lst_tip.Items[j].SubItems[1].Text + "\r\n");
+						streamWriter.Write(this.parinte.parinte.PointTypeList.Items[j].SubItems[0].Text + "\t" + this.parinte.parinte.PointTypeList.Items[j].SubItems[1].Text + "\r\n");
 						streamWriter.Flush();
 					}
 				}
@@ -515,12 +515,12 @@ namespace SELNODEX
 						break;
 					}
 				}
-				for (int m = 0; m < this.parinte.parinte.lst_tip.Items.Count; m++)
+				for (int m = 0; m < this.parinte.parinte.PointTypeList.Items.Count; m++)
 				{
-					if (this.parinte.parinte.lst_tip.Items[m].SubItems[0].Text == array[0] && this.parinte.parinte.lst_tip.Items[m].SubItems[1].Text == array[1])
+					if (this.parinte.parinte.PointTypeList.Items[m].SubItems[0].Text == array[0] && this.parinte.parinte.PointTypeList.Items[m].SubItems[1].Text == array[1])
 					{
-						this.parinte.parinte.lst_tip.Items[m].SubItems[0].Text = this.denumire.Text;
-						this.parinte.parinte.lst_tip.Items[m].SubItems[1].Text = this.CodeLabel.Text;
+						this.parinte.parinte.PointTypeList.Items[m].SubItems[0].Text = this.denumire.Text;
+						this.parinte.parinte.PointTypeList.Items[m].SubItems[1].Text = this.CodeLabel.Text;
 						break;
 					}
 				}

@@ -394,16 +394,16 @@ public void ProcessControls(System.Windows.Forms.Control ctrl, string oldt, stri
 				this.parinte.puncteexistente.Items.Add(new System.Windows.Forms.ListViewItem(new string[]{this.denumire.Text,this.codeLabel.Text}));
 
 				this.parinte.parinte.tippunct.Items.Add(this.denumire.Text);
-				this.parinte.parinte.lst_tip.Items.Add(new System.Windows.Forms.ListViewItem(new string[]{this.denumire.Text,this.codeLabel.Text}));
+				this.parinte.parinte.PointTypeList.Items.Add(new System.Windows.Forms.ListViewItem(new string[]{this.denumire.Text,this.codeLabel.Text}));
 				this.parinte.parinte.addtip(this.denumire.Text,this.codeLabel.Text);						
 
 				// CreateText overwrites the file, so the whole list is rewritten as
 				// "name<TAB>image" lines.
 				using (System.IO.StreamWriter f=System.IO.File.CreateText(System.IO.Directory.GetCurrentDirectory()+System.IO.Path.DirectorySeparatorChar+"image"+System.IO.Path.DirectorySeparatorChar+"puncte_definite_centrale.txt"))
 				{
-					for (int d=0;d<this.parinte.parinte.lst_tip.Items.Count;d++)
+					for (int d=0;d<this.parinte.parinte.PointTypeList.Items.Count;d++)
 					{					
-						f.Write(this.parinte.parinte.lst_tip.Items[d].SubItems[0].Text+"\t"+this.parinte.parinte.lst_tip.Items[d].SubItems[1].Text+"\r\n");
+						f.Write(this.parinte.parinte.PointTypeList.Items[d].SubItems[0].Text+"\t"+this.parinte.parinte.PointTypeList.Items[d].SubItems[1].Text+"\r\n");
 						f.Flush();
 					}
 				}
@@ -450,12 +450,12 @@ public void ProcessControls(System.Windows.Forms.Control ctrl, string oldt, stri
 						}
 					}
 
-					for (int d=0;d<this.parinte.parinte.lst_tip.Items.Count;d++)
+					for (int d=0;d<this.parinte.parinte.PointTypeList.Items.Count;d++)
 					{
-						if (this.parinte.parinte.lst_tip.Items[d].SubItems[0].Text==param[0] && this.parinte.parinte.lst_tip.Items[d].SubItems[1].Text==param[1])
+						if (this.parinte.parinte.PointTypeList.Items[d].SubItems[0].Text==param[0] && this.parinte.parinte.PointTypeList.Items[d].SubItems[1].Text==param[1])
 						{	
-							this.parinte.parinte.lst_tip.Items[d].SubItems[0].Text=this.denumire.Text;
-							this.parinte.parinte.lst_tip.Items[d].SubItems[1].Text=this.codeLabel.Text;	
+							this.parinte.parinte.PointTypeList.Items[d].SubItems[0].Text=this.denumire.Text;
+							this.parinte.parinte.PointTypeList.Items[d].SubItems[1].Text=this.codeLabel.Text;	
 							break;
 						}
 					}

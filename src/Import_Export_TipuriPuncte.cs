@@ -448,16 +448,16 @@ namespace SELNODEX
 				if(descr.Length==2)
 				{
 					parinte.parinte.parinte.tippunct.Items.Add(descr[0]);
-					parinte.parinte.parinte.lst_tip.Items.Add(new ListViewItem(new string[] {descr[0],descr[1]}));
+					parinte.parinte.parinte.PointTypeList.Items.Add(new ListViewItem(new string[] {descr[0],descr[1]}));
 				}
 			}
 			// CreateText truncates the file, which is then rewritten from the whole lst_tip list
 			// rather than only the new entries.
 			using(StreamWriter SaveFile=File.CreateText(Directory.GetCurrentDirectory()+@"\image\puncte_definite.txt"))
 			{
-				for(int j=0;j<parinte.parinte.parinte.lst_tip.Items.Count;j++)
+				for(int j=0;j<parinte.parinte.parinte.PointTypeList.Items.Count;j++)
 				{
-					SaveFile.Write(parinte.parinte.parinte.lst_tip.Items[j].SubItems[0].Text+"\t"+parinte.parinte.parinte.lst_tip.Items[j].SubItems[1].Text+"\r\n");
+					SaveFile.Write(parinte.parinte.parinte.PointTypeList.Items[j].SubItems[0].Text+"\t"+parinte.parinte.parinte.PointTypeList.Items[j].SubItems[1].Text+"\r\n");
 					SaveFile.Flush();
 				}
 			}
@@ -475,15 +475,15 @@ namespace SELNODEX
 					// local type only goes to two lists.
 					parinte.puncteexistente.Items.Add(new ListViewItem(new string[] {descr[0],descr[1]}));
 					parinte.parinte.tippunct.Items.Add(descr[0]);
-					parinte.parinte.lst_tip.Items.Add(new ListViewItem(new string[] {descr[0],descr[1]}));
+					parinte.parinte.PointTypeList.Items.Add(new ListViewItem(new string[] {descr[0],descr[1]}));
 					parinte.parinte.addtip(descr[0],descr[1]);
 				}
 			}
 			using(StreamWriter SaveFile=File.CreateText(Directory.GetCurrentDirectory()+@"\image\puncte_definite_centrale.txt"))
 			{
-				for(int j=0;j<parinte.parinte.lst_tip.Items.Count;j++)
+				for(int j=0;j<parinte.parinte.PointTypeList.Items.Count;j++)
 				{
-					SaveFile.Write(parinte.parinte.lst_tip.Items[j].SubItems[0].Text+"\t"+parinte.parinte.lst_tip.Items[j].SubItems[1].Text+"\r\n");
+					SaveFile.Write(parinte.parinte.PointTypeList.Items[j].SubItems[0].Text+"\t"+parinte.parinte.PointTypeList.Items[j].SubItems[1].Text+"\r\n");
 					SaveFile.Flush();
 				}
 			}

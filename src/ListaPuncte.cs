@@ -370,7 +370,7 @@ namespace SELNODEX
 			{
 			// This branch runs only when exactly one picture is checked, so caiimg holds a single
 			// code and no separator.
-			parinte.cod.Text=caiimg;
+			parinte.CodeLabel.Text=caiimg;
 			// The file name is rebuilt from the code, so it matches the file only when the code
 			// came from a lowercase ".gif" name.
 			parinte.imagine.Image=Image.FromFile(Directory.GetCurrentDirectory() + Path.DirectorySeparatorChar + "image" + Path.DirectorySeparatorChar + "GIF" + Path.DirectorySeparatorChar + caiimg + ".gif");

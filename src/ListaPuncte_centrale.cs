@@ -337,7 +337,7 @@ namespace SELNODEX
 			{
 				// With nr==1, cod holds a single code with no separator. The image path is rebuilt
 				// from it by appending ".gif".
-				this.parinte.cod.Text=cod;
+				this.parinte.codeLabel.Text=cod;
 				this.parinte.imagine.Image=System.Drawing.Image.FromFile(System.IO.Directory.GetCurrentDirectory()+System.IO.Path.DirectorySeparatorChar+"image"+System.IO.Path.DirectorySeparatorChar+"GIF"+System.IO.Path.DirectorySeparatorChar+cod+".gif");
 				this.Close();
 			}

@@ -670,7 +670,7 @@ namespace SELNODEX
 						{
 							StreamReader sr = File.OpenText(Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"config"+Path.DirectorySeparatorChar+@"meniu.txt"); 
 							string input; 
-							string[] t=null;
+							t=null;
 							while ((input=sr.ReadLine())!=null)
 							{
 								t=input.Split('\t');
@@ -827,8 +827,8 @@ namespace SELNODEX
 						string harte="";
 						for (int t1=0;t1<limite.Items.Count;t1++)
 						{
-							if ((parinte.parinte.ll_s(limite.Items[t1].SubItems[1].Text)<temp1[1])&(temp1[1]<parinte.parinte.ll_s(limite.Items[t1].SubItems[2].Text))
-								&(parinte.parinte.ll_s(limite.Items[t1].SubItems[3].Text)<temp1[2])&(temp1[2]<parinte.parinte.ll_s(limite.Items[t1].SubItems[4].Text)))
+							if ((parinte.parinte.DmsToSeconds(limite.Items[t1].SubItems[1].Text)<temp1[1])&(temp1[1]<parinte.parinte.DmsToSeconds(limite.Items[t1].SubItems[2].Text))
+								&(parinte.parinte.DmsToSeconds(limite.Items[t1].SubItems[3].Text)<temp1[2])&(temp1[2]<parinte.parinte.DmsToSeconds(limite.Items[t1].SubItems[4].Text)))
 							{
 								harte+=limite.Items[t1].SubItems[0].Text+";";
 							}

@@ -883,8 +883,8 @@ namespace SELNODEX
       {
        // Bounds are strict on both axes, so a point lying exactly on a limit belongs to no zone. A
        // point inside several overlapping zones gets all their names, each followed by ';'.
-       if (parinte.parinte.ll_s(limite.Items[i1].SubItems[1].Text) < minim[1] && minim[1] < parinte.parinte.ll_s(limite.Items[i1].SubItems[2].Text)
-        && parinte.parinte.ll_s(limite.Items[i1].SubItems[3].Text) < minim[2] && minim[2] < parinte.parinte.ll_s(limite.Items[i1].SubItems[4].Text))
+       if (parinte.parinte.DmsToSeconds(limite.Items[i1].SubItems[1].Text) < minim[1] && minim[1] < parinte.parinte.DmsToSeconds(limite.Items[i1].SubItems[2].Text)
+        && parinte.parinte.DmsToSeconds(limite.Items[i1].SubItems[3].Text) < minim[2] && minim[2] < parinte.parinte.DmsToSeconds(limite.Items[i1].SubItems[4].Text))
        {
         ls = ls + limite.Items[i1].SubItems[0].Text + ";";
        }

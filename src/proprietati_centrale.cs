@@ -380,52 +380,52 @@ namespace SELNODEX
             switch (props.Items[props.SelectedIndices[0]].SubItems[0].Text)
             {
                 case "P1":
-                    parinte.P1.Text = "P1"; parinte.P1.Width = 0;
+                    parinte.PropertyColumn1.Text = "P1"; parinte.PropertyColumn1.Width = 0;
                     for (int i = 0; i < parinte.listView1.Items.Count; i++)
                         parinte.listView1.Items[i].SubItems[11].Text = "";
                     break;
                 case "P2":
-                    parinte.P2.Text = "P2"; parinte.P2.Width = 0;
+                    parinte.PropertyColumn2.Text = "P2"; parinte.PropertyColumn2.Width = 0;
                     for (int i = 0; i < parinte.listView1.Items.Count; i++)
                         parinte.listView1.Items[i].SubItems[12].Text = "";
                     break;
                 case "P3":
-                    parinte.P3.Text = "P3"; parinte.P3.Width = 0;
+                    parinte.PropertyColumn3.Text = "P3"; parinte.PropertyColumn3.Width = 0;
                     for (int i = 0; i < parinte.listView1.Items.Count; i++)
                         parinte.listView1.Items[i].SubItems[13].Text = "";
                     break;
                 case "P4":
-                    parinte.P4.Text = "P4"; parinte.P4.Width = 0;
+                    parinte.PropertyColumn4.Text = "P4"; parinte.PropertyColumn4.Width = 0;
                     for (int i = 0; i < parinte.listView1.Items.Count; i++)
                         parinte.listView1.Items[i].SubItems[14].Text = "";
                     break;
                 case "P5":
-                    parinte.P5.Text = "P5"; parinte.P5.Width = 0;
+                    parinte.PropertyColumn5.Text = "P5"; parinte.PropertyColumn5.Width = 0;
                     for (int i = 0; i < parinte.listView1.Items.Count; i++)
                         parinte.listView1.Items[i].SubItems[15].Text = "";
                     break;
                 case "P6":
-                    parinte.P6.Text = "P6"; parinte.P6.Width = 0;
+                    parinte.PropertyColumn6.Text = "P6"; parinte.PropertyColumn6.Width = 0;
                     for (int i = 0; i < parinte.listView1.Items.Count; i++)
                         parinte.listView1.Items[i].SubItems[16].Text = "";
                     break;
                 case "P7":
-                    parinte.P7.Text = "P7"; parinte.P7.Width = 0;
+                    parinte.PropertyColumn7.Text = "P7"; parinte.PropertyColumn7.Width = 0;
                     for (int i = 0; i < parinte.listView1.Items.Count; i++)
                         parinte.listView1.Items[i].SubItems[17].Text = "";
                     break;
                 case "P8":
-                    parinte.P8.Text = "P8"; parinte.P8.Width = 0;
+                    parinte.PropertyColumn8.Text = "P8"; parinte.PropertyColumn8.Width = 0;
                     for (int i = 0; i < parinte.listView1.Items.Count; i++)
                         parinte.listView1.Items[i].SubItems[18].Text = "";
                     break;
                 case "P9":
-                    parinte.P9.Text = "P9"; parinte.P9.Width = 0;
+                    parinte.PropertyColumn9.Text = "P9"; parinte.PropertyColumn9.Width = 0;
                     for (int i = 0; i < parinte.listView1.Items.Count; i++)
                         parinte.listView1.Items[i].SubItems[19].Text = "";
                     break;
                 case "P10":
-                    parinte.P10.Text = "P10"; parinte.P10.Width = 0;
+                    parinte.PropertyColumn10.Text = "P10"; parinte.PropertyColumn10.Width = 0;
                     for (int i = 0; i < parinte.listView1.Items.Count; i++)
                         parinte.listView1.Items[i].SubItems[20].Text = "";
                     break;

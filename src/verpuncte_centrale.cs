@@ -339,7 +339,7 @@ namespace SELNODEX
 						// so a pair 10.04 m apart counts as 10.0 and is listed at a 10 m limit.
 						// Rows whose coordinates do not parse are skipped silently by the empty
 						// catch.
-						dis=(decimal)Math.Round(parinte.dis_2p(double.Parse(parinte.listView1.Items[i].SubItems[9].Text),double.Parse(parinte.listView1.Items[i].SubItems[10].Text),double.Parse(parinte.listView1.Items[j].SubItems[9].Text),double.Parse(parinte.listView1.Items[j].SubItems[10].Text)), 1);
+						dis=(decimal)Math.Round(parinte.DistanceBetweenPoints(double.Parse(parinte.listView1.Items[i].SubItems[9].Text),double.Parse(parinte.listView1.Items[i].SubItems[10].Text),double.Parse(parinte.listView1.Items[j].SubItems[9].Text),double.Parse(parinte.listView1.Items[j].SubItems[10].Text)), 1);
 						// The limit is inclusive, so a value of 0 still lists points at identical
 						// positions.
 						if(dis<=numericUpDown1.Value)
