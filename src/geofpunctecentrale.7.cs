@@ -78,8 +78,8 @@ namespace SELNODEX
 			this.xpButton3 = new Joaqs.UI.XpButton();
 			this.xpButton4 = new Joaqs.UI.XpButton();
 			this.xpButton5 = new Joaqs.UI.XpButton();
-			this.xpButton6 = new Joaqs.UI.XpButton();
 			this.xpButton7 = new Joaqs.UI.XpButton();
+			this.xpButton6 = new Joaqs.UI.XpButton();
 			this.panel1.SuspendLayout();
 			this.panel2.SuspendLayout();
 			this.panel3.SuspendLayout();
@@ -95,7 +95,7 @@ namespace SELNODEX
 			this.panel1.Controls.Add(this.label2);
 			this.panel1.Controls.Add(this.judet);
 			this.panel1.Controls.Add(this.adresa);
-			this.panel1.Controls.Add(this.xpButton7);
+			this.panel1.Controls.Add(this.xpButton6);
 			this.panel1.Controls.Add(this.label3);
 			this.panel1.Controls.Add(this.CoordinateX);
 			this.panel1.Controls.Add(this.label4);
@@ -161,14 +161,14 @@ namespace SELNODEX
 			this.adresa.Size = new System.Drawing.Size(174, 20);
 			this.adresa.TabIndex = 3;
 			// 
-			// xpButton7
+			// xpButton6
 			// 
-			this.xpButton7.Location = new System.Drawing.Point(338, 31);
-			this.xpButton7.Name = "xpButton7";
-			this.xpButton7.Size = new System.Drawing.Size(22, 22);
-			this.xpButton7.TabIndex = 4;
-			this.xpButton7.Text = "+";
-			this.xpButton7.Click += new System.EventHandler(this.xpButton7_Click);
+			this.xpButton6.Location = new System.Drawing.Point(338, 31);
+			this.xpButton6.Name = "xpButton6";
+			this.xpButton6.Size = new System.Drawing.Size(22, 22);
+			this.xpButton6.TabIndex = 4;
+			this.xpButton6.Text = "+";
+			this.xpButton6.Click += new System.EventHandler(this.xpButton6_Click);
 			// 
 			// label3
 			// 
@@ -478,7 +478,7 @@ namespace SELNODEX
 			this.panel3.Controls.Add(this.xpButton3);
 			this.panel3.Controls.Add(this.xpButton4);
 			this.panel3.Controls.Add(this.xpButton5);
-			this.panel3.Controls.Add(this.xpButton6);
+			this.panel3.Controls.Add(this.xpButton7);
 			this.panel3.Controls.Add(this.button5);
 			this.panel3.Dock = System.Windows.Forms.DockStyle.Bottom;
 			this.panel3.Location = new System.Drawing.Point(0, 502);
@@ -550,13 +550,13 @@ namespace SELNODEX
 			this.xpButton5.Text = "Verify";
 			this.xpButton5.Click += new System.EventHandler(this.xpButton5_Click);
 			// 
-			// xpButton6
+			// xpButton7
 			// 
-			this.xpButton6.Location = new System.Drawing.Point(628, 6);
-			this.xpButton6.Name = "xpButton6";
-			this.xpButton6.Size = new System.Drawing.Size(74, 22);
-			this.xpButton6.Text = "Central";
-			this.xpButton6.Click += new System.EventHandler(this.xpButton6_Click);
+			this.xpButton7.Location = new System.Drawing.Point(628, 6);
+			this.xpButton7.Name = "xpButton7";
+			this.xpButton7.Size = new System.Drawing.Size(74, 22);
+			this.xpButton7.Text = "Export";
+			this.xpButton7.Click += new System.EventHandler(this.xpButton7_Click);
 			// 
 			// button5
 			// 
