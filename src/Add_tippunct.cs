@@ -450,7 +450,7 @@ namespace SELNODEX
 					}
 				}
 				// The same type goes into three lists: puncteexistente, the parent's tippunct
-				// (name only) and lst_tip.
+				// (name only) and PointTypeList.
 				this.parinte.puncteexistente.Items.Add(new ListViewItem(new string[]
 				{
 					this.denumire.Text,
@@ -470,7 +470,7 @@ namespace SELNODEX
 					"\\",
 					"puncte_definite.txt"
 				};
-				// File.CreateText overwrites the file, so every row of lst_tip is rewritten as
+				// File.CreateText overwrites the file, so every row of PointTypeList is rewritten as
 				// name, tab, code.
 				using (StreamWriter streamWriter = File.CreateText(string.Concat(value)))
 				{

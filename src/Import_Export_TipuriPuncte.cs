@@ -451,7 +451,7 @@ namespace SELNODEX
 					parinte.parinte.parinte.PointTypeList.Items.Add(new ListViewItem(new string[] {descr[0],descr[1]}));
 				}
 			}
-			// CreateText truncates the file, which is then rewritten from the whole lst_tip list
+			// CreateText truncates the file, which is then rewritten from the whole PointTypeList list
 			// rather than only the new entries.
 			using(StreamWriter SaveFile=File.CreateText(Directory.GetCurrentDirectory()+@"\image\puncte_definite.txt"))
 			{
