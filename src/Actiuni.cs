@@ -650,7 +650,7 @@ namespace SELNODEX
 			if (parinte.parinte.gmap==1)
 			{
 				string asd="";
-				for (int i=0;i<parinte.parinte.nrms;i++)
+				for (int i=0;i<parinte.parinte.carCount;i++)
 				{
 					if (listView1.CheckedItems[0].SubItems[0].Text==parinte.parinte.masini[i].car.Text)
 					{

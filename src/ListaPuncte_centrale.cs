@@ -396,4 +396,36 @@ namespace SELNODEX
 			return string.Compare(lhs, rhs, false);
 		}
 	}
+	/// <summary>
+	/// Compares list view items by the whole number in one column; text that is not a number
+	/// compares as text.
+	/// </summary>
+	public class ListViewInt32Sort : ListViewTextSort
+	{
+		public ListViewInt32Sort(int sortColumn, bool ascending) : base(sortColumn, ascending)
+		{
+		}
+		protected override int OnCompare(string lhs, string rhs)
+		{
+			int n1, n2;
+			if(Int32.TryParse(lhs, out n1) && Int32.TryParse(rhs, out n2))return n1.CompareTo(n2);
+			return base.OnCompare(lhs, rhs);
+		}
+	}
+	/// <summary>
+	/// Compares list view items by the number in one column; text that is not a number compares
+	/// as text.
+	/// </summary>
+	public class ListViewDoubleSort : ListViewTextSort
+	{
+		public ListViewDoubleSort(int sortColumn, bool ascending) : base(sortColumn, ascending)
+		{
+		}
+		protected override int OnCompare(string lhs, string rhs)
+		{
+			double n1, n2;
+			if(Double.TryParse(lhs, out n1) && Double.TryParse(rhs, out n2))return n1.CompareTo(n2);
+			return base.OnCompare(lhs, rhs);
+		}
+	}
 }

@@ -93,7 +93,7 @@ namespace SELNODEX
                 // shift every later index.
                 string[] date = listView6.SelectedItems[0].SubItems[2].Text.Replace("<>", "\n").Split(new char[] { '\n'});
                 date[0] = date[0].Replace("motiv=", "");
-                ReportEntryForm alt_raport = new ReportEntryForm(null);
+                MR alt_raport = new MR(null);
                 alt_raport.nr_ev.Text = date[0];
                 alt_raport.txt_asset.Text = date[1];
                 alt_raport.txt_field.Text = date[2];

@@ -1,0 +1,702 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Windows.Forms;
+
+namespace SELNODEX
+{
+	public partial class alte_rapoarte : System.Windows.Forms.Form
+	{
+		internal string limbaj="romana";
+		/// <summary>
+		/// Texts that setlanguage found too wide for their controls, one tab-separated line each.
+		/// </summary>
+		internal string afis="";
+		/// <summary>
+		/// Georeferenced map folders found by ProcessDirectory, ';'-separated.
+		/// </summary>
+		internal string georeze="";
+		internal string georezeh="";
+		/// <summary>
+		/// "id;third field" of each group, in the order of the group combo boxes, so entry i and
+		/// Items[i] are the same group. "Toate" comes last in the combos and has no entry here.
+		/// </summary>
+		internal string[] GroupSubgroupNames=null;
+		/// <summary>
+		/// Required designer variable.
+		/// </summary>
+		private System.ComponentModel.Container components = null;
+
+		public alte_rapoarte(Form1 parinte)
+		{
+			//
+			// Required for Windows Form Designer support
+			//
+			InitializeComponent();
+			setlanguage(0,"","");
+			this.parinte=parinte;
+
+			// The cars, groups and subgroups come from the server's reply saved at login in
+			// temp/cars.txt, read the way Consum, OBD and FoiFiscale read it: sections of cars,
+			// groups, subgroups, group-subgroup pairs, subgroup-car pairs and firms.
+			container.LoadFile(Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"temp"+Path.DirectorySeparatorChar+"cars.txt",RichTextBoxStreamType.PlainText);
+			string raspuns=container.Text.Substring(container.Text.IndexOf("<body>")+6);
+			if(raspuns.IndexOf("<br>")<1)
+				MessageBox.Show(raspuns.Replace("</body></html>",""));
+			else
+			{
+				raspuns=raspuns.Substring(0,raspuns.IndexOf("</body>")).Replace("<br>Firme<br>","\n").Replace("<br>Subgrupuri-Masini<br>","\n").Replace("Masini<br>","").Replace("<br>Grupuri<br>","\n").Replace("<br>Grupuri-Subgrupuri<br>","\n").Replace("<br>Subgrupuri<br>","\n").Replace("<br>","\t");
+				string[] liste=raspuns.Split('\n');
+				string[] lista=liste[0].Split('\t');
+				for(int i=0;i<lista.Length;i++)
+					lst_masini.Items.Add(new ListViewItem(new string[]{lista[i],""}));
+				// Every group combo lists the same groups in the same order, so GroupSubgroupNames
+				// pairs with each of them by index.
+				ComboBox[] grupuri=new ComboBox[]{grup1,grup2,grup_sinteze,grup_me,grup_tc,grup_sonda};
+				string gg="";
+				lista=liste[1].Split('\t');
+				for(int i=0;i<lista.Length;i++)
+					if(lista[i].IndexOf(";")>0)
+					{
+						string[] g=lista[i].Split(';');
+						foreach(ComboBox c in grupuri)
+							c.Items.Add(g[1]);
+						gg+=(gg.Length>0?"\t":"")+g[0]+";"+g[2];
+					}
+				GroupSubgroupNames=gg.Split('\t');
+				ListView[] perechi=new ListView[]{lst_subgrupuri,grupuri_subgrupuri,subgrupuri_masini};
+				for(int l=0;l<perechi.Length;l++)
+				{
+					lista=liste[l+2].Split('\t');
+					for(int i=0;i<lista.Length;i++)
+						if(lista[i].IndexOf(";")>0)
+							perechi[l].Items.Add(new ListViewItem(new string[]{lista[i].Substring(0,lista[i].IndexOf(";")),lista[i].Substring(lista[i].IndexOf(";")+1)}));
+				}
+				lista=liste[5].Split('\t');
+				// The last token of the firms section is never read.
+				for(int i=0;i<lista.Length-1;i++)
+					if(lista[i].IndexOf(";")>0)
+						firme.Items.Add(new ListViewItem(new string[]{lista[i].Substring(0,lista[i].IndexOf(";")),lista[i].Substring(lista[i].IndexOf(";")+1)}));
+				// "Toate" is chosen last, once the lists it fills from are loaded.
+				foreach(ComboBox c in grupuri)
+				{
+					c.Items.Add("Toate");
+					c.Text="Toate";
+				}
+			}
+		}
+
+		/// <summary>
+		/// Clean up any resources being used.
+		/// </summary>
+		protected override void Dispose( bool disposing )
+		{
+			if( disposing )
+			{
+				if(components != null)
+				{
+					components.Dispose();
+				}
+			}
+			base.Dispose( disposing );
+		}
+
+		private void xpButton40_Click(object sender, System.EventArgs e)
+		{
+			depasiri();
+		}
+
+		/// <summary>
+		/// Trip sheet of one car between dela and panala (MySQL date-times), read from the local
+		/// position files date\Y\M\D\car.txt. A run of zero-speed points lasting at least
+		/// parinte.stationare_limita seconds is a parking stop and ends a trip; a shorter run is a
+		/// stop in traffic inside the trip. A gap is counted as unavailable by the rule of
+		/// Form1.activitate: state 0, more than 1200 s and another rounded position.
+		/// [0] holds one trip per line, tab-separated: departure, departure position, arrival,
+		/// arrival position, distance and cumulated distance in Km, the parking after arrival, and
+		/// "stopped~unavailable~moving~total" of the trip.
+		/// [1] holds the totals: missing days (each followed by a newline), unavailable, parked,
+		/// travelling, moving and stopped-in-traffic seconds, engine on ("-": the files do not
+		/// tell it), distance in Km and fuel ("-": not estimated here).
+		/// </summary>
+		internal string[] FoaieDeParcurs(string car, string dela, string panala)
+		{
+			DateTime d_dela = parinte.StringMySQLToDateTime(dela), d_panala = parinte.StringMySQLToDateTime(panala);
+			string lipsa = "\n", trasee = "";
+			double indisponibil = 0, stationare = 0, miscare = 0, oprire = 0, distanta = 0;
+			// The previous point; vp stays -1 until the first point of the interval.
+			DateTime tp = d_dela;
+			double latp = 0, lonp = 0, vp = -1;
+			// The zero-speed run in progress.
+			bool in_opr = false;
+			DateTime opr_start = d_dela;
+			string opr_poz = "";
+			// The trip in progress.
+			bool in_traseu = false;
+			DateTime plecare = d_dela;
+			string poz_plecare = "";
+			double t_dist = 0, t_oprit = 0, t_indisp = 0, t_misc = 0;
+			for (DateTime zi = d_dela; parinte.StringMySQLToDateTime(parinte.DateToStringMySQL(zi) + " 00:00:00") <= d_panala; zi = zi.AddDays(1))
+			{
+				string fisier = Directory.GetCurrentDirectory() + Path.DirectorySeparatorChar + "date" + Path.DirectorySeparatorChar + zi.Year.ToString() + Path.DirectorySeparatorChar + zi.Month.ToString() + Path.DirectorySeparatorChar + zi.Day.ToString() + Path.DirectorySeparatorChar + car.Replace("-", "").ToLower() + ".txt";
+				if (!File.Exists(fisier))
+				{
+					lipsa += parinte.DateToStringMySQL(zi) + "\n";
+					continue;
+				}
+				StreamReader sr = File.OpenText(fisier);
+				string linie = null;
+				while ((linie = sr.ReadLine()) != null)
+				{
+					string[] x = linie.Split('\t');
+					DateTime t = parinte.StringMySQLToDateTime(parinte.DateToStringMySQL(zi) + " " + x[1]);
+					if (t < d_dela || t > d_panala)
+						continue;
+					double lat = parinte.ll_s(x[2]), lon = parinte.ll_s(x[3]), v = double.Parse(x[4]);
+					double stare = double.Parse(x[5].IndexOf("~") > 0 ? x[5].Substring(0, x[5].IndexOf("~")) : x[5]);
+					if (vp < 0)
+					{
+						// The time before the first point has no data.
+						indisponibil += t.Subtract(d_dela).TotalSeconds;
+						if (v > 0)
+						{
+							in_traseu = true; plecare = t; poz_plecare = pozitie(lat, lon);
+						}
+					}
+					else
+					{
+						double dt = t.Subtract(tp).TotalSeconds;
+						bool gol = stare == 0 && dt > 1200 && (Math.Round(lat) != Math.Round(latp) || Math.Round(lon) != Math.Round(lonp));
+						if (gol || vp > 0 || v > 0)
+						{
+							// A zero-speed run ends at the previous point. A long one is a parking
+							// stop: it closes the trip that arrived there and the next trip leaves
+							// from it when the run ends.
+							if (in_opr)
+							{
+								double durata = tp.Subtract(opr_start).TotalSeconds;
+								if (durata >= parinte.stationare_limita)
+								{
+									if (in_traseu)
+									{
+										distanta += t_dist;
+										trasee += parinte.DateTimeToStringMySQL(plecare) + "\t" + poz_plecare + "\t" + parinte.DateTimeToStringMySQL(opr_start) + "\t" + opr_poz + "\t" + Math.Round(t_dist / 1000, 2).ToString() + "\t" + Math.Round(distanta / 1000, 2).ToString() + "\t" + parinte.s_to_t(durata) + "\t" + parinte.s_to_t(t_oprit) + "~" + parinte.s_to_t(t_indisp) + "~" + parinte.s_to_t(t_misc) + "~" + parinte.s_to_t(opr_start.Subtract(plecare).TotalSeconds) + "\n";
+									}
+									stationare += durata;
+									plecare = tp; poz_plecare = opr_poz;
+									t_dist = 0; t_oprit = 0; t_indisp = 0; t_misc = 0;
+								}
+								else
+								{
+									oprire += durata;
+									t_oprit += durata;
+									if (!in_traseu)
+									{
+										plecare = opr_start; poz_plecare = opr_poz;
+									}
+								}
+								in_traseu = true;
+								in_opr = false;
+							}
+							if (!in_traseu)
+							{
+								in_traseu = true; plecare = tp; poz_plecare = pozitie(latp, lonp);
+							}
+							if (gol)
+							{
+								indisponibil += dt;
+								t_indisp += dt;
+							}
+							else
+							{
+								miscare += dt;
+								t_misc += dt;
+								// The same limits as Form1.supra_consum: under 65 m/s and under
+								// 10 m/s2 between the two points.
+								double dd = parinte.dis_2p(latp, lonp, lat, lon) * parinte.factor_distanta;
+								if (dt > 0 && dd / dt < 65 && Math.Abs((v - vp) / dt) < 10)
+									t_dist += dd;
+							}
+						}
+					}
+					if (v == 0 && !in_opr)
+					{
+						in_opr = true; opr_start = t; opr_poz = pozitie(lat, lon);
+					}
+					tp = t; latp = lat; lonp = lon; vp = v;
+				}
+				sr.Close();
+			}
+			if (vp < 0)
+			{
+				indisponibil = d_panala.Subtract(d_dela).TotalSeconds;
+			}
+			else
+			{
+				// A run still open at the last point: a long one is the parking the last trip
+				// arrived at, a short one a stop in traffic.
+				DateTime sosire = tp;
+				string poz_sosire = "";
+				double parcare = -1;
+				if (in_opr)
+				{
+					double durata = tp.Subtract(opr_start).TotalSeconds;
+					if (durata >= parinte.stationare_limita)
+					{
+						stationare += durata;
+						sosire = opr_start; poz_sosire = opr_poz; parcare = durata;
+					}
+					else
+					{
+						oprire += durata;
+						t_oprit += durata;
+					}
+				}
+				if (in_traseu && sosire > plecare)
+				{
+					if (poz_sosire.Length == 0)
+						poz_sosire = pozitie(latp, lonp);
+					distanta += t_dist;
+					trasee += parinte.DateTimeToStringMySQL(plecare) + "\t" + poz_plecare + "\t" + parinte.DateTimeToStringMySQL(sosire) + "\t" + poz_sosire + "\t" + Math.Round(t_dist / 1000, 2).ToString() + "\t" + Math.Round(distanta / 1000, 2).ToString() + "\t" + (parcare < 0 ? "-" : parinte.s_to_t(parcare)) + "\t" + parinte.s_to_t(t_oprit) + "~" + parinte.s_to_t(t_indisp) + "~" + parinte.s_to_t(t_misc) + "~" + parinte.s_to_t(sosire.Subtract(plecare).TotalSeconds) + "\n";
+				}
+				// The time after the last point has no data.
+				indisponibil += d_panala.Subtract(tp).TotalSeconds;
+			}
+			return new string[] { trasee, lipsa + "\t" + indisponibil.ToString() + "\t" + stationare.ToString() + "\t" + (miscare + oprire).ToString() + "\t" + miscare.ToString() + "\t" + oprire.ToString() + "\t-\t" + Math.Round(distanta / 1000, 2).ToString() + "\t-" };
+		}
+
+		/// <summary>
+		/// The place of a point (arcseconds) as the trip reports show it: the nearest address, or
+		/// else its zone, point of interest and street.
+		/// </summary>
+		private string pozitie(double lat, double lon)
+		{
+			string[] adr = parinte.getadresa(lat, "N", lon, "E");
+			if (adr[4].Length > 0)
+				return WebUtility.HtmlEncode(adr[4]);
+			string poz = "";
+			if (adr[0].Length > 0)
+				poz = "Area: " + WebUtility.HtmlEncode(adr[0]);
+			if (adr[1].Length > 0)
+				poz += (poz.Length > 0 ? "<br>" : "") + "POI: " + WebUtility.HtmlEncode(adr[1]);
+			if (adr[2].Length > 0)
+				poz += (poz.Length > 0 ? "<br>" : "") + "Street: " + WebUtility.HtmlEncode(adr[2]);
+			return poz;
+		}
+
+		/// <summary>
+		/// Speed report of the checked cars over regim_from..regim_to: stopped time and the time
+		/// in each 10 Km/h band, from the local position files, the way Consum.raport_viteza
+		/// builds it. Returns "-" when the choice is not valid, which the caller's length check
+		/// skips.
+		/// </summary>
+		internal string raport_viteza()
+		{
+			double stationare=0;
+			string raport="<html><body><center><B>"+setpagelang("Raport viteza",index_limbaj)+"</B><br>"+parinte.DateTimeToStringMySQL(regim_from.Value)+"<-->"+parinte.DateTimeToStringMySQL(regim_to.Value)+"</center>";
+			if(regim_cars.CheckedItems.Count<1)
+			{
+				MessageBox.Show("There is no car checked!");
+				return "-";
+			}
+			if(regim_from.Value>regim_to.Value)
+			{
+				MessageBox.Show("\"From\" must be before \"To\"");
+				return "-";
+			}
+			for(int k=0;k<regim_cars.CheckedItems.Count;k++)
+			{
+				stationare=0;
+				regvit.Items.Clear();
+				string car=regim_cars.CheckedItems[k].SubItems[0].Text;
+				raport+="<font color=\"#ff0000\"><B>"+car+"</B></font><br><table border='1'><tr><th><b>"+setpagelang("Interval viteza",index_limbaj)+"</b></th><th><b>Secunde</b></th><th><b>"+setpagelang("Durata",index_limbaj)+"</b></th></tr>";
+				string viteza="-1";
+				string datay="";
+				bool noua=true;
+				double dist=0;
+				for(DateTime di=regim_from.Value;DateTime.Parse(parinte.DateToStringMySQL(di)+" 00:00:00")<=regim_to.Value;di=di.AddDays(1))
+				{
+					string fisier=Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"date"+Path.DirectorySeparatorChar+di.Year.ToString()+Path.DirectorySeparatorChar+di.Month.ToString()+Path.DirectorySeparatorChar+di.Day.ToString()+Path.DirectorySeparatorChar+car.Replace("-","").ToLower()+".txt";
+					if(!File.Exists(fisier))
+						continue;
+					StreamReader sr=File.OpenText(fisier);
+					string input;
+					while((input=sr.ReadLine())!=null)
+					{
+						string[] ch=input.Split('\t');
+						if(parinte.StringMySQLToDateTime(parinte.DateToStringMySQL(di)+" "+ch[1])>=regim_from.Value && parinte.StringMySQLToDateTime(parinte.DateToStringMySQL(di)+" "+ch[1])<=regim_to.Value)
+						{
+							try
+							{
+								if(double.Parse(ch[4])<0)
+								{
+									// A negative speed breaks the chain; the next valid sample
+									// starts a new pair.
+									viteza="-1";
+									datay="";
+								}
+								else
+								{
+									if(viteza!="-1")
+									{
+										dist=parinte.StringMySQLToDateTime(parinte.DateToStringMySQL(di)+" "+ch[1]).Subtract(parinte.StringMySQLToDateTime(datay)).TotalSeconds;
+										if(dist>1)
+										{
+											if(double.Parse(ch[4])==0 && double.Parse(viteza)==0)
+											{
+												stationare+=dist;
+											}
+											else
+											{
+												double vit=Math.Floor((double.Parse(ch[4])+double.Parse(viteza))*3.6/20);
+												noua=true;
+												for(int j=0;j<regvit.Items.Count;j++)
+												{
+													if(regvit.Items[j].SubItems[0].Text==vit.ToString())
+													{
+														regvit.Items[j].SubItems[1].Text=(int.Parse(regvit.Items[j].SubItems[1].Text)+dist).ToString();
+														noua=false;
+														break;
+													}
+												}
+												if(noua)
+												{
+													regvit.Items.Add(new ListViewItem(new string[] {vit.ToString(),dist.ToString()}));
+												}
+											}
+										}
+									}
+									viteza=ch[4];
+									datay=parinte.DateToStringMySQL(di)+" "+ch[1];
+								}
+							}
+							catch
+							{
+								viteza="-1";
+								datay="";
+							}
+						}
+					}
+					sr.Close();
+				}
+				// The bands are listed in ascending order.
+				string schimb="";
+				string schimb2="";
+				for(int i=0;i<regvit.Items.Count-1;i++)
+				{
+					for(int j=i+1;j<regvit.Items.Count;j++)
+					{
+						if(double.Parse(regvit.Items[i].SubItems[0].Text)>double.Parse(regvit.Items[j].SubItems[0].Text))
+						{
+							schimb=regvit.Items[i].SubItems[0].Text;
+							schimb2=regvit.Items[i].SubItems[1].Text;
+							regvit.Items[i].SubItems[0].Text=regvit.Items[j].SubItems[0].Text;
+							regvit.Items[i].SubItems[1].Text=regvit.Items[j].SubItems[1].Text;
+							regvit.Items[j].SubItems[0].Text=schimb;
+							regvit.Items[j].SubItems[1].Text=schimb2;
+						}
+					}
+				}
+				raport+="<tr><td>"+setpagelang("Stationare",index_limbaj)+"</td><td align=\"right\">"+stationare.ToString()+"</td><td align=\"right\">"+parinte.s_to_t(stationare)+"</td></tr>";
+				for(int i=0;i<regvit.Items.Count;i++)
+				{
+					string interval=(int.Parse(regvit.Items[i].SubItems[0].Text)*10).ToString()+"-"+(int.Parse(regvit.Items[i].SubItems[0].Text)*10+10).ToString();
+					raport+="<tr><td>"+interval+"</td><td align=\"right\">"+regvit.Items[i].SubItems[1].Text+"</td><td align=\"right\">"+parinte.s_to_t(double.Parse(regvit.Items[i].SubItems[1].Text))+"</td></tr>";
+				}
+				raport+="</table>";
+			}
+			raport+="</body></html>";
+			return raport;
+		}
+
+		// RAPORT DEPASIRI VITEZA PE INTERVAL
+		/// <summary>
+		/// The report of depasiri_azi over loco_from..loco_to, read from the local position files
+		/// date\Y\M\D\car.txt instead of today's download.
+		/// </summary>
+		internal void depasiri()
+		{
+			string[] supra = null;
+			string[] loc = null;
+			this.vizite.Items.Clear();
+			double[,] tabel = new double[loco_cars.CheckedItems.Count,4];
+			for(int k=0;k<loco_cars.CheckedItems.Count;k++)
+			{
+				tabel[k,0] = -1;tabel[k,1] = -1;tabel[k,2] = -1;tabel[k,3] = -1;
+				for(DateTime zi=loco_from.Value;parinte.StringMySQLToDateTime(parinte.DateToStringMySQL(zi)+" 00:00:00")<=loco_to.Value;zi=zi.AddDays(1))
+				{
+					string fisier = System.IO.Directory.GetCurrentDirectory() + System.IO.Path.DirectorySeparatorChar.ToString() + "date" + System.IO.Path.DirectorySeparatorChar.ToString() + zi.Year.ToString() + System.IO.Path.DirectorySeparatorChar.ToString() + zi.Month.ToString() + System.IO.Path.DirectorySeparatorChar.ToString() + zi.Day.ToString() + System.IO.Path.DirectorySeparatorChar.ToString() + loco_cars.CheckedItems[k].SubItems[0].Text.Replace("-", "").ToLower() + ".txt";
+					if(!File.Exists(fisier))
+						continue;
+					StreamReader sr = System.IO.File.OpenText(fisier);
+					string line = null;
+					while ((line = sr.ReadLine()) != null)
+					{
+						supra = line.Split('\t');
+						if (supra.Length > 4 && parinte.StringMySQLToDateTime(parinte.DateToStringMySQL(zi) + " " + supra[1]) >= loco_from.Value && parinte.StringMySQLToDateTime(parinte.DateToStringMySQL(zi) + " " + supra[1]) <= loco_to.Value && double.Parse(supra[4]) > ((double)limurb.Value / 3.6))
+						{
+							loc = parinte.getoras(parinte.ll_s(supra[2]), "N", parinte.ll_s(supra[3]), "E");
+							if (loc[1].Length > 0)
+							{
+								vizite.Items.Add(new ListViewItem(new string[] { loco_cars.CheckedItems[k].SubItems[0].Text, parinte.DateToStringMySQL(zi) + " " + supra[1], "(Urban: " + loc[1] + ") v="+(double.Parse(supra[4])*3.6).ToString()+"Km/h,poz("+Math.Round(parinte.ll_s(supra[2])/3600,7)+";"+Math.Round(parinte.ll_s(supra[3])/3600,7)+")" }));
+								if (double.Parse(supra[4]) * 3.6 > tabel[k, 0])
+								{
+									tabel[k, 0] = double.Parse(supra[4]) * 3.6;
+									tabel[k, 2] = vizite.Items.Count - 1;
+								}
+							}
+							else
+								if (double.Parse(supra[4]) > ((double)limextraurb.Value / 3.6))
+							{
+								vizite.Items.Add(new ListViewItem(new string[] { loco_cars.CheckedItems[k].SubItems[0].Text, parinte.DateToStringMySQL(zi) + " " + supra[1], "(ExtraUrban) v="+(double.Parse(supra[4])*3.6).ToString()+"Km/h,poz("+Math.Round(parinte.ll_s(supra[2])/3600,7)+";"+Math.Round(parinte.ll_s(supra[3])/3600,7)+")" }));
+								if (double.Parse(supra[4]) * 3.6 > tabel[k, 1])
+								{
+									tabel[k, 1] = double.Parse(supra[4]) * 3.6;
+									tabel[k, 3] = vizite.Items.Count - 1;
+								}
+							}
+						}
+					}
+					sr.Close();
+				}
+			}
+			string nume_loc_s = ";";
+			using (StreamWriter sw = System.IO.File.CreateText(System.IO.Directory.GetCurrentDirectory() + System.IO.Path.DirectorySeparatorChar.ToString() + "temp" + System.IO.Path.DirectorySeparatorChar.ToString() + "deptras.html"))
+			{
+				sw.Write("<html><head><title>" + setpagelang("Depasiri", index_limbaj) + "</title><meta http-equiv='Content-Type' content='text/html;charset=iso-8859-2'></head><body bgcolor='#D9D9D9' text='#0D287B'><center><font size='3' face='trebuchet, arial, verdana' color='#757575'><i>" + setpagelang("Raport depasiri", index_limbaj) + "</i></font><br><font size='1' face='trebuchet, arial, verdana' color='#003399'>" + parinte.DateTimeToStringMySQL(loco_from.Value) + " <--> " + parinte.DateTimeToStringMySQL(loco_to.Value) + "</font></center><br><br>"); sw.Flush();
+				for (int k = 0; k < vizite.Items.Count; k++)
+				{
+					if (vizite.Items[k].SubItems[0].Text != nume_loc_s)
+					{
+						if (nume_loc_s != ";")
+						{
+							sw.Write("</table><br><br>"); sw.Flush();
+						}
+						sw.Write("<B>" + vizite.Items[k].SubItems[0].Text + "</B><br><table border='1' cellspacing='1' cellpadding='0'><tr><th>"+setpagelang("Moment",index_limbaj)+"</th><th>"+setpagelang("Eveniment",index_limbaj)+"</th></tr>"); sw.Flush();
+						nume_loc_s = vizite.Items[k].SubItems[0].Text;
+					}
+					sw.Write("<tr><td><font size='2' color='" + (vizite.Items[k].SubItems[2].Text.IndexOf("ExtraUrban") > 0 ? "#006600" : "ff0000") + "'>" + vizite.Items[k].SubItems[1].Text + "</font></td><td><font size='2' color='" + (vizite.Items[k].SubItems[2].Text.IndexOf("ExtraUrban") > 0 ? "#006600" : "ff0000") + "'>" + vizite.Items[k].SubItems[2].Text + "</font></td></tr>"); sw.Flush();
+				}
+				sw.Write("</table>"); sw.Flush();
+				sw.Write("<br><br>" + setpagelang("Depasiri maxime", index_limbaj) + "<br><br><table border='1' cellspacing='1' cellpadding='0'><tr><th rowspan='2'>Masina</th><th colspan='3'>Urban</th><th colspan='3'>Extraurban</th></tr><tr><th>Viteza<br>Km/h</th><th>Moment</th><th>Detalii</th><th>Viteza<br>Km/h</th><th>Moment</th><th>Detalii</th></tr>"); sw.Flush();
+				for (int k = 0; k < tabel.GetLength(0); k++)
+				{
+					sw.Write("<tr><td><font size='3'>" + loco_cars.CheckedItems[k].SubItems[0].Text + "</font></td>" +
+						(tabel[k, 0] < 0 ? "<td align='center'><font size='3'>-</font></td><td align='center'><font size='3'>-</font></td><td align='center'><font size='3'>-</font></td>" :
+						"<td align='right'><font size='3'>" + tabel[k, 0].ToString() + "</font></td><td align='left'><font size='3'>" + vizite.Items[(int)tabel[k, 2]].SubItems[1].Text + "</font></td><td align='left'><font size='3'>" + vizite.Items[(int)tabel[k, 2]].SubItems[2].Text) +
+						"</font></td>" +
+						(tabel[k, 1] < 0 ? "<td align='center'><font size='3'>-</font></td><td align='center'><font size='3'>-</font></td><td align='center'><font size='3'>-</font></td>" :
+						"<td align='right'><font size='3'>" + tabel[k, 1].ToString() + "</font></td><td align='left'><font size='3'>" + vizite.Items[(int)tabel[k, 3]].SubItems[1].Text + "</font></td><td align='left'><font size='3'>" + vizite.Items[(int)tabel[k, 3]].SubItems[2].Text) +
+						"</font></td></tr>"); sw.Flush();
+				}
+				sw.Write("</table>"); sw.Flush();
+				sw.Close();
+			}
+			Form_ie ie = new Form_ie(parinte);
+			ie.webView21.Source = new Uri(System.IO.Directory.GetCurrentDirectory() + System.IO.Path.DirectorySeparatorChar.ToString() + "temp" + System.IO.Path.DirectorySeparatorChar.ToString() + "deptras.html");
+			ie.button1.Visible = false;
+			ie.inputTextBox1.Visible = false;
+			ie.inputTextBox2.Visible = false;
+			ie.nms.Visible = false;
+			ie.xpButton1.Visible = false;
+			ie.Show();
+		}
+
+		// The handlers below are wired by the designer parts; the reports issue fills them.
+		private void button1_Click(object sender, System.EventArgs e)
+		{
+		}
+		private void button2_Click(object sender, System.EventArgs e)
+		{
+		}
+		private void carsondaceck_CheckedChanged(object sender, System.EventArgs e)
+		{
+		}
+		private void cartcceck_CheckedChanged(object sender, System.EventArgs e)
+		{
+		}
+		private void checkBox11_CheckedChanged(object sender, System.EventArgs e)
+		{
+		}
+		private void checkBox7_CheckedChanged(object sender, System.EventArgs e)
+		{
+		}
+		private void grup1_SelectedIndexChanged(object sender, System.EventArgs e)
+		{
+		}
+		private void grup2_SelectedIndexChanged(object sender, System.EventArgs e)
+		{
+		}
+		private void grup_sonda_SelectedIndexChanged(object sender, System.EventArgs e)
+		{
+		}
+		private void grup_tc_SelectedIndexChanged(object sender, System.EventArgs e)
+		{
+		}
+		private void listev_me_DoubleClick(object sender, System.EventArgs e)
+		{
+		}
+		private void listev_sonda_DoubleClick(object sender, System.EventArgs e)
+		{
+		}
+		private void listev_tc_DoubleClick(object sender, System.EventArgs e)
+		{
+		}
+		private void lst_regim_DoubleClick(object sender, System.EventArgs e)
+		{
+		}
+		private void lst_zi_DoubleClick(object sender, System.EventArgs e)
+		{
+		}
+		private void points_group3_SelectedIndexChanged(object sender, System.EventArgs e)
+		{
+		}
+		private void points_list_DoubleClick(object sender, System.EventArgs e)
+		{
+		}
+		private void points_print_Click(object sender, System.EventArgs e)
+		{
+		}
+		private void sint_ev_DoubleClick(object sender, System.EventArgs e)
+		{
+		}
+		private void subgrup1_SelectedIndexChanged(object sender, System.EventArgs e)
+		{
+		}
+		private void subgrup2_SelectedIndexChanged(object sender, System.EventArgs e)
+		{
+		}
+		private void subgrup_sonda_SelectedIndexChanged(object sender, System.EventArgs e)
+		{
+		}
+		private void subgrup_tc_SelectedIndexChanged(object sender, System.EventArgs e)
+		{
+		}
+		private void vizite_DoubleClick(object sender, System.EventArgs e)
+		{
+		}
+		private void xpButton1_Click(object sender, System.EventArgs e)
+		{
+		}
+		private void xpButton5_Click(object sender, System.EventArgs e)
+		{
+		}
+		private void xpButton6_Click(object sender, System.EventArgs e)
+		{
+		}
+		private void xpButton7_Click(object sender, System.EventArgs e)
+		{
+		}
+		private void xpButton8_Click(object sender, System.EventArgs e)
+		{
+		}
+		private void xpButton9_Click(object sender, System.EventArgs e)
+		{
+		}
+		private void xpButton10_Click(object sender, System.EventArgs e)
+		{
+		}
+		private void xpButton11_Click(object sender, System.EventArgs e)
+		{
+		}
+		private void xpButton12_Click(object sender, System.EventArgs e)
+		{
+		}
+		private void xpButton13_Click(object sender, System.EventArgs e)
+		{
+		}
+		private void xpButton17_Click(object sender, System.EventArgs e)
+		{
+		}
+		private void xpButton18_Click(object sender, System.EventArgs e)
+		{
+		}
+		private void xpButton19_Click(object sender, System.EventArgs e)
+		{
+		}
+		private void xpButton20_Click(object sender, System.EventArgs e)
+		{
+		}
+		private void xpButton21_Click_1(object sender, System.EventArgs e)
+		{
+		}
+		private void xpButton22_Click(object sender, System.EventArgs e)
+		{
+		}
+		private void xpButton23_Click(object sender, System.EventArgs e)
+		{
+		}
+		private void xpButton24_Click(object sender, System.EventArgs e)
+		{
+		}
+		private void xpButton25_Click(object sender, System.EventArgs e)
+		{
+		}
+		private void xpButton26_Click(object sender, System.EventArgs e)
+		{
+		}
+		private void xpButton27_Click(object sender, System.EventArgs e)
+		{
+		}
+		private void xpButton28_Click(object sender, System.EventArgs e)
+		{
+		}
+		private void xpButton29_Click(object sender, System.EventArgs e)
+		{
+		}
+		private void xpButton30_Click(object sender, System.EventArgs e)
+		{
+		}
+		private void xpButton32_Click(object sender, System.EventArgs e)
+		{
+		}
+		private void xpButton33_Click(object sender, System.EventArgs e)
+		{
+		}
+		private void xpButton37_Click(object sender, System.EventArgs e)
+		{
+		}
+		private void xpButton38_Click(object sender, System.EventArgs e)
+		{
+		}
+		private void xpButton39_Click(object sender, System.EventArgs e)
+		{
+		}
+		private void xpButton41_Click(object sender, System.EventArgs e)
+		{
+		}
+		private void xpButton42_Click(object sender, System.EventArgs e)
+		{
+		}
+		private void xpButton43_Click(object sender, System.EventArgs e)
+		{
+		}
+		private void xpButton44_Click(object sender, System.EventArgs e)
+		{
+		}
+		private void xpButton46_Click(object sender, System.EventArgs e)
+		{
+		}
+		private void xpButton47_Click(object sender, System.EventArgs e)
+		{
+		}
+		private void xpButton48_Click(object sender, System.EventArgs e)
+		{
+		}
+		private void xpButton49_Click(object sender, System.EventArgs e)
+		{
+		}
+		private void xpButton50_Click(object sender, System.EventArgs e)
+		{
+		}
+		private void xpButton51_Click(object sender, System.EventArgs e)
+		{
+		}
+		private void listView2_s_MouseDoubleClick(object sender, System.Windows.Forms.MouseEventArgs e)
+		{
+		}
+		private void listView3_s_MouseDoubleClick(object sender, System.Windows.Forms.MouseEventArgs e)
+		{
+		}
+	}
+}
