@@ -27,11 +27,19 @@ namespace SELNODEX
 			if(managers.TryGetValue(list, out old))
 			{
 				list.ColumnClick -= new ColumnClickEventHandler(old.ColumnClick);
+				list.HandleCreated -= new EventHandler(old.HandleCreated);
 				managers.Remove(list);
 			}
 			managers.Add(list, this);
 			list.ColumnClick += new ColumnClickEventHandler(ColumnClick);
+			// A list sorts only once it has its window, so the order is applied again then.
+			list.HandleCreated += new EventHandler(HandleCreated);
 			Sort(column, order);
+		}
+
+		private void HandleCreated(object sender, EventArgs e)
+		{
+			if(m_sortOrder != SortOrder.None)m_list.Sort();
 		}
 
 		private void ColumnClick(object sender, ColumnClickEventArgs e)
