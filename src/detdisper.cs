@@ -262,8 +262,6 @@ namespace SELNODEX
 						if(oldIndex>=0 && newIndex>=0 && File.Exists(Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"config"+Path.DirectorySeparatorChar+"meniu.txt"))
 						{
 							StreamReader S = File.OpenText(Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"config"+Path.DirectorySeparatorChar+"meniu.txt");
-							String b;
-							String[] bara;
 							while ((b = S.ReadLine())!= null)
 							{
 								bara = b.Split(new Char[] { '\t' });
@@ -321,7 +319,7 @@ namespace SELNODEX
 				form.informatii.Text=this.car.Text;
 				form.detal.Text=this.rest_date;
 				String[] p = this.rest_date.Split(new Char[] { '#' });
-				for(int i=0;i<this.parinte.nrms;i++)
+				for(int i=0;i<this.parinte.carCount;i++)
 				{
 					String[] t = this.parinte.masini[i].rest_date.Split(new Char[] { '#' });
 					String dist="0";
@@ -332,7 +330,7 @@ namespace SELNODEX
 					}
 					else
 					{
-						double dda = this.parinte.parinte2.dis_2p(double.Parse(p[0]), double.Parse(p[1]), double.Parse(t[0]), double.Parse(t[1]));
+						double dda = this.parinte.parinte2.DistanceBetweenPoints(double.Parse(p[0]), double.Parse(p[1]), double.Parse(t[0]), double.Parse(t[1]));
 						dist=Math.Round(dda,0).ToString();
 					}
 					form.listView1.Items.Add(new ListViewItem(new string[] {this.parinte.masini[i].car.Text,"-",dist,this.parinte.masini[i].last_date.Text,this.parinte.masini[i].alocate.Text}));
