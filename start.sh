@@ -1,0 +1,30 @@
+#!/usr/bin/env bash
+# Builds the program and the stand-in tracking server, starts the server in the background, then
+# the program against it (on the display if there is one, else inside xvfb-run), logged in as the
+# stand-in's user demo; the server stops when the program exits. PORT overrides the port 8123.
+set -u
+cd "$(dirname "$0")"
+port=${PORT:-8123}
+dotnet build stubs/server/server.csproj -nologo -v q || exit 1
+dotnet build src/SELNODEX.csproj -nologo -v q || exit 1
+
+server=stubs/server/bin/Debug/net48
+mono "$server/server.exe" "$port" "$server/data" &
+server_pid=$!
+trap 'kill $server_pid 2>/dev/null' EXIT
+for _ in $(seq 50); do
+    (exec 3<>"/dev/tcp/127.0.0.1/$port") 2>/dev/null && break
+    sleep 0.2
+done
+
+# The last backup and the last conflict check are yesterday's, so the program starts without
+# offering a backup.
+yesterday=$(date -d yesterday +%F)
+export MONO_IOMAP=all
+export http_proxy=http://127.0.0.1:$port
+cd src/bin/Debug/net48
+if [ -n "${DISPLAY:-}" ]; then
+    mono SELNODEX.exe "127.0.0.1:$port" "$yesterday;$yesterday;demo;demo"
+else
+    xvfb-run -a mono SELNODEX.exe "127.0.0.1:$port" "$yesterday;$yesterday;demo;demo"
+fi
