@@ -94,27 +94,26 @@ namespace StandIn
 
                     var query = new Dictionary<string, string>();
                     if (target.IndexOf('?') >= 0) ParseForm(target.Substring(target.IndexOf('?') + 1), query);
-                    string length;
-                    if (headers.TryGetValue("Content-Length", out length) && int.Parse(length) > 0)
+                    string length, expect;
+                    if (headers.TryGetValue("Content-Length", out length) && length != "0")
                     {
-                        string expect;
                         if (headers.TryGetValue("Expect", out expect) && expect.ToLowerInvariant() == "100-continue")
                             Write(stream, "HTTP/1.1 100 Continue\r\n\r\n");
                         ParseForm(Encoding.UTF8.GetString(ReadBytes(stream, int.Parse(length))), query);
                     }
 
-                    byte[] body = Answer(host, path, query);
-                    if (Log != null) lock (Log) Log.WriteLine(request[0] + " " + host + path + " " + (body == null ? 404 : 200));
+                    string status = "200 OK", type = path.EndsWith(".swf") ? "application/x-shockwave-flash" : "text/html; charset=utf-8";
+                    byte[] body;
+                    try { body = Answer(host, path, query); }
+                    catch (Exception e) { body = Encoding.UTF8.GetBytes(e.ToString()); status = "500 Internal Server Error"; type = "text/plain"; }
                     if (body == null)
                     {
                         body = Encoding.UTF8.GetBytes("Not Found");
-                        Write(stream, "HTTP/1.1 404 Not Found\r\nContent-Type: text/plain\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n");
+                        status = "404 Not Found";
+                        type = "text/plain";
                     }
-                    else
-                    {
-                        Write(stream, "HTTP/1.1 200 OK\r\nContent-Type: " + (path.EndsWith(".swf") ? "application/x-shockwave-flash" : "text/html; charset=utf-8")
-                            + "\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n");
-                    }
+                    if (Log != null) lock (Log) Log.WriteLine(request[0] + " " + host + path + " " + status);
+                    Write(stream, "HTTP/1.1 " + status + "\r\nContent-Type: " + type + "\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n");
                     stream.Write(body, 0, body.Length);
                 }
                 catch (IOException) { }
