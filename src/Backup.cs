@@ -7,8 +7,8 @@ namespace SELNODEX
 {
 	/// <summary>
 	/// Local back-up of the positions: for every day from "from" to "to" and every car of
-	/// masini.txt the server's rows (getdate.php, the same tab-separated rows getdatetoday.php gives
-	/// for today) are saved as date\Y\M\D\car.txt, the files the track reports read.
+	/// masini.txt the server's rows of that day (getdatetoday.php with the day in zi) are saved as
+	/// date\Y\M\D\car.txt, the files the track reports read.
 	/// </summary>
 	public class Backup : System.Windows.Forms.Form
 	{
@@ -137,7 +137,7 @@ namespace SELNODEX
 					label3.Refresh();
 					try
 					{
-						cl.DownloadFile("http://" + parinte.server + "/gps/getdate.php?tabel=" + masini[i].Replace("-", "").ToLower() + "&data=" + parinte.DateToStringMySQL(zi), dir + Path.DirectorySeparatorChar + masini[i].Replace("-", "").ToLower() + ".txt");
+						cl.DownloadFile("http://" + parinte.server + "/gps/getdatetoday.php?tabel=" + masini[i].Replace("-", "").ToLower() + "&zi=" + parinte.DateToStringMySQL(zi), dir + Path.DirectorySeparatorChar + masini[i].Replace("-", "").ToLower() + ".txt");
 					}
 					catch (Exception ex)
 					{

@@ -31,6 +31,8 @@ namespace SELNODEX
 		// Set by zonadef: "save", "delete" or "close", and on save the zone it wrote.
 		internal string actiunezona = "";
 		internal string zonaveche = "";
+		// The zone drawn on the map page of help, as it sends it back on save.
+		internal string zonadef = "";
 
 		private System.ComponentModel.Container components = null;
 
