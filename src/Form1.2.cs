@@ -450,7 +450,7 @@ namespace SELNODEX
         {
           gtext.Text=gtext.Text.Substring(gtext.Text.IndexOf("Firme<br>")+9).Replace("</body></html>","").Replace("<br>","\r\n").Replace(";","\t");
           gtext.SaveFile(Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"firma.txt",RichTextBoxStreamType.PlainText);
-          if(gtext.Text.IndexOf("\t")>0 && gtext.Text.IndexOf("\n")>gtext.Text.IndexOf("\t")) firma=gtext.Text.Substring(gtext.Text.IndexOf("\t")+1,gtext.Text.IndexOf("\n")-gtext.Text.IndexOf("\t")).Replace("\r","");
+          if(gtext.Text.IndexOf("\t")>0 && gtext.Text.IndexOf("\n")>gtext.Text.IndexOf("\t")) firma=gtext.Text.Substring(gtext.Text.IndexOf("\t")+1,gtext.Text.IndexOf("\n")-gtext.Text.IndexOf("\t")-1).Replace("\r","");
         }
         
         gtext.Text="";

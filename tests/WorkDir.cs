@@ -32,6 +32,18 @@ namespace SELNODEX.Tests
             closer.Start();
         }
 
+        /// <summary>Lays out the files the program ships with (src/data), as the build does.</summary>
+        public void CopyProgramFiles()
+        {
+            string from = Path.Combine(Path.GetDirectoryName(typeof(WorkDir).Assembly.Location), "program");
+            foreach (string file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
+            {
+                string to = Path.Combine(Root, file.Substring(from.Length + 1));
+                Directory.CreateDirectory(Path.GetDirectoryName(to));
+                File.Copy(file, to, true);
+            }
+        }
+
         public string PathOf(params string[] parts) => Path.Combine(Root, Path.Combine(parts));
 
         public void Write(string text, params string[] parts)
