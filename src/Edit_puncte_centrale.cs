@@ -620,7 +620,6 @@ namespace SELNODEX
 			this.MaximizeBox = false;
 			this.Name = "Edit_puncte_centrale";
 			this.Text = "Edit point";
-			this.Shown += new System.EventHandler(this.Edit_puncte_centrale_Shown);
 			((System.ComponentModel.ISupportInitialize)(this.photo)).EndInit();
 			this.ResumeLayout(false);
 			this.PerformLayout();
@@ -709,18 +708,6 @@ namespace SELNODEX
 		private TextBox[] proprietati()
 		{
 			return new TextBox[]{p1,p2,p3,p4,p5,p6,p7,p8,p9,p10};
-		}
-
-		private void Edit_puncte_centrale_Shown(object sender, System.EventArgs e)
-		{
-			// La un punct supravegheat de dispecerat, datele pe care le tine si dispeceratul
-			// (cod, supraveghere, telefon, contact, parola, cod alarma) nu se schimba de aici.
-			if (dispecerat==1 && fost_supravegheat=="1")
-			{
-				TextBox[] pp=proprietati();
-				foreach (int k in new int[]{icod,isupravegheat,itelefon,iperscon,iparola,icodalarma})
-					if (k>0 && k<11) pp[k-1].ReadOnly=true;
-			}
 		}
 
 		private void tippunct_SelectedIndexChanged(object sender, System.EventArgs e)
@@ -831,11 +818,6 @@ namespace SELNODEX
 			TextBox[] pp=proprietati();
 			for (int i=0;i<10;i++)
 				if (pp[i].Text.IndexOf("\t")>=0 || pp[i].Text.IndexOf("\n")>=0) { MessageBox.Show("The properties cannot contain tabs or enter"); return; }
-			if (dispecerat==1 && fost_supravegheat=="1" && icod>0 && isupravegheat>0 && (pp[icod-1].Text!=fost_cod || pp[isupravegheat-1].Text!=fost_supravegheat))
-			{
-				MessageBox.Show("Punctul este supravegheat de dispecerat: codul si supravegherea nu se schimba de aici");
-				return;
-			}
 			for (int i=0;i<parinte.listView1.Items.Count;i++)
 				if (i!=indexul && parinte.listView1.Items[i].SubItems[0].Text==nume.Text)
 				{

@@ -97,7 +97,7 @@ namespace SELNODEX
 			// cbx_type
 			// 
 			this.cbx_type.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			this.cbx_type.Items.AddRange(new object[] {"Text","Numar","Data","Stoc"});
+			this.cbx_type.Items.AddRange(new object[] {"Text","Stoc"});
 			this.cbx_type.Location = new System.Drawing.Point(80, 60);
 			this.cbx_type.Name = "cbx_type";
 			this.cbx_type.Size = new System.Drawing.Size(120, 21);

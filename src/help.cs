@@ -57,7 +57,6 @@ namespace SELNODEX
 			this.xpButton1.Size = new System.Drawing.Size(75, 24);
 			this.xpButton1.TabIndex = 0;
 			this.xpButton1.Text = "Inapoi";
-			this.xpButton1.Click += new System.EventHandler(this.xpButton1_Click);
 			// 
 			// xpButton2
 			// 
@@ -66,7 +65,6 @@ namespace SELNODEX
 			this.xpButton2.Size = new System.Drawing.Size(75, 24);
 			this.xpButton2.TabIndex = 1;
 			this.xpButton2.Text = "Inainte";
-			this.xpButton2.Click += new System.EventHandler(this.xpButton2_Click);
 			// 
 			// webView21
 			// 
@@ -126,16 +124,6 @@ namespace SELNODEX
 		private void receptiemesaj(object sender, Microsoft.Web.WebView2.Core.CoreWebView2WebMessageReceivedEventArgs args)
 		{
 			new PopulateClass2(this).PopulateWindow(args.TryGetWebMessageAsString());
-		}
-
-		private void xpButton1_Click(object sender, System.EventArgs e)
-		{
-			webView21.CoreWebView2.ExecuteScriptAsync("history.back()");
-		}
-
-		private void xpButton2_Click(object sender, System.EventArgs e)
-		{
-			webView21.CoreWebView2.ExecuteScriptAsync("history.forward()");
 		}
 	}
 }
