@@ -90,71 +90,10 @@ namespace SELNODEX
             return new double[] { len_sq != 0 ? ((x - x1) * (x2 - x1) + (y - y1) * (y2 - y1)) / len_sq : -1, dist_p_segment(x, y, x1, y1, x2, y2) };
         }
 
-        internal string[] zonag1(double lat, double lon, int detaliu)
-        {
-            string[] aux = { "N", "", "", "", "", "", "", "" };
-            if (lat < 0)
-            {
-                aux[0] = "S";
-            }
-            string lit_mare = System.Text.Encoding.ASCII.GetChars(new byte[] { (byte)(Math.Floor(Math.Abs(lat) / 14400) + 65) })[0].ToString();
-            //calcul nord,sud,est,vest
-            double lat_nord = Math.Floor(lat / 14400) * 14400, lon_vest = Math.Floor(lon / 21600) * 21600;
-            double lat_sud = lat_nord + 14400;
-            string CIF_MARE = ((int)(Math.Floor(lon / 21600) + 31)).ToString();
-            double ddif_nord = lat_sud - lat, ddif_vest = lon - lon_vest;
-            string SECTOR = (Math.Min(11, Math.Floor(ddif_nord / 1200)) * 12 + Math.Floor(ddif_vest / 1800) + 1).ToString();
-            //se calculeaza nord,sud,est,vest ale sectorului
-            double secazi = Math.Min(11, Math.Floor(ddif_nord / 1200)), secazv = Math.Floor(ddif_vest / 1800);
-            double laz_nord = lat_sud - secazi * 1200, laz_sud = laz_nord - 1200;
-            double laz_vest = lon_vest + secazv * 1800, laz_est = laz_vest + 1800;
-            double lat_sud_sector = laz_nord - lat, lon_vest_sector = lon - laz_vest;
-            if (detaliu == 1)
-            {
-                aux[1] = lit_mare + "-" + CIF_MARE + "-" + SECTOR;
-                aux[2] = ((laz_nord + laz_sud) / 2).ToString();
-                aux[3] = ((laz_vest + laz_est) / 2).ToString();
-                aux[4] = laz_sud.ToString();
-                aux[5] = laz_nord.ToString();
-                aux[6] = laz_vest.ToString();
-                aux[7] = laz_est.ToString();
-                return aux;
-            }
-            // cadranul A..D din sector, apoi sfertul a..d din cadran
-            double laczs = laz_sud, lacvv = laz_vest, lacvn = laz_nord, lacvs = laz_est;
-            double latc_vest_sector = lon_vest_sector < 900 ? lon_vest_sector : lon_vest_sector - 900, latc_sud_sector = lat_sud_sector < 600 ? lat_sud_sector : lat_sud_sector - 600;
-            string squad = lon_vest_sector < 900 ? (lat_sud_sector < 600 ? "A" : "C") : (lat_sud_sector < 600 ? "B" : "D");
-            if (lat_sud_sector < 600) laczs = laz_nord - 600; else lacvn = laz_nord - 600;
-            if (lon_vest_sector < 900) lacvs = laz_vest + 900; else lacvv = laz_vest + 900;
-            if (detaliu == 2)
-            {
-                aux[1] = lit_mare + "-" + CIF_MARE + "-" + SECTOR + "-" + squad;
-                aux[2] = ((laczs + lacvn) / 2).ToString();
-                aux[3] = ((lacvv + lacvs) / 2).ToString();
-                aux[4] = laczs.ToString();
-                aux[5] = lacvn.ToString();
-                aux[6] = lacvv.ToString();
-                aux[7] = lacvs.ToString();
-                return aux;
-            }
-            double subzs = laczs, subvv = lacvv, subvn = lacvn, subvs = lacvs;
-            string scena = latc_vest_sector < 450 ? (latc_sud_sector < 300 ? "a" : "c") : (latc_sud_sector < 300 ? "b" : "d");
-            if (latc_sud_sector < 300) subzs = lacvn - 300; else subvn = lacvn - 300;
-            if (latc_vest_sector < 450) subvs = lacvv + 450; else subvv = lacvv + 450;
-            aux[1] = lit_mare + "-" + CIF_MARE + "-" + SECTOR + "-" + squad + "-" + scena;
-            aux[2] = ((subzs + subvn) / 2).ToString();
-            aux[3] = ((subvv + subvs) / 2).ToString();
-            aux[4] = subzs.ToString();
-            aux[5] = subvn.ToString();
-            aux[6] = subvv.ToString();
-            aux[7] = subvs.ToString();
-            return aux;
-        }
-
+        // The map zone of a point, as geofpuncte computes it.
         internal string[] zonag2(double lat, string NS, double lon, string EW, int detaliu)
         {
-            // NS and EW only give the sign: south and west become negative before zonag1.
-            return zonag1(NS == "S" ? -1 * lat : lat, EW == "W" ? -1 * lon : lon, detaliu);
+            return geofpuncte.zonag2(lat, NS, lon, EW, detaliu);
         }
 
         /// <summary>

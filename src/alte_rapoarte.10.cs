@@ -147,7 +147,6 @@ namespace SELNODEX
         internal void depasiri_azi()
         {            
             string[] supra = null;
-            string[] loc = null;
 
             DateTime azi = DateTime.Now;
             // Cleared first so the indices stored in tabel point into this run's items.
@@ -170,46 +169,64 @@ namespace SELNODEX
                 while ((line = sr.ReadLine()) != null)
                 {
                     supra = line.Split('\t');
-                    // Column 4 is compared with the limit divided by 3.6, so it is taken as m/s. A
-                    // 50 Km/h limit becomes 13.89 m/s, and 15 m/s is shown as 54 Km/h. Only points
-                    // above the urban limit are examined at all, so the extra-urban test never
-                    // sees slower points.
-                    if (supra.Length > 4 && double.Parse(supra[4]) > ((double)limurb.Value / 3.6))
-                    {
-                        loc = parinte.getoras(parinte.ll_s(supra[2]), "N", parinte.ll_s(supra[3]), "E");
-                        // A non-empty place name from getoras counts as urban; otherwise the
-                        // extra-urban limit applies.
-                        if (loc[1].Length > 0)
-                        {
-                            vizite.Items.Add(new ListViewItem(new string[] { loco_cars.CheckedItems[k].SubItems[0].Text, parinte.DateToStringMySQL(azi) + " " + supra[1], "(Urban: " + loc[1] + ") v="+(double.Parse(supra[4])*3.6).ToString()+"Km/h,poz("+Math.Round(parinte.ll_s(supra[2])/3600,7)+";"+Math.Round(parinte.ll_s(supra[3])/3600,7)+")" }));
-                            // The strict comparison keeps the earliest point when the top speed
-                            // repeats.
-                            if (double.Parse(supra[4]) * 3.6 > tabel[k, 0])
-                            {
-                                tabel[k, 0] = double.Parse(supra[4]) * 3.6;
-                                // Index of the item just added.
-                                tabel[k, 2] = vizite.Items.Count - 1;
-                            }
-                        }
-                        else
-                            if (double.Parse(supra[4]) > ((double)limextraurb.Value / 3.6))
-                        {
-                            vizite.Items.Add(new ListViewItem(new string[] { loco_cars.CheckedItems[k].SubItems[0].Text, parinte.DateToStringMySQL(azi) + " " + supra[1], "(ExtraUrban) v="+(double.Parse(supra[4])*3.6).ToString()+"Km/h,poz("+Math.Round(parinte.ll_s(supra[2])/3600,7)+";"+Math.Round(parinte.ll_s(supra[3])/3600,7)+")" }));
-                            if (double.Parse(supra[4]) * 3.6 > tabel[k, 1])
-                            {
-                                    tabel[k, 1] = double.Parse(supra[4]) * 3.6;
-                                    tabel[k, 3] = vizite.Items.Count - 1;
-                                }
-                        }
-                    }
+                    depasire(k, parinte.DateToStringMySQL(azi), supra, tabel);
                 }
                 sr.Close();
             }
+            raport_depasiri(tabel, parinte.DateToStringMySQL(DateTime.Now) + " 00:00:00 <--> " + parinte.DateTimeToStringMySQL(DateTime.Now));
+        }
+        /// <summary>
+        /// Adds to vizite one position row of car k (checked item k) of day zi when it is over the
+        /// urban limit, or over the extra-urban limit outside a town, and keeps the top speeds in
+        /// tabel; depasiri_azi and depasiri share it.
+        /// </summary>
+        private void depasire(int k, string zi, string[] supra, double[,] tabel)
+        {
+            string[] loc = null;
+            // Column 4 is compared with the limit divided by 3.6, so it is taken as m/s. A
+            // 50 Km/h limit becomes 13.89 m/s, and 15 m/s is shown as 54 Km/h. Only points
+            // above the urban limit are examined at all, so the extra-urban test never
+            // sees slower points.
+            if (supra.Length > 4 && double.Parse(supra[4]) > ((double)limurb.Value / 3.6))
+            {
+                loc = parinte.getoras(parinte.ll_s(supra[2]), "N", parinte.ll_s(supra[3]), "E");
+                // A non-empty place name from getoras counts as urban; otherwise the
+                // extra-urban limit applies.
+                if (loc[1].Length > 0)
+                {
+                    vizite.Items.Add(new ListViewItem(new string[] { loco_cars.CheckedItems[k].SubItems[0].Text, zi + " " + supra[1], "(Urban: " + loc[1] + ") v="+(double.Parse(supra[4])*3.6).ToString()+"Km/h,poz("+Math.Round(parinte.ll_s(supra[2])/3600,7)+";"+Math.Round(parinte.ll_s(supra[3])/3600,7)+")" }));
+                    // The strict comparison keeps the earliest point when the top speed
+                    // repeats.
+                    if (double.Parse(supra[4]) * 3.6 > tabel[k, 0])
+                    {
+                        tabel[k, 0] = double.Parse(supra[4]) * 3.6;
+                        // Index of the item just added.
+                        tabel[k, 2] = vizite.Items.Count - 1;
+                    }
+                }
+                else
+                    if (double.Parse(supra[4]) > ((double)limextraurb.Value / 3.6))
+                {
+                    vizite.Items.Add(new ListViewItem(new string[] { loco_cars.CheckedItems[k].SubItems[0].Text, zi + " " + supra[1], "(ExtraUrban) v="+(double.Parse(supra[4])*3.6).ToString()+"Km/h,poz("+Math.Round(parinte.ll_s(supra[2])/3600,7)+";"+Math.Round(parinte.ll_s(supra[3])/3600,7)+")" }));
+                    if (double.Parse(supra[4]) * 3.6 > tabel[k, 1])
+                    {
+                            tabel[k, 1] = double.Parse(supra[4]) * 3.6;
+                            tabel[k, 3] = vizite.Items.Count - 1;
+                        }
+                }
+            }
+        }
+        /// <summary>
+        /// Writes the report of the rows in vizite and of the top speeds in tabel for the period
+        /// interval to temp\deptras.html and shows it.
+        /// </summary>
+        private void raport_depasiri(double[,] tabel, string interval)
+        {
             // ";" marks that no table is open yet.
             string nume_loc_s = ";";           
             using (StreamWriter sw = System.IO.File.CreateText(System.IO.Directory.GetCurrentDirectory() + System.IO.Path.DirectorySeparatorChar.ToString() + "temp" + System.IO.Path.DirectorySeparatorChar.ToString() + "deptras.html"))
             {
-                sw.Write("<html><head><title>" + setpagelang("Depasiri", index_limbaj) + "</title><meta http-equiv='Content-Type' content='text/html;charset=iso-8859-2'></head><body bgcolor='#D9D9D9' text='#0D287B'><center><font size='3' face='trebuchet, arial, verdana' color='#757575'><i>" + setpagelang("Raport depasiri", index_limbaj) + "</i></font><br><font size='1' face='trebuchet, arial, verdana' color='#003399'>" + parinte.DateToStringMySQL(DateTime.Now) + " 00:00:00 <--> " + parinte.DateTimeToStringMySQL(DateTime.Now) + "</font></center><br><br>"); sw.Flush();
+                sw.Write("<html><head><title>" + setpagelang("Depasiri", index_limbaj) + "</title><meta http-equiv='Content-Type' content='text/html;charset=iso-8859-2'></head><body bgcolor='#D9D9D9' text='#0D287B'><center><font size='3' face='trebuchet, arial, verdana' color='#757575'><i>" + setpagelang("Raport depasiri", index_limbaj) + "</i></font><br><font size='1' face='trebuchet, arial, verdana' color='#003399'>" + interval + "</font></center><br><br>"); sw.Flush();
                 for (int k = 0; k < vizite.Items.Count; k++)
                 {
                     if (vizite.Items[k].SubItems[0].Text != nume_loc_s)

@@ -416,8 +416,6 @@ namespace SELNODEX
 		/// </summary>
 		internal void depasiri()
 		{
-			string[] supra = null;
-			string[] loc = null;
 			this.vizite.Items.Clear();
 			double[,] tabel = new double[loco_cars.CheckedItems.Count,4];
 			for(int k=0;k<loco_cars.CheckedItems.Count;k++)
@@ -432,74 +430,14 @@ namespace SELNODEX
 					string line = null;
 					while ((line = sr.ReadLine()) != null)
 					{
-						supra = line.Split('\t');
-						if (supra.Length > 4 && parinte.StringMySQLToDateTime(parinte.DateToStringMySQL(zi) + " " + supra[1]) >= loco_from.Value && parinte.StringMySQLToDateTime(parinte.DateToStringMySQL(zi) + " " + supra[1]) <= loco_to.Value && double.Parse(supra[4]) > ((double)limurb.Value / 3.6))
-						{
-							loc = parinte.getoras(parinte.ll_s(supra[2]), "N", parinte.ll_s(supra[3]), "E");
-							if (loc[1].Length > 0)
-							{
-								vizite.Items.Add(new ListViewItem(new string[] { loco_cars.CheckedItems[k].SubItems[0].Text, parinte.DateToStringMySQL(zi) + " " + supra[1], "(Urban: " + loc[1] + ") v="+(double.Parse(supra[4])*3.6).ToString()+"Km/h,poz("+Math.Round(parinte.ll_s(supra[2])/3600,7)+";"+Math.Round(parinte.ll_s(supra[3])/3600,7)+")" }));
-								if (double.Parse(supra[4]) * 3.6 > tabel[k, 0])
-								{
-									tabel[k, 0] = double.Parse(supra[4]) * 3.6;
-									tabel[k, 2] = vizite.Items.Count - 1;
-								}
-							}
-							else
-								if (double.Parse(supra[4]) > ((double)limextraurb.Value / 3.6))
-							{
-								vizite.Items.Add(new ListViewItem(new string[] { loco_cars.CheckedItems[k].SubItems[0].Text, parinte.DateToStringMySQL(zi) + " " + supra[1], "(ExtraUrban) v="+(double.Parse(supra[4])*3.6).ToString()+"Km/h,poz("+Math.Round(parinte.ll_s(supra[2])/3600,7)+";"+Math.Round(parinte.ll_s(supra[3])/3600,7)+")" }));
-								if (double.Parse(supra[4]) * 3.6 > tabel[k, 1])
-								{
-									tabel[k, 1] = double.Parse(supra[4]) * 3.6;
-									tabel[k, 3] = vizite.Items.Count - 1;
-								}
-							}
-						}
+						string[] supra = line.Split('\t');
+						if (supra.Length > 4 && parinte.StringMySQLToDateTime(parinte.DateToStringMySQL(zi) + " " + supra[1]) >= loco_from.Value && parinte.StringMySQLToDateTime(parinte.DateToStringMySQL(zi) + " " + supra[1]) <= loco_to.Value)
+							depasire(k, parinte.DateToStringMySQL(zi), supra, tabel);
 					}
 					sr.Close();
 				}
 			}
-			string nume_loc_s = ";";
-			using (StreamWriter sw = System.IO.File.CreateText(System.IO.Directory.GetCurrentDirectory() + System.IO.Path.DirectorySeparatorChar.ToString() + "temp" + System.IO.Path.DirectorySeparatorChar.ToString() + "deptras.html"))
-			{
-				sw.Write("<html><head><title>" + setpagelang("Depasiri", index_limbaj) + "</title><meta http-equiv='Content-Type' content='text/html;charset=iso-8859-2'></head><body bgcolor='#D9D9D9' text='#0D287B'><center><font size='3' face='trebuchet, arial, verdana' color='#757575'><i>" + setpagelang("Raport depasiri", index_limbaj) + "</i></font><br><font size='1' face='trebuchet, arial, verdana' color='#003399'>" + parinte.DateTimeToStringMySQL(loco_from.Value) + " <--> " + parinte.DateTimeToStringMySQL(loco_to.Value) + "</font></center><br><br>"); sw.Flush();
-				for (int k = 0; k < vizite.Items.Count; k++)
-				{
-					if (vizite.Items[k].SubItems[0].Text != nume_loc_s)
-					{
-						if (nume_loc_s != ";")
-						{
-							sw.Write("</table><br><br>"); sw.Flush();
-						}
-						sw.Write("<B>" + vizite.Items[k].SubItems[0].Text + "</B><br><table border='1' cellspacing='1' cellpadding='0'><tr><th>"+setpagelang("Moment",index_limbaj)+"</th><th>"+setpagelang("Eveniment",index_limbaj)+"</th></tr>"); sw.Flush();
-						nume_loc_s = vizite.Items[k].SubItems[0].Text;
-					}
-					sw.Write("<tr><td><font size='2' color='" + (vizite.Items[k].SubItems[2].Text.IndexOf("ExtraUrban") > 0 ? "#006600" : "ff0000") + "'>" + vizite.Items[k].SubItems[1].Text + "</font></td><td><font size='2' color='" + (vizite.Items[k].SubItems[2].Text.IndexOf("ExtraUrban") > 0 ? "#006600" : "ff0000") + "'>" + vizite.Items[k].SubItems[2].Text + "</font></td></tr>"); sw.Flush();
-				}
-				sw.Write("</table>"); sw.Flush();
-				sw.Write("<br><br>" + setpagelang("Depasiri maxime", index_limbaj) + "<br><br><table border='1' cellspacing='1' cellpadding='0'><tr><th rowspan='2'>Masina</th><th colspan='3'>Urban</th><th colspan='3'>Extraurban</th></tr><tr><th>Viteza<br>Km/h</th><th>Moment</th><th>Detalii</th><th>Viteza<br>Km/h</th><th>Moment</th><th>Detalii</th></tr>"); sw.Flush();
-				for (int k = 0; k < tabel.GetLength(0); k++)
-				{
-					sw.Write("<tr><td><font size='3'>" + loco_cars.CheckedItems[k].SubItems[0].Text + "</font></td>" +
-						(tabel[k, 0] < 0 ? "<td align='center'><font size='3'>-</font></td><td align='center'><font size='3'>-</font></td><td align='center'><font size='3'>-</font></td>" :
-						"<td align='right'><font size='3'>" + tabel[k, 0].ToString() + "</font></td><td align='left'><font size='3'>" + vizite.Items[(int)tabel[k, 2]].SubItems[1].Text + "</font></td><td align='left'><font size='3'>" + vizite.Items[(int)tabel[k, 2]].SubItems[2].Text) +
-						"</font></td>" +
-						(tabel[k, 1] < 0 ? "<td align='center'><font size='3'>-</font></td><td align='center'><font size='3'>-</font></td><td align='center'><font size='3'>-</font></td>" :
-						"<td align='right'><font size='3'>" + tabel[k, 1].ToString() + "</font></td><td align='left'><font size='3'>" + vizite.Items[(int)tabel[k, 3]].SubItems[1].Text + "</font></td><td align='left'><font size='3'>" + vizite.Items[(int)tabel[k, 3]].SubItems[2].Text) +
-						"</font></td></tr>"); sw.Flush();
-				}
-				sw.Write("</table>"); sw.Flush();
-				sw.Close();
-			}
-			Form_ie ie = new Form_ie(parinte);
-			ie.webView21.Source = new Uri(System.IO.Directory.GetCurrentDirectory() + System.IO.Path.DirectorySeparatorChar.ToString() + "temp" + System.IO.Path.DirectorySeparatorChar.ToString() + "deptras.html");
-			ie.button1.Visible = false;
-			ie.inputTextBox1.Visible = false;
-			ie.inputTextBox2.Visible = false;
-			ie.nms.Visible = false;
-			ie.xpButton1.Visible = false;
-			ie.Show();
+			raport_depasiri(tabel, parinte.DateTimeToStringMySQL(loco_from.Value) + " <--> " + parinte.DateTimeToStringMySQL(loco_to.Value));
 		}
 
 		// The handlers below are wired by the designer parts; the reports issue fills them.

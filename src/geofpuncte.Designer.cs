@@ -417,7 +417,7 @@ namespace SELNODEX
 		}
 
 
-		internal string[] zonag1(double lat, double lon, int detaliu){
+		internal static string[] zonag1(double lat, double lon, int detaliu){
 			string[] aux={"N","","","","","","",""};
 			if(lat<0){
 				aux[0]="S";
@@ -559,7 +559,7 @@ namespace SELNODEX
 			return aux;
 		}
 
-		internal string[] zonag2(double lat, string NS, double lon, string EW, int detaliu){
+		internal static string[] zonag2(double lat, string NS, double lon, string EW, int detaliu){
 			//procesez coordonatele
 			//daca e pe emisfera sud
 			if(NS=="S")
