@@ -11,7 +11,8 @@ namespace SELNODEX.Tests
 {
     /// <summary>
     /// A fresh working directory for one test (the program keeps its files under the current
-    /// directory), and the message boxes the forms show, answered and recorded.
+    /// directory), and the message boxes the forms show, answered and recorded; the modal dialogs
+    /// a handler opens are acted on (WhenOpen) and closed.
     /// </summary>
     public sealed class WorkDir : IDisposable
     {
@@ -22,6 +23,15 @@ namespace SELNODEX.Tests
 
         /// <summary>The texts of the message boxes shown so far.</summary>
         public List<string> Messages { get; } = new List<string>();
+
+        /// <summary>What a Yes/No (or Yes/No/Cancel) box is answered.</summary>
+        public DialogResult YesNo { get; set; } = DialogResult.Yes;
+
+        /// <summary>The first exception thrown by an action given to WhenOpen.</summary>
+        public Exception Failure { get; private set; }
+
+        private readonly List<KeyValuePair<Type, Action<Form>>> waiting = new List<KeyValuePair<Type, Action<Form>>>();
+        private readonly List<Form> acted = new List<Form>();
 
         public WorkDir()
         {
@@ -65,16 +75,54 @@ namespace SELNODEX.Tests
             return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
         }
 
+        /// <summary>
+        /// The next window of type T that opens (a handler's ShowDialog or Show) is given to the
+        /// action, then closed and disposed; what the action shows in turn is handled the same way.
+        /// </summary>
+        public void WhenOpen<T>(Action<T> action) where T : Form
+        {
+            waiting.Add(new KeyValuePair<Type, Action<Form>>(typeof(T), f => action((T)f)));
+        }
+
         private void CloseMessageBoxes()
         {
             foreach (Form form in new List<Form>(EnumerateForms()))
             {
                 FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                if (text == null) continue;
+                if (text == null)
+                {
+                    ActOn(form);
+                    continue;
+                }
                 Messages.Add((string)text.GetValue(form));
-                form.DialogResult = DialogResult.OK;
+                var buttons = (MessageBoxButtons)form.GetType().GetField("msgbox_buttons", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                form.DialogResult = buttons == MessageBoxButtons.YesNo || buttons == MessageBoxButtons.YesNoCancel ? YesNo : DialogResult.OK;
                 form.Close();
             }
+            foreach (Form form in acted.ToArray())
+                if (!form.Visible)
+                {
+                    acted.Remove(form);
+                    form.Dispose();
+                }
+        }
+
+        private void ActOn(Form form)
+        {
+            if (!form.Visible || acted.Contains(form)) return;
+            int index = waiting.FindIndex(w => w.Key.IsInstanceOfType(form));
+            if (index < 0) return;
+            Action<Form> action = waiting[index].Value;
+            waiting.RemoveAt(index);
+            acted.Add(form);
+            // Run from the window's own queue, not inside the timer's tick, so that the boxes and
+            // dialogs the action opens are still answered.
+            form.BeginInvoke((MethodInvoker)(() =>
+            {
+                try { action(form); }
+                catch (Exception e) { if (Failure == null) Failure = e is TargetInvocationException ? e.InnerException : e; }
+                if (!form.IsDisposed && form.Visible) form.Close();
+            }));
         }
 
         private static IEnumerable<Form> EnumerateForms()
@@ -86,8 +134,10 @@ namespace SELNODEX.Tests
         {
             closer.Stop();
             closer.Dispose();
+            foreach (Form form in acted) form.Dispose();
             Directory.SetCurrentDirectory(previous);
             try { Directory.Delete(Root, true); } catch (IOException) { }
+            if (Failure != null) throw new InvalidOperationException("An action on an opened window failed", Failure);
         }
     }
 }

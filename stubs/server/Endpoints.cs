@@ -1,15 +1,26 @@
 // Stand-in for the tracking server's /gps/*.php pages and the vendor's pages: each answers from
 // the fleet kept in data/flota/*.txt (tab-separated rows; lines starting with # are notes), and
 // the update pages change those files. The answers have the shapes the program parses.
+// A page is a method marked [Page("site /path")]; each area of the program keeps its pages in a
+// file of its own (Endpoints.<area>.cs), part of this class.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 
 namespace StandIn
 {
-    public class Endpoints
+    /// <summary>Marks a method of Endpoints as the page that answers "site /path".</summary>
+    [AttributeUsage(AttributeTargets.Method, AllowMultiple = true)]
+    public sealed class PageAttribute : Attribute
+    {
+        public readonly string Key;
+        public PageAttribute(string key) { Key = key; }
+    }
+
+    public partial class Endpoints
     {
         private readonly string dataDir;
         private readonly object files = new object();
@@ -18,18 +29,16 @@ namespace StandIn
         public Endpoints(string dataDir)
         {
             this.dataDir = dataDir;
-            pages = new Dictionary<string, Func<Dictionary<string, string>, string>>
-            {
-                { "server /gps/logare.php", Logare },
-                { "server /gps/auttrack.php", Auttrack },
-                { "server /gps/cars_g_sg.php", CarsGSg },
-                { "server /gps/cars_io.php", q => CarColumn(q, 2) },
-                { "server /gps/cars_cons.php", q => CarColumn(q, 3) },
-                { "server /gps/update_cons.php", UpdateCons },
-                { "server /gps/getdatetoday.php", GetDateToday },
-                { "vendor /demo/dacheie.php", q => "Eroare: cheia pentru harta nu se elibereaza" },
-            };
+            pages = new Dictionary<string, Func<Dictionary<string, string>, string>>();
+            foreach (var method in GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public))
+                foreach (PageAttribute page in method.GetCustomAttributes(typeof(PageAttribute), false))
+                    pages.Add(page.Key, (Func<Dictionary<string, string>, string>)Delegate.CreateDelegate(typeof(Func<Dictionary<string, string>, string>), this, method));
         }
+
+        /// <summary>The request being answered (on its own thread): the host:port it was sent to,
+        /// as the client wrote it, and its body as it came.</summary>
+        [ThreadStatic] public static string Authority;
+        [ThreadStatic] public static byte[] Body;
 
         /// <summary>The site of data/ that answers the host (data/hosts.txt), or null.</summary>
         public string Site(string host)
@@ -48,6 +57,7 @@ namespace StandIn
 
         // logare.php?user=&pass= : DA1 and the user's firms (name;id;fiscal code, joined by ~),
         // NU3 for a wrong user or password, NU4 when one is empty.
+        [Page("server /gps/logare.php")]
         private string Logare(Dictionary<string, string> q)
         {
             if (Get(q, "user") == "" || Get(q, "pass") == "") return Html("NU4");
@@ -57,6 +67,7 @@ namespace StandIn
         }
 
         // auttrack.php?utilizator=&parola= : the user's id as plain text, empty for a wrong login.
+        [Page("server /gps/auttrack.php")]
         private string Auttrack(Dictionary<string, string> q)
         {
             string[] user = User(Get(q, "utilizator"), Get(q, "parola"));
@@ -65,6 +76,7 @@ namespace StandIn
 
         // cars_g_sg.php?user=&pass= : the firm's cars, groups (id;name;firm), subgroups (id;name),
         // group-subgroup and subgroup-car pairs and the firm (id;name), in sections.
+        [Page("server /gps/cars_g_sg.php")]
         private string CarsGSg(Dictionary<string, string> q)
         {
             string[] user = User(Get(q, "user"), Get(q, "pass"));
@@ -85,6 +97,12 @@ namespace StandIn
         // cars_io.php and cars_cons.php ?user=&pass= : one "car;value<br>" per car of the firm, the
         // value being its sensors (kind#input#name#state#consumption, joined by ~) or its
         // consumption table (lines joined by ;, empty when the server has none).
+        [Page("server /gps/cars_io.php")]
+        private string CarsIo(Dictionary<string, string> q) => CarColumn(q, 2);
+
+        [Page("server /gps/cars_cons.php")]
+        private string CarsCons(Dictionary<string, string> q) => CarColumn(q, 3);
+
         private string CarColumn(Dictionary<string, string> q, int column)
         {
             string[] user = User(Get(q, "user"), Get(q, "pass"));
@@ -93,6 +111,7 @@ namespace StandIn
         }
 
         // update_cons.php?car=&cons= : keeps the car's consumption table (lines joined by ;).
+        [Page("server /gps/update_cons.php")]
         private string UpdateCons(Dictionary<string, string> q)
         {
             string car = Get(q, "car");
@@ -116,6 +135,7 @@ namespace StandIn
         // getdatetoday.php?tabel=<car, lower case, no dashes>[&zi=yyyy-MM-dd] : the car's positions
         // of that day (today by default), one "id<TAB>hh:mm:ss<TAB>lat<TAB>lon<TAB>speed m/s<TAB>state"
         // per line, lat and lon as degrees*10^6 + minutes*10^4.
+        [Page("server /gps/getdatetoday.php")]
         private string GetDateToday(Dictionary<string, string> q)
         {
             string table = Get(q, "tabel");
@@ -124,6 +144,10 @@ namespace StandIn
             return string.Concat(Rows(Path.Combine("flota", "pozitii", table + ".txt")).Where(r => r[1] == day)
                 .Select(r => r[0] + "\t" + string.Join("\t", r.Skip(2)) + "\r\n"));
         }
+
+        // dacheie.php: the map key, which is not to be had here.
+        [Page("vendor /demo/dacheie.php")]
+        private string Dacheie(Dictionary<string, string> q) => "Eroare: cheia pentru harta nu se elibereaza";
 
         private string[] User(string name, string pass)
         {

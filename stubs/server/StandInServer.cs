@@ -95,11 +95,14 @@ namespace StandIn
                     var query = new Dictionary<string, string>();
                     if (target.IndexOf('?') >= 0) ParseForm(target.Substring(target.IndexOf('?') + 1), query);
                     string length, expect;
+                    Endpoints.Authority = authority ?? "";
+                    Endpoints.Body = new byte[0];
                     if (headers.TryGetValue("Content-Length", out length) && length != "0")
                     {
                         if (headers.TryGetValue("Expect", out expect) && expect.ToLowerInvariant() == "100-continue")
                             Write(stream, "HTTP/1.1 100 Continue\r\n\r\n");
-                        ParseForm(Encoding.UTF8.GetString(ReadBytes(stream, int.Parse(length))), query);
+                        Endpoints.Body = ReadBytes(stream, int.Parse(length));
+                        ParseForm(Encoding.UTF8.GetString(Endpoints.Body), query);
                     }
 
                     string status = "200 OK", type = path.EndsWith(".swf") ? "application/x-shockwave-flash" : "text/html; charset=utf-8";
