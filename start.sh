@@ -23,6 +23,8 @@ yesterday=$(date -d yesterday +%F)
 export MONO_IOMAP=all
 export http_proxy=http://127.0.0.1:$port
 cd src/bin/Debug/net48
+# The dialogs that log in again read the server from server.txt: point it at this port.
+printf 'Local\t127.0.0.1:%s\r\n' "$port" > server.txt
 if [ -n "${DISPLAY:-}" ]; then
     mono SELNODEX.exe "127.0.0.1:$port" "$yesterday;$yesterday;demo;demo"
 else
