@@ -223,6 +223,20 @@ namespace SELNODEX
 			rcar.ShowDialog();
 		}
 
+		// The login of the points and zones windows, as Form_swf's Puncte button asks for it: once,
+		// then the windows open while loggeofpuncte stays "OK".
+		internal bool autentificare_puncte()
+		{
+			if (loggeofpuncte != "OK")
+			{
+				autentificare a = new autentificare(this, null);
+				try
+				{ a.ShowDialog(); }
+				catch { }
+			}
+			return loggeofpuncte == "OK";
+		}
+
 		private void flashToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
 			System.Diagnostics.Process.Start("http://"+server+"/gps/harta.html");
