@@ -375,20 +375,7 @@ namespace SELNODEX
 				return;
 			}
  			DetlsCar detls=new DetlsCar(null);
-			string[] detalii=lst_overcars.Items[lst_overcars.SelectedIndices[0]].SubItems[2].Text.Split('~');
-			if(detalii.Length==8)
-			{
-				detls.cod.Text=detalii[0];
-				detls.adresa.Text=detalii[1];
-				detls.contact.Text=detalii[2];
-				detls.parola.Text=detalii[3];
-				detls.tipmasina.Text=detalii[4];
-				detls.telefon.Text=detalii[5];
-				detls.codalarma.Text=detalii[6];
-				detls.echipaj.Text=detalii[7];
-			}
-			detls.server=lst_overcars.Items[lst_overcars.SelectedIndices[0]].SubItems[1].Text;
-			detls.car.Text=lst_overcars.Items[lst_overcars.SelectedIndices[0]].SubItems[0].Text;
+			detls.arata(lst_overcars.Items[lst_overcars.SelectedIndices[0]]);
 			detls.save.Visible=false;
 			detls.ShowDialog();
 		}

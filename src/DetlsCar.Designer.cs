@@ -473,6 +473,28 @@ namespace SELNODEX
             }
         }
 
+        /// <summary>
+        /// Shows a car of a dispatcher's list (car, server, details
+        /// cod~adresa~contact~parola~tipmasina~telefon~codalarma~echipaj).
+        /// </summary>
+        internal void arata(ListViewItem masina)
+        {
+            string[] detalii = masina.SubItems[2].Text.Split('~');
+            if (detalii.Length == 8)
+            {
+                cod.Text = detalii[0];
+                adresa.Text = detalii[1];
+                contact.Text = detalii[2];
+                parola.Text = detalii[3];
+                tipmasina.Text = detalii[4];
+                telefon.Text = detalii[5];
+                codalarma.Text = detalii[6];
+                echipaj.Text = detalii[7];
+            }
+            server = masina.SubItems[1].Text;
+            car.Text = masina.SubItems[0].Text;
+        }
+
         private void exit_Click(object sender, EventArgs e)
         {
             Close();

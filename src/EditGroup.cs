@@ -1,13 +1,15 @@
 using System;
 using System.IO;
+using System.Net;
 using System.Windows.Forms;
 using Joaqs.UI;
 
 namespace SELNODEX
 {
 	/// <summary>
-	/// Car groups and cars window. It holds what its dialogs read and write: the firms, groups and
-	/// subgroups lists, the server and user that the updates are sent with, and the reply box.
+	/// Car groups and cars window. It holds what its dialogs read and write: the firms, groups,
+	/// subgroups and cars lists, the server and user that the updates are sent with, and the reply
+	/// box; its buttons open those dialogs.
 	/// </summary>
 	public class EditGroup : System.Windows.Forms.Form
 	{
@@ -18,6 +20,14 @@ namespace SELNODEX
 		internal System.Windows.Forms.ListView firme;
 		internal System.Windows.Forms.ListView lst_grupuri;
 		internal System.Windows.Forms.ListView lst_subgrupuri;
+		internal System.Windows.Forms.ListView lst_masini;
+		private Joaqs.UI.XpButton adaugagrup;
+		private Joaqs.UI.XpButton editgrup;
+		private Joaqs.UI.XpButton adaugasubgrup;
+		private Joaqs.UI.XpButton editsubgrup;
+		private Joaqs.UI.XpButton editmasina;
+		private Joaqs.UI.XpButton kilometraje;
+		private Joaqs.UI.XpButton zona;
 		internal System.Windows.Forms.RichTextBox container;
 		private System.Windows.Forms.ColumnHeader columnHeader1;
 		private System.Windows.Forms.ColumnHeader columnHeader2;
@@ -26,6 +36,7 @@ namespace SELNODEX
 		private System.Windows.Forms.ColumnHeader columnHeader5;
 		private System.Windows.Forms.ColumnHeader columnHeader6;
 		private System.Windows.Forms.ColumnHeader columnHeader7;
+		private System.Windows.Forms.ColumnHeader columnHeader8;
 		// Hosts from server.txt, tab-separated, in the order of the server items.
 		internal string servere = "";
 		// Set by zonadef: "save", "delete" or "close", and on save the zone it wrote.
@@ -71,6 +82,8 @@ namespace SELNODEX
 						incarca(lst_grupuri, sectiuni[1], 3);
 						incarca(lst_subgrupuri, sectiuni[2], 2);
 						incarca(firme, sectiuni[5], 2);
+						foreach (string masina in sectiuni[0].Split('\t'))
+							if (masina.Length > 0) lst_masini.Items.Add(masina);
 					}
 				}
 				container.Text = "";
@@ -115,6 +128,141 @@ namespace SELNODEX
 			return new DateTime(int.Parse(text.Substring(0, 4)), int.Parse(text.Substring(5, 2)), int.Parse(text.Substring(8, 2)), int.Parse(text.Substring(11, 2)), int.Parse(text.Substring(14, 2)), int.Parse(text.Substring(17, 2)));
 		}
 
+		private void adaugagrup_Click(object sender, System.EventArgs e)
+		{
+			AddGrupuri f = new AddGrupuri(this);
+			umplefirme(f.ComboFirme, firme.Items.Count > 0 ? firme.Items[0].SubItems[0].Text : "");
+			f.ShowDialog();
+		}
+
+		private void editgrup_Click(object sender, System.EventArgs e)
+		{
+			if (lst_grupuri.SelectedItems.Count == 0) { MessageBox.Show("You have no selected group!!!"); return; }
+			EditGrupuri f = new EditGrupuri(this);
+			f.GrupText.Text = lst_grupuri.SelectedItems[0].SubItems[1].Text;
+			umplefirme(f.ComboFirme, lst_grupuri.SelectedItems[0].SubItems[2].Text);
+			f.ShowDialog();
+		}
+
+		// Fills a dialog's company list with the names of firme and selects the one with id idf.
+		private void umplefirme(ComboBox lista, string idf)
+		{
+			foreach (ListViewItem firma in firme.Items)
+			{
+				lista.Items.Add(firma.SubItems[1].Text);
+				if (firma.SubItems[0].Text == idf) lista.SelectedIndex = lista.Items.Count - 1;
+			}
+		}
+
+		private void adaugasubgrup_Click(object sender, System.EventArgs e)
+		{
+			new AddSubgrupuri(this).ShowDialog();
+		}
+
+		private void editsubgrup_Click(object sender, System.EventArgs e)
+		{
+			if (lst_subgrupuri.SelectedItems.Count == 0) { MessageBox.Show("You have no selected subgroup!!!"); return; }
+			EditSubgrupuri f = new EditSubgrupuri(this);
+			f.SubgrupText.Text = lst_subgrupuri.SelectedItems[0].SubItems[1].Text;
+			f.ShowDialog();
+		}
+
+		// The car selected in lst_masini, or null after telling the user to select one.
+		private string masina()
+		{
+			if (lst_masini.SelectedItems.Count > 0) return lst_masini.SelectedItems[0].Text;
+			MessageBox.Show("Select a car!!");
+			return null;
+		}
+
+		// The reply of a page, without the html around it.
+		private string pagina(string adresa)
+		{
+			return new WebClient().DownloadString(adresa).Replace("<html><body>", "").Replace("</body></html>", "");
+		}
+
+		private string serverales()
+		{
+			return "http://" + servere.Split('\t')[server.SelectedIndex] + "/gps/";
+		}
+
+		private void editmasina_Click(object sender, System.EventArgs e)
+		{
+			string car = masina();
+			if (car == null) return;
+			EditMasina f = new EditMasina(this);
+			f.CarText.Text = car;
+			f.ShowDialog();
+		}
+
+		/// <summary>
+		/// The odometer dialog, with the car's last reading as the vendor keeps it ("-" when there
+		/// is none) and the odometer the server reckons from it and the positions since.
+		/// </summary>
+		private void kilometraje_Click(object sender, System.EventArgs e)
+		{
+			string car = masina();
+			if (car == null) return;
+			kilometraj f = new kilometraj(this);
+			f.car.Text = car;
+			string[] ultima = pagina("http://203.0.113.11/demo/kilometraj.php?car=" + Uri.EscapeDataString(car)).Split(';');
+			f.last_date.Text = ultima[0];
+			f.last_km.Text = ultima.Length > 1 ? ultima[1] : "-";
+			try
+			{
+				f.kmgps.Text = pagina(serverales() + "firme/kilometraj.php?car=" + Uri.EscapeDataString(car) + "&la=" + DateTime.Now.ToString("yyyyMMddHHmmss"));
+			}
+			catch (WebException)
+			{
+				f.kmgps.Text = "-";
+			}
+			f.ShowDialog();
+		}
+
+		/// <summary>
+		/// The car's reporting zone: the one the server keeps goes to zonaveche, the map page of
+		/// help may draw a new outline (zonadef), then zonadef edits it and the outcome is sent.
+		/// </summary>
+		private void zona_Click(object sender, System.EventArgs e)
+		{
+			string car = masina();
+			if (car == null) return;
+			string adresa = serverales() + "zonadef.php?usss=" + Uri.EscapeDataString(user.Text) + "&car=" + Uri.EscapeDataString(car);
+			string raspuns = pagina(adresa);
+			if (raspuns.StartsWith("Eroare")) { MessageBox.Show(raspuns); return; }
+			zonaveche = raspuns;
+			zonadef = "";
+			help harta = new help(null, this);
+			harta.webView21.Source = new Uri("http://www.demo-maps.example/demo/europa.html");
+			harta.xpButton1.Visible = false;
+			harta.xpButton2.Visible = false;
+			harta.ShowDialog();
+
+			zonadef z = new zonadef(this);
+			z.car.Text = car;
+			string[] campuri = zonaveche.Split(new string[] { "<br>" }, StringSplitOptions.None);
+			if (campuri.Length > 5)
+			{
+				z.zona.Text = campuri[0];
+				z.detalii.Text = campuri[1];
+				z.coordonate.Text = campuri[2].Replace(";", "\n");
+				// DepasireViteza(n): the event and its speed limit n
+				if (campuri[3].IndexOf("(") > 0)
+				{
+					z.viteza.Value = decimal.Parse(campuri[3].Substring(campuri[3].IndexOf("(") + 1).TrimEnd(')'));
+					campuri[3] = campuri[3].Substring(0, campuri[3].IndexOf("("));
+				}
+				z.eveniment.Text = campuri[3];
+				z.actiune.Text = campuri[4];
+				z.adresa.Text = campuri[5];
+			}
+			if (zonadef.Length > 0) z.coordonate.Text = zonadef;
+			actiunezona = "";
+			z.ShowDialog();
+			if (actiunezona == "save") MessageBox.Show(pagina(adresa + "&tip=save&zona=" + Uri.EscapeDataString(zonaveche)));
+			else if (actiunezona == "delete") MessageBox.Show(pagina(adresa + "&tip=del"));
+		}
+
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing)
@@ -144,6 +292,15 @@ namespace SELNODEX
 			this.columnHeader5 = new System.Windows.Forms.ColumnHeader();
 			this.columnHeader6 = new System.Windows.Forms.ColumnHeader();
 			this.columnHeader7 = new System.Windows.Forms.ColumnHeader();
+			this.lst_masini = new System.Windows.Forms.ListView();
+			this.columnHeader8 = new System.Windows.Forms.ColumnHeader();
+			this.adaugagrup = new Joaqs.UI.XpButton();
+			this.editgrup = new Joaqs.UI.XpButton();
+			this.adaugasubgrup = new Joaqs.UI.XpButton();
+			this.editsubgrup = new Joaqs.UI.XpButton();
+			this.editmasina = new Joaqs.UI.XpButton();
+			this.kilometraje = new Joaqs.UI.XpButton();
+			this.zona = new Joaqs.UI.XpButton();
 			this.SuspendLayout();
 			// 
 			// label1
@@ -229,6 +386,84 @@ namespace SELNODEX
 			this.lst_subgrupuri.TabIndex = 4;
 			this.lst_subgrupuri.View = System.Windows.Forms.View.Details;
 			// 
+			// lst_masini
+			// 
+			this.columnHeader8.Text = "Car";
+			this.columnHeader8.Width = 110;
+			this.lst_masini.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] { this.columnHeader8 });
+			this.lst_masini.FullRowSelect = true;
+			this.lst_masini.GridLines = true;
+			this.lst_masini.HideSelection = false;
+			this.lst_masini.Location = new System.Drawing.Point(662, 40);
+			this.lst_masini.MultiSelect = false;
+			this.lst_masini.Name = "lst_masini";
+			this.lst_masini.Size = new System.Drawing.Size(130, 260);
+			this.lst_masini.TabIndex = 5;
+			this.lst_masini.View = System.Windows.Forms.View.Details;
+			// 
+			// adaugagrup
+			// 
+			this.adaugagrup.Location = new System.Drawing.Point(8, 308);
+			this.adaugagrup.Name = "adaugagrup";
+			this.adaugagrup.Size = new System.Drawing.Size(90, 23);
+			this.adaugagrup.TabIndex = 6;
+			this.adaugagrup.Text = "Add group";
+			this.adaugagrup.Click += new System.EventHandler(this.adaugagrup_Click);
+			// 
+			// editgrup
+			// 
+			this.editgrup.Location = new System.Drawing.Point(106, 308);
+			this.editgrup.Name = "editgrup";
+			this.editgrup.Size = new System.Drawing.Size(90, 23);
+			this.editgrup.TabIndex = 7;
+			this.editgrup.Text = "Edit group";
+			this.editgrup.Click += new System.EventHandler(this.editgrup_Click);
+			// 
+			// adaugasubgrup
+			// 
+			this.adaugasubgrup.Location = new System.Drawing.Point(204, 308);
+			this.adaugasubgrup.Name = "adaugasubgrup";
+			this.adaugasubgrup.Size = new System.Drawing.Size(90, 23);
+			this.adaugasubgrup.TabIndex = 8;
+			this.adaugasubgrup.Text = "Add subgroup";
+			this.adaugasubgrup.Click += new System.EventHandler(this.adaugasubgrup_Click);
+			// 
+			// editsubgrup
+			// 
+			this.editsubgrup.Location = new System.Drawing.Point(302, 308);
+			this.editsubgrup.Name = "editsubgrup";
+			this.editsubgrup.Size = new System.Drawing.Size(90, 23);
+			this.editsubgrup.TabIndex = 9;
+			this.editsubgrup.Text = "Edit subgroup";
+			this.editsubgrup.Click += new System.EventHandler(this.editsubgrup_Click);
+			// 
+			// editmasina
+			// 
+			this.editmasina.Location = new System.Drawing.Point(400, 308);
+			this.editmasina.Name = "editmasina";
+			this.editmasina.Size = new System.Drawing.Size(90, 23);
+			this.editmasina.TabIndex = 10;
+			this.editmasina.Text = "Edit car";
+			this.editmasina.Click += new System.EventHandler(this.editmasina_Click);
+			// 
+			// kilometraje
+			// 
+			this.kilometraje.Location = new System.Drawing.Point(498, 308);
+			this.kilometraje.Name = "kilometraje";
+			this.kilometraje.Size = new System.Drawing.Size(90, 23);
+			this.kilometraje.TabIndex = 11;
+			this.kilometraje.Text = "Odometer";
+			this.kilometraje.Click += new System.EventHandler(this.kilometraje_Click);
+			// 
+			// zona
+			// 
+			this.zona.Location = new System.Drawing.Point(596, 308);
+			this.zona.Name = "zona";
+			this.zona.Size = new System.Drawing.Size(90, 23);
+			this.zona.TabIndex = 12;
+			this.zona.Text = "Zone";
+			this.zona.Click += new System.EventHandler(this.zona_Click);
+			// 
 			// container
 			// 
 			this.container.Location = new System.Drawing.Point(8, 306);
@@ -238,7 +473,7 @@ namespace SELNODEX
 			// 
 			// EditGroup
 			// 
-			this.ClientSize = new System.Drawing.Size(662, 310);
+			this.ClientSize = new System.Drawing.Size(800, 339);
 			this.Controls.Add(this.label1);
 			this.Controls.Add(this.server);
 			this.Controls.Add(this.label2);
@@ -246,6 +481,14 @@ namespace SELNODEX
 			this.Controls.Add(this.firme);
 			this.Controls.Add(this.lst_grupuri);
 			this.Controls.Add(this.lst_subgrupuri);
+			this.Controls.Add(this.lst_masini);
+			this.Controls.Add(this.adaugagrup);
+			this.Controls.Add(this.editgrup);
+			this.Controls.Add(this.adaugasubgrup);
+			this.Controls.Add(this.editsubgrup);
+			this.Controls.Add(this.editmasina);
+			this.Controls.Add(this.kilometraje);
+			this.Controls.Add(this.zona);
 			this.Controls.Add(this.container);
 			this.Name = "EditGroup";
 			this.Text = "Groups";

@@ -62,9 +62,9 @@ namespace SELNODEX
 						for(int i=0;i<georvec.Length;i++)
 						{
 							// Entries of 3 characters or fewer are skipped. The visible column is
-							// the text after the last backslash, and the second column keeps the
+							// the text after the last separator, and the second column keeps the
 							// full path.
-							if(georvec[i].Length>3) lst_geof.Items.Add (new ListViewItem(new string[] {georvec[i].Substring(georvec[i].LastIndexOf("\\")+1), georvec[i]}));
+							if(georvec[i].Length>3) lst_geof.Items.Add (new ListViewItem(new string[] {georvec[i].Substring(georvec[i].LastIndexOf(Path.DirectorySeparatorChar)+1), georvec[i]}));
 						}
 						// Every geofence starts unchecked after a reload.
 						for(int i=0;i<lst_geof.Items.Count;i++) lst_geof.Items[i].Checked = false;

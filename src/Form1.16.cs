@@ -253,5 +253,23 @@ namespace SELNODEX
             }
             return rez;
         }
+
+        private void button6_Click(object sender, System.EventArgs e)
+        {
+            EditGroup f = new EditGroup(); f.Show();
+        }
+
+        private void geofencing_Click(object sender, System.EventArgs e)
+        {
+            geof f = new geof();
+            try
+            {
+                f.server = server;
+                f.user = user;
+                f.pass = pass;
+                f.Show();
+            }
+            catch{}
+        }
     }
 }

@@ -250,6 +250,7 @@ namespace SELNODEX
 			// 
 			this.grupuriToolStripMenuItem.Name = "grupuriToolStripMenuItem";
 			this.grupuriToolStripMenuItem.Text = "Grupuri";
+			this.grupuriToolStripMenuItem.Click += new System.EventHandler(this.button6_Click);
 			// 
 			// soferiToolStripMenuItem
 			// 
@@ -276,6 +277,7 @@ namespace SELNODEX
 			// 
 			this.zoneToolStripMenuItem.Name = "zoneToolStripMenuItem";
 			this.zoneToolStripMenuItem.Text = "Zone";
+			this.zoneToolStripMenuItem.Click += new System.EventHandler(this.geofencing_Click);
 			// 
 			// grupuriDeZoneToolStripMenuItem
 			// 
@@ -728,6 +730,7 @@ namespace SELNODEX
 			this.button6.Size = new System.Drawing.Size(75, 24);
 			this.button6.TabIndex = 1;
 			this.button6.Text = "Grupuri";
+			this.button6.Click += new System.EventHandler(this.button6_Click);
 			this.button6.Visible = false;
 			// 
 			// geofencing
@@ -737,6 +740,7 @@ namespace SELNODEX
 			this.geofencing.Size = new System.Drawing.Size(75, 24);
 			this.geofencing.TabIndex = 2;
 			this.geofencing.Text = "Geofencing";
+			this.geofencing.Click += new System.EventHandler(this.geofencing_Click);
 			this.geofencing.Visible = false;
 			// 
 			// button3

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Net;
 using System.Windows.Forms;
 
 namespace SELNODEX
@@ -29,6 +30,14 @@ namespace SELNODEX
 		private System.Windows.Forms.ColumnHeader columnHeader9;
 		internal string limbaj="romana";
 		internal int index_limbaj=0;
+		// serverul si utilizatorul ferestrei principale, cu care se cer dispecerii si masinile lor
+		internal string server="";
+		internal string user="";
+		internal string pass="";
+		private System.Windows.Forms.Button adauga;
+		private System.Windows.Forms.Button redenumeste;
+		private System.Windows.Forms.Button sterge;
+		private System.Windows.Forms.Button google;
 		private System.ComponentModel.Container components = null;
 
 		public geof()
@@ -129,6 +138,10 @@ namespace SELNODEX
 			this.columnHeader7 = new System.Windows.Forms.ColumnHeader();
 			this.columnHeader8 = new System.Windows.Forms.ColumnHeader();
 			this.columnHeader9 = new System.Windows.Forms.ColumnHeader();
+			this.adauga = new System.Windows.Forms.Button();
+			this.redenumeste = new System.Windows.Forms.Button();
+			this.sterge = new System.Windows.Forms.Button();
+			this.google = new System.Windows.Forms.Button();
 			this.SuspendLayout();
 			// 
 			// label1
@@ -160,6 +173,38 @@ namespace SELNODEX
 			this.cbx_geof.Size = new System.Drawing.Size(160, 21);
 			this.cbx_geof.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			// 
+			// adauga
+			// 
+			this.adauga.Location = new System.Drawing.Point(70, 60);
+			this.adauga.Name = "adauga";
+			this.adauga.Size = new System.Drawing.Size(30, 23);
+			this.adauga.Text = "+";
+			this.adauga.Click += new System.EventHandler(this.adauga_Click);
+			// 
+			// redenumeste
+			// 
+			this.redenumeste.Location = new System.Drawing.Point(104, 60);
+			this.redenumeste.Name = "redenumeste";
+			this.redenumeste.Size = new System.Drawing.Size(30, 23);
+			this.redenumeste.Text = "R";
+			this.redenumeste.Click += new System.EventHandler(this.redenumeste_Click);
+			// 
+			// sterge
+			// 
+			this.sterge.Location = new System.Drawing.Point(138, 60);
+			this.sterge.Name = "sterge";
+			this.sterge.Size = new System.Drawing.Size(60, 23);
+			this.sterge.Text = "Delete";
+			this.sterge.Click += new System.EventHandler(this.sterge_Click);
+			// 
+			// google
+			// 
+			this.google.Location = new System.Drawing.Point(70, 88);
+			this.google.Name = "google";
+			this.google.Size = new System.Drawing.Size(160, 23);
+			this.google.Text = "Google";
+			this.google.Click += new System.EventHandler(this.google_Click);
+			// 
 			// label3
 			// 
 			this.label3.Location = new System.Drawing.Point(240, 10);
@@ -178,6 +223,7 @@ namespace SELNODEX
 			this.lst_ourcars.HideSelection = false;
 			this.lst_ourcars.MultiSelect = false;
 			this.lst_ourcars.View = System.Windows.Forms.View.Details;
+			this.lst_ourcars.DoubleClick += new System.EventHandler(this.lst_ourcars_DoubleClick);
 			this.columnHeader1.Text = "Car";
 			this.columnHeader1.Width = 90;
 			this.columnHeader2.Text = "Geofences";
@@ -201,6 +247,8 @@ namespace SELNODEX
 			this.lstdisp.HideSelection = false;
 			this.lstdisp.MultiSelect = false;
 			this.lstdisp.View = System.Windows.Forms.View.Details;
+			this.lstdisp.SelectedIndexChanged += new System.EventHandler(this.lstdisp_SelectedIndexChanged);
+			this.lstdisp.DoubleClick += new System.EventHandler(this.lstdisp_DoubleClick);
 			this.columnHeader3.Text = "Dispatch";
 			this.columnHeader3.Width = 90;
 			this.columnHeader4.Text = "";
@@ -228,6 +276,7 @@ namespace SELNODEX
 			this.lst_overcars.HideSelection = false;
 			this.lst_overcars.MultiSelect = false;
 			this.lst_overcars.View = System.Windows.Forms.View.Details;
+			this.lst_overcars.DoubleClick += new System.EventHandler(this.lst_overcars_DoubleClick);
 			this.columnHeader7.Text = "Car";
 			this.columnHeader7.Width = 90;
 			this.columnHeader8.Text = "server";
@@ -243,6 +292,10 @@ namespace SELNODEX
 			this.Controls.Add(this.cbx_harta);
 			this.Controls.Add(this.label2);
 			this.Controls.Add(this.cbx_geof);
+			this.Controls.Add(this.adauga);
+			this.Controls.Add(this.redenumeste);
+			this.Controls.Add(this.sterge);
+			this.Controls.Add(this.google);
 			this.Controls.Add(this.label3);
 			this.Controls.Add(this.lst_ourcars);
 			this.Controls.Add(this.label4);
@@ -251,6 +304,7 @@ namespace SELNODEX
 			this.Controls.Add(this.lst_overcars);
 			this.Name = "geof";
 			this.Text = "Geofencing";
+			this.Load += new System.EventHandler(this.geof_Load);
 			this.ResumeLayout(false);
 		}
 		#endregion
@@ -345,6 +399,144 @@ namespace SELNODEX
 				Directory.CreateDirectory(dir);
 			foreach (FileInfo fi in new DirectoryInfo(dir).GetFiles("*.txt"))
 				cbx_geof.Items.Add(fi.Name.Substring(0,fi.Name.Length-4));
+		}
+
+		private void adauga_Click(object sender, System.EventArgs e)
+		{
+			new newgeof(this).ShowDialog();
+		}
+
+		private void redenumeste_Click(object sender, System.EventArgs e)
+		{
+			rengeof f=new rengeof(this);
+			f.oldnume.Text=cbx_geof.Text;
+			f.ShowDialog();
+		}
+
+		private void sterge_Click(object sender, System.EventArgs e)
+		{
+			if(cbx_harta.Text.Length<1)
+			{
+				MessageBox.Show("No map selected!");
+				return;
+			}
+			if(cbx_geof.Text.Length<1)
+			{
+				MessageBox.Show("No geofence selected!");
+				return;
+			}
+			string zona=Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"geofencing"+Path.DirectorySeparatorChar+cbx_harta.Text+Path.DirectorySeparatorChar+cbx_geof.Text;
+			if(!File.Exists(zona+".txt"))
+			{
+				MessageBox.Show("There is no saved geofence with this name on this map!");
+				return;
+			}
+			foreach (string ext in new string[]{".txt",".mas",".tif",".lnl"})
+				File.Delete(zona+ext);
+			cbx_geof.Visible=false;
+			cbx_geof.Items.Remove(cbx_geof.SelectedItem);
+			cbx_geof.SelectedIndex=-1;
+			cbx_geof.Visible=true;
+		}
+
+		// geofence-urile desenate pe harta google: goog\geof\<nume>.txt (arie) sau .lnl (linie)
+		private void google_Click(object sender, System.EventArgs e)
+		{
+			googlezone f=new googlezone(this);
+			f.webView21.Source=new Uri("http://www.demo-maps.example/demo/europa.html");
+			string dir=Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"goog"+Path.DirectorySeparatorChar+"geof";
+			if (!Directory.Exists(dir))
+				Directory.CreateDirectory(dir);
+			foreach (FileInfo fi in new DirectoryInfo(dir).GetFiles())
+				if (fi.Extension==".txt" || fi.Extension==".lnl") f.cbx_geof.Items.Add(Path.GetFileNameWithoutExtension(fi.Name));
+			foreach (ListViewItem masina in lst_ourcars.Items)
+				f.cbx_masina.Items.Add(masina.SubItems[0].Text);
+			f.Show();
+		}
+
+		private void lst_ourcars_DoubleClick(object sender, System.EventArgs e)
+		{
+			if (lst_ourcars.SelectedItems.Count>0)
+				geofencele("Car: "+lst_ourcars.SelectedItems[0].SubItems[0].Text,lst_ourcars.SelectedItems[0].SubItems[1].Text);
+		}
+
+		private void lstdisp_DoubleClick(object sender, System.EventArgs e)
+		{
+			if (lstdisp.SelectedItems.Count>0)
+				geofencele("Dispatch: "+lstdisp.SelectedItems[0].SubItems[0].Text,lstdisp.SelectedItems[0].SubItems[3].Text);
+		}
+
+		// GeoCar pentru randul ales; titlul spune a cui e lista de geofence-uri ("zona/harta;...")
+		private void geofencele(string titlu,string lista)
+		{
+			GeoCar f=new GeoCar(this);
+			f.Text=titlu;
+			foreach (string g in lista.Split(';'))
+				if (g.Length>0) f.lst_geof.Items.Add(g);
+			f.ShowDialog();
+		}
+
+		private void lst_overcars_DoubleClick(object sender, System.EventArgs e)
+		{
+			if (lst_overcars.SelectedItems.Count<1) return;
+			DetlsCar detls=new DetlsCar(this);
+			detls.arata(lst_overcars.SelectedItems[0]);
+			detls.ShowDialog();
+		}
+
+		// Corpul raspunsului paginii, sau null dupa ce i s-a aratat eroarea utilizatorului
+		private string pagina(string adresa)
+		{
+			try
+			{
+				string r=new WebClient().DownloadString(adresa);
+				return r.Substring(r.IndexOf("<body>")+6).Replace("</body></html>","");
+			}
+			catch (WebException gh)
+			{
+				MessageBox.Show("Server sau pagina indisponibila\n  Eroare:\r\n\r\n"+gh.Message);
+				return null;
+			}
+		}
+
+		// Dispecerii firmei (edisp.php: nume,server,iddisp,isme;... sau NU), fiecare cu geofence-urile
+		// lui din geodisp.txt; raman si randurile din geodisp.txt ale altor dispeceri.
+		private void geof_Load(object sender, System.EventArgs e)
+		{
+			if (server.Length<1) return;
+			string ra=pagina("http://"+server+"/gps/edisp.php?user="+Uri.EscapeDataString(user)+"&pass="+Uri.EscapeDataString(pass));
+			if (ra==null || ra.StartsWith("NU")) return;
+			if (ra.IndexOf("Eroare")>=0)
+			{
+				MessageBox.Show(ra);
+				return;
+			}
+			foreach (string rand in ra.Split(';'))
+			{
+				string[] udt=rand.Split(',');
+				ListViewItem disp=null;
+				foreach (ListViewItem d in lstdisp.Items)
+					if (d.SubItems[0].Text==udt[0]) disp=d;
+				if (disp==null) disp=lstdisp.Items.Add(new ListViewItem(new string[]{udt[0],"","",""}));
+				disp.SubItems[1].Text=udt[1];
+				disp.SubItems[2].Text=udt[2];
+			}
+		}
+
+		// Masinile dispecerului ales, de pe serverul lui (damoncar.php: masina<>detalii<br>...).
+		private void lstdisp_SelectedIndexChanged(object sender, System.EventArgs e)
+		{
+			lst_overcars.Items.Clear();
+			if (lstdisp.SelectedItems.Count<1 || lstdisp.SelectedItems[0].SubItems[1].Text.Length<1) return;
+			string srv=lstdisp.SelectedItems[0].SubItems[1].Text;
+			string temp=pagina("http://"+srv+"/gps/damoncar.php?idd="+lstdisp.SelectedItems[0].SubItems[2].Text);
+			if (temp==null) return;
+			foreach (string rand in temp.Replace("<br>","\n").Replace("<>","\t").Split('\n'))
+			{
+				string[] vch=rand.Split('\t');
+				if (vch.Length==2)
+					lst_overcars.Items.Add(new ListViewItem(new string[]{vch[0],srv,vch[1]}));
+			}
 		}
 	}
 }

@@ -74,8 +74,9 @@ namespace StandIn
             return user == null ? "" : user[0];
         }
 
-        // cars_g_sg.php?user=&pass= : the firm's cars, groups (id;name;firm), subgroups (id;name),
-        // group-subgroup and subgroup-car pairs and the firm (id;name), in sections.
+        // cars_g_sg.php?user=&pass= : the firm's cars, groups (id;name;firm), subgroups (id;name: of
+        // its groups or added for it), group-subgroup and subgroup-car pairs and the firm (id;name),
+        // in sections.
         [Page("server /gps/cars_g_sg.php")]
         private string CarsGSg(Dictionary<string, string> q)
         {
@@ -84,7 +85,7 @@ namespace StandIn
             var cars = Cars(user[3]).Select(c => c[0]).ToList();
             var groups = Flota("grupuri").Where(g => g[2] == user[3]).ToList();
             var groupSubgroups = Flota("grupuri_subgrupuri").Where(p => groups.Any(g => g[0] == p[0])).ToList();
-            var subgroups = Flota("subgrupuri").Where(s => groupSubgroups.Any(p => p[1] == s[0])).ToList();
+            var subgroups = SubgroupsOf(user[3]).ToList();
             var subgroupCars = Flota("subgrupuri_masini").Where(p => subgroups.Any(s => s[0] == p[0]) && cars.Contains(p[1])).ToList();
             return Html("Masini<br>" + string.Join("<br>", cars)
                 + "<br>Grupuri<br>" + string.Join("<br>", groups.Select(g => g[0] + ";" + g[1] + ";" + g[2]))
