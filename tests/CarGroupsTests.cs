@@ -9,14 +9,20 @@ namespace SELNODEX.Tests
 {
     public class CarGroupsTests
     {
-        /// <summary>Administrare→Grupuri on the main window started as demo; the user box filled.</summary>
-        internal static EditGroup Open(WorkDir dir, ServerFixture server)
+        /// <summary>The window a menu item opens on the main window started as demo.</summary>
+        internal static T FromMenu<T>(WorkDir dir, ServerFixture server, string item) where T : Form
         {
             Form1 main = StartTests.Start(dir, server);
-            WorkDir.Field<ToolStripMenuItem>(main, "grupuriToolStripMenuItem").PerformClick();
+            WorkDir.Field<ToolStripMenuItem>(main, item).PerformClick();
             main.Dispose();
             dir.Messages.Clear();
-            EditGroup groups = Application.OpenForms.OfType<EditGroup>().Single();
+            return Application.OpenForms.OfType<T>().Single();
+        }
+
+        /// <summary>Administrare→Grupuri, the user box filled.</summary>
+        private static EditGroup Open(WorkDir dir, ServerFixture server)
+        {
+            EditGroup groups = FromMenu<EditGroup>(dir, server, "grupuriToolStripMenuItem");
             groups.user.Text = "demo";
             return groups;
         }
@@ -185,7 +191,7 @@ namespace SELNODEX.Tests
                 WorkDir.Click(groups, "editmasina_Click");
 
                 Assert.Equal(new[] { "Select a car!!", "Update OK" }, dir.Messages.ToArray());
-                Assert.Contains("B-02-DEM\t1\tI#1#motor#inchis#0\t\tDacia Logan\t\n", Flota(server, "masini"));
+                Assert.Contains("B-02-DEM\t1\tI#1#motor#inchis#0\t\tDacia Logan\n", Flota(server, "masini"));
             }
         }
 

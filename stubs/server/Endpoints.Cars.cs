@@ -41,18 +41,21 @@ namespace StandIn
             return Html("Eroare: operatia " + Get(q, "tip") + " nu exista");
         }
 
-        // update_detcar.php?car=&descriere= and updetcar.php?car=&detls= : keep the car's
-        // description and its dispatch details (cod~adresa~contact~parola~tip~telefon~alarma~echipaj).
+        // update_detcar.php?car=&descriere= : keeps the car's description.
         [Page("server /gps/update_detcar.php")]
-        private string UpdateDetcar(Dictionary<string, string> q) => CarField(q, 4, "descriere");
-
-        [Page("server /gps/updetcar.php")]
-        private string Updetcar(Dictionary<string, string> q) => CarField(q, 5, "detls");
-
-        private string CarField(Dictionary<string, string> q, int column, string key)
+        private string UpdateDetcar(Dictionary<string, string> q)
         {
-            return Change("masini", 6, c => c[0] == Get(q, "car"), c => c[column] = Get(q, key))
+            return Change("masini", 5, c => c[0] == Get(q, "car"), c => c[4] = Get(q, "descriere"))
                 ? Html("OK") : Html("Eroare: masina " + Get(q, "car") + " nu exista");
+        }
+
+        // updetcar.php?car=&detls= : the details (cod~adresa~contact~parola~tip~telefon~alarma~
+        // echipaj) of a car the dispatchers watch, as damoncar.php lists them.
+        [Page("server /gps/updetcar.php")]
+        private string Updetcar(Dictionary<string, string> q)
+        {
+            return Change("monitorizate", 3, m => m[1] == Get(q, "car"), m => m[2] = Get(q, "detls"))
+                ? Html("OK") : Html("Eroare: masina " + Get(q, "car") + " nu este urmarita de dispecerat");
         }
 
         // zonadef.php?usss=&car= : the car's reporting zone (zone<br>details<br>coordinates<br>
