@@ -240,8 +240,11 @@ namespace SELNODEX
                 {
                     string mesaj_eroare = e1.ToString();
                     // Trims the exception text between the last " in " and the last backslash so
-                    // the path is shortened in the message; it throws if either marker is missing.
-                    mesaj_eroare = mesaj_eroare.Remove(mesaj_eroare.LastIndexOf(" in ") + 4, mesaj_eroare.LastIndexOf("\\") - mesaj_eroare.LastIndexOf(" in ") - 3);
+                    // the path is shortened in the message; nothing is cut when either is missing.
+                    int inIndex = mesaj_eroare.LastIndexOf(" in ");
+                    int slashIndex = mesaj_eroare.LastIndexOf("\\");
+                    if (inIndex >= 0 && slashIndex - inIndex - 3 > 0)
+                        mesaj_eroare = mesaj_eroare.Remove(inIndex + 4, slashIndex - inIndex - 3);
                     MessageBox.Show("Server sau pagina indisponibila\n  Eroare:\r\n\r\n" + mesaj_eroare);
                     return;
                 }

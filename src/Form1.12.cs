@@ -220,9 +220,7 @@ namespace SELNODEX
                   sir_inputuri[16] = "Vanzare";
                 }
 
-                // If the folder has no ev_ files, Split still returns one empty name, so the loop
-                // tries to open "ev_.txt".
-                string[] sir_fisiere_ev = fisiere_ev.Split('\t');
+                string[] sir_fisiere_ev = fisiere_ev.Split(new char[] { '\t' }, StringSplitOptions.RemoveEmptyEntries);
                 using (StreamWriter outputFile = File.CreateText(
                 	            	System.IO.Directory.GetCurrentDirectory() + @"\" +
                 	            	"date" + @"\" + dela.Year.ToString() + @"\" +

@@ -273,7 +273,7 @@ namespace SELNODEX
 			{
 				for(int i=Alte_rapoarte.tabControl1.TabPages.Count-1;i>=0;i--)
 				{
-					if(Alte_rapoarte.tabControl1.TabPages[i].Name=="tabPageCG")// deschid tab-ul de raport
+					if(Alte_rapoarte.tabControl1.TabPages[i].Name=="tabPageCV")// deschid tab-ul de raport
 					{
 						Alte_rapoarte.tabControl1.SelectedTab =  Alte_rapoarte.tabControl1.TabPages[i];
 					}

@@ -428,12 +428,23 @@ namespace SELNODEX
 			despr.ShowDialog(this);
 		}
 
+		private void dateToolStripMenuItem_Click(object sender, System.EventArgs e)
+		{
+			Backup bk=new Backup(this);
+			bk.Show();
+		}
+
+		private void exitToolStripMenuItem_Click(object sender, System.EventArgs e)
+		{
+			Close();
+		}
+
 		private void culoriTrackingToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
 			coltrack colt=new coltrack(this);
 
 			string get_date=getPage("http://"+server+"/gps/trcarcol.php","user="+user+"&pass="+pass).Trim(';');
-			if(get_date.IndexOf(";")>0)
+			if(get_date.Length>0)
 			{
 				string[] p_int=get_date.Split(';');
 				for(int i=0;i<p_int.Length;i++)

@@ -394,7 +394,10 @@ namespace SELNODEX
           }
           catch(Exception ex)
           {
-            string se=ex.ToString().Remove(ex.ToString().LastIndexOf(" in ")+4,ex.ToString().LastIndexOf("\\")-ex.ToString().LastIndexOf(" in ")-3);
+            string se=ex.ToString();
+            int inIndex=se.LastIndexOf(" in ");
+            int slashIndex=se.LastIndexOf("\\");
+            if(inIndex>=0 && slashIndex-inIndex-3>0) se=se.Remove(inIndex+4,slashIndex-inIndex-3);
             label1.Visible=false;
             if(se.IndexOf("The operation has timed-out")>=0)
             {

@@ -25,7 +25,7 @@ namespace SELNODEX
 			  if (argum[0].ToLower()=="doartraseu")
 			  {
 				  string[] argumente=argum[1].Split(',');
-				  argumente_vizualizare=argumente[0].Replace("~"," ").Replace("_",":")+";"+argumente[1].Replace("~"," ").Replace("_",":")+";"+argumente[2];
+				  argumente_vizualizare="dela="+argumente[0]+"&panala="+argumente[1]+"&nr_masina="+argumente[2];
 				  DateTime da0=DateTime.Parse(argumente[0].Replace("~"," ").Replace("_",":"));
 				  DateTime da1=DateTime.Parse(argumente[1].Replace("~"," ").Replace("_",":"));
 				  DateTime da2=new DateTime(2004,1,1,0,0,0);
@@ -224,7 +224,7 @@ namespace SELNODEX
 			  if (argum[0].ToLower()=="traseu")
 			  {
 				  string[] argumente=argum[1].Split(',');
-				  argumente_vizualizare=argumente[0].Replace("~"," ").Replace("_",":")+";"+argumente[1].Replace("~"," ").Replace("_",":")+";"+argumente[5];
+				  argumente_vizualizare="dela="+argumente[0]+"&panala="+argumente[1]+"&nr_masina="+argumente[5]+"&Id_grup="+argumente[3]+"&Id_subgrup="+argumente[4]+"&Id_user="+argumente[6];
 				  DateTime da0=DateTime.Parse(argumente[0].Replace("~"," ").Replace("_",":"));
 				  DateTime da1=DateTime.Parse(argumente[1].Replace("~"," ").Replace("_",":"));
 				  DateTime da2=new DateTime(2004,1,1,0,0,0);
@@ -589,7 +589,10 @@ namespace SELNODEX
 				  }
 				  catch (Exception r1)
 				  {
-					  string rez=r1.ToString().Remove(r1.ToString().LastIndexOf(" in ")+4,r1.ToString().LastIndexOf("\\")-r1.ToString().LastIndexOf(" in ")-3);
+					  string rez=r1.ToString();
+					  int inIndex=rez.LastIndexOf(" in ");
+					  int slashIndex=rez.LastIndexOf("\\");
+					  if(inIndex>=0 && slashIndex-inIndex-3>0) rez=rez.Remove(inIndex+4,slashIndex-inIndex-3);
 					  MessageBox.Show(rez);
 				  } 
 			  }
@@ -1559,7 +1562,10 @@ namespace SELNODEX
 				  }
 				  catch (Exception r1)
 				  {
-					  string rez=r1.ToString().Remove(r1.ToString().LastIndexOf(" in ")+4,r1.ToString().LastIndexOf("\\")-r1.ToString().LastIndexOf(" in ")-3);
+					  string rez=r1.ToString();
+					  int inIndex=rez.LastIndexOf(" in ");
+					  int slashIndex=rez.LastIndexOf("\\");
+					  if(inIndex>=0 && slashIndex-inIndex-3>0) rez=rez.Remove(inIndex+4,slashIndex-inIndex-3);
 					  MessageBox.Show(rez);
 				  }
 			  }

@@ -208,6 +208,7 @@ namespace SELNODEX
                             if (array3.Length > 1 && array3[1] == newL)
                             {
                                 num2 = int.Parse(array3[0]);
+                                this.index_limbaj = num2;
                             }
                         }
                     }

@@ -234,6 +234,7 @@ namespace SELNODEX
 			// 
 			this.dateToolStripMenuItem.Name = "dateToolStripMenuItem";
 			this.dateToolStripMenuItem.Text = "Date";
+			this.dateToolStripMenuItem.Click += new System.EventHandler(this.dateToolStripMenuItem_Click);
 			// 
 			// conflicteToolStripMenuItem
 			// 
@@ -301,6 +302,7 @@ namespace SELNODEX
 			// 
 			this.exitToolStripMenuItem.Name = "exitToolStripMenuItem";
 			this.exitToolStripMenuItem.Text = "Exit";
+			this.exitToolStripMenuItem.Click += new System.EventHandler(this.exitToolStripMenuItem_Click);
 			// 
 			// rapoarteToolStripMenuItem
 			// 
@@ -545,6 +547,7 @@ namespace SELNODEX
 			// 
 			this.hartaGoogleToolStripMenuItem.Name = "hartaGoogleToolStripMenuItem";
 			this.hartaGoogleToolStripMenuItem.Text = "Harta Google";
+			this.hartaGoogleToolStripMenuItem.Click += new System.EventHandler(this.gmap_Click);
 			// 
 			// googleEarthToolStripMenuItem
 			// 
@@ -555,6 +558,7 @@ namespace SELNODEX
 			// 
 			this.ruteGoogleToolStripMenuItem.Name = "ruteGoogleToolStripMenuItem";
 			this.ruteGoogleToolStripMenuItem.Text = "Rute Google";
+			this.ruteGoogleToolStripMenuItem.Click += new System.EventHandler(this.rutare_Click);
 			// 
 			// obiecteToolStripMenuItem
 			// 

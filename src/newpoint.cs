@@ -729,9 +729,12 @@ namespace SELNODEX
         catch (System.Exception ex)
         {
           // Cuts the stack trace text between the last " in " and the last backslash so that the
-          // message shows only the file name. If either marker is absent, the computed range is
-          // invalid and Remove throws inside this catch.
-          string erori = ex.ToString().Remove(ex.ToString().LastIndexOf(" in ") + 4, ex.ToString().LastIndexOf(@"\") - ex.ToString().LastIndexOf(" in ") - 3);
+          // message shows only the file name. If either marker is absent, nothing is cut.
+          string erori = ex.ToString();
+          int inIndex = erori.LastIndexOf(" in ");
+          int slashIndex = erori.LastIndexOf(@"\");
+          if (inIndex >= 0 && slashIndex - inIndex - 3 > 0)
+            erori = erori.Remove(inIndex + 4, slashIndex - inIndex - 3);
           System.Windows.Forms.MessageBox.Show("Server sau pagina indisponibila\n  Eroare:\r\n\r\n" + erori);
           return;
         }
@@ -756,7 +759,11 @@ namespace SELNODEX
           }
           catch (Exception ex)
           {
-            string erori = ex.ToString().Remove(ex.ToString().LastIndexOf(" in ") + 4, ex.ToString().LastIndexOf(@"\") - ex.ToString().LastIndexOf(" in ") - 3);
+            string erori = ex.ToString();
+            int inIndex = erori.LastIndexOf(" in ");
+            int slashIndex = erori.LastIndexOf(@"\");
+            if (inIndex >= 0 && slashIndex - inIndex - 3 > 0)
+              erori = erori.Remove(inIndex + 4, slashIndex - inIndex - 3);
             System.Windows.Forms.MessageBox.Show("Server sau pagina indisponibila\n  Eroare:\r\n\r\n" + erori);
             return;
           }
