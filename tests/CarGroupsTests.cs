@@ -191,7 +191,7 @@ namespace SELNODEX.Tests
                 WorkDir.Click(groups, "editmasina_Click");
 
                 Assert.Equal(new[] { "Select a car!!", "Update OK" }, dir.Messages.ToArray());
-                Assert.Contains("B-02-DEM\t1\tI#1#motor#inchis#0\t\tDacia Logan\n", Flota(server, "masini"));
+                Assert.Contains("B-02-DEM\t1\tI#1#motor#inchis#0\t\tDacia Logan\t\n", Flota(server, "masini"));
             }
         }
 
