@@ -237,6 +237,22 @@ namespace SELNODEX
 			return loggeofpuncte == "OK";
 		}
 
+		// Administrare -> Creare puncte -> Puncte: the points window, as Form_swf's Puncte button
+		// opens it, once logged in.
+		private void puncteToolStripMenuItem_Click(object sender, System.EventArgs e)
+		{
+			if (!autentificare_puncte())
+				return;
+			geofpuncte f = new geofpuncte();
+			try
+			{
+				f.firma = firma;
+				f.upsloggeofpuncte = upsloggeofpuncte;
+				f.Show();
+			}
+			catch { }
+		}
+
 		private void flashToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
 			System.Diagnostics.Process.Start("http://"+server+"/gps/harta.html");

@@ -271,6 +271,7 @@ namespace SELNODEX
 			// 
 			this.puncteToolStripMenuItem.Name = "puncteToolStripMenuItem";
 			this.puncteToolStripMenuItem.Text = "Puncte";
+			this.puncteToolStripMenuItem.Click += new System.EventHandler(this.puncteToolStripMenuItem_Click);
 			// 
 			// zoneToolStripMenuItem
 			// 

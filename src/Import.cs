@@ -1031,9 +1031,28 @@ namespace SELNODEX
 		}
 
 
+		/// <summary>
+		/// editare punct: the selected row goes back into the fields, as ADD built it, and leaves
+		/// the list, so that ADD puts it back changed
+		/// </summary>
 		private void xpButton7_Click(object sender, System.EventArgs e)
 		{
-			
+			if (lista_puncte.SelectedIndices.Count<1)
+				return;
+			ListViewItem rand = lista_puncte.Items[lista_puncte.SelectedIndices[0]];
+			string [] adresa = rand.SubItems[1].Text.Split('~');
+			string [] vizita = rand.SubItems[3].Text.Split('~');
+			denumire_punct.Text = rand.SubItems[0].Text;
+			tip_strada.Text = adresa[0];
+			denumire_strada.Text = adresa[1];
+			numar_strada.Text = adresa[2];
+			detalii_strada.Text = adresa[3];
+			tip_punct.Text = rand.SubItems[2].Text;
+			dela.Value = StringMySQLToDateTime(DateToStringMySQL(zi.Value)+" "+vizita[0]);
+			panala.Value = StringMySQLToDateTime(DateToStringMySQL(zi.Value)+" "+vizita[1]);
+			alte_informatii.Text = rand.SubItems[4].Text;
+			lista_puncte.Items.Remove(rand);
+			salvat = false;
 		}
 
 		private void xpButton8_Click(object sender, System.EventArgs e)

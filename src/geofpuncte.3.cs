@@ -214,6 +214,21 @@ namespace SELNODEX
             }
         }
 
+        // The exception text with the source path cut out between the last " in " and the last
+        // backslash, so only the file name and line remain: "in C:\src\a.cs:line 5" becomes
+        // "in a.cs:line 5". A trace without a backslash (Mono's) is kept whole.
+        private static string FaraCale(System.Exception ex)
+        {
+            string str = ex.ToString();
+            int inIndex = str.LastIndexOf(" in ");
+            int slashIndex = str.LastIndexOf(@"\");
+            if ((inIndex >= 0) && ((slashIndex - inIndex - 3) > 0))
+            {
+                str = str.Remove(inIndex + 4, (slashIndex - inIndex) - 3);
+            }
+            return str;
+        }
+
         private void xpButton7_Click(object sender, System.EventArgs e)
         {
             if (judet.SelectedIndex < 0)
@@ -234,10 +249,7 @@ namespace SELNODEX
             }
             catch (System.Exception ex)
             {
-                // Between the last " in " and the last backslash, the source path is cut out so
-                // only the file name and line remain. For example, "in C:\src\a.cs:line 5" becomes
-                // "in a.cs:line 5".
-                System.Windows.Forms.MessageBox.Show("Server sau pagina indisponibila\n  Eroare:" + "\r\n\r\n" + ex.ToString().Remove(ex.ToString().LastIndexOf(" in ") + 4, ex.ToString().LastIndexOf(@"\") - ex.ToString().LastIndexOf(" in ") - 3));
+                System.Windows.Forms.MessageBox.Show("Server sau pagina indisponibila\n  Eroare:" + "\r\n\r\n" + FaraCale(ex));
                 return;
             }
             this.gtext.LoadFile(System.IO.Directory.GetCurrentDirectory() + System.IO.Path.DirectorySeparatorChar + "temp" + System.IO.Path.DirectorySeparatorChar + "codloco.txt", System.Windows.Forms.RichTextBoxStreamType.PlainText);
@@ -258,7 +270,7 @@ namespace SELNODEX
             }
             catch (System.Exception ex)
             {
-                System.Windows.Forms.MessageBox.Show("Server sau pagina indisponibila\n  Eroare:" + "\r\n\r\n" + ex.ToString().Remove(ex.ToString().LastIndexOf(" in ") + 4, ex.ToString().LastIndexOf(@"\") - ex.ToString().LastIndexOf(" in ") - 3));
+                System.Windows.Forms.MessageBox.Show("Server sau pagina indisponibila\n  Eroare:" + "\r\n\r\n" + FaraCale(ex));
                 return;
             }
             this.gtext.LoadFile(System.IO.Directory.GetCurrentDirectory() + System.IO.Path.DirectorySeparatorChar + "temp" + System.IO.Path.DirectorySeparatorChar + "coordloco.txt", System.Windows.Forms.RichTextBoxStreamType.PlainText);
