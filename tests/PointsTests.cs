@@ -170,7 +170,7 @@ namespace SELNODEX.Tests
                     {
                         dir.WhenOpen<setmap>(s =>
                         {
-                            Assert.Equal(new[] { "Romania", "Bucharest", "L-35-125" }, s.maps.Items.Cast<string>());
+                            Assert.Equal(new[] { "Romania", "Bucharest", "Europa", "L-35-125" }, s.maps.Items.Cast<string>());
                             Assert.Equal("Romania", s.maps.Text);
                             s.maps.Text = "Bucharest";
                             WorkDir.Click(s, "xpButton2_Click");
@@ -499,7 +499,7 @@ namespace SELNODEX.Tests
                         WorkDir.Field<ComboBox>(run, "fise").SelectedIndex = 0;
                         WorkDir.Click(run, "xpButton6_Click");
                         var found = WorkDir.Field<ListView>(run, "lista_clienti").Items.Cast<ListViewItem>().Single();
-                        Assert.Equal("Romania;Bucharest;L-35-125", found.SubItems[1].Text);
+                        Assert.Equal("Romania;Bucharest;Europa;L-35-125", found.SubItems[1].Text);
                         WorkDir.Click(run, "xpButton2_Click");
                         Assert.Equal("La punctul 1 nu i s-a lamurit inca harta!", dir.Messages.Last());
                         Assert.Equal("", File.ReadAllText(dir.PathOf("clienti.txt")));
