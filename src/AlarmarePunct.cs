@@ -1533,6 +1533,7 @@ namespace SELNODEX
                                     }
                                 }
                             }
+                            nou.Show();
                         }
                         else
                         {

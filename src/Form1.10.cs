@@ -240,8 +240,11 @@ namespace SELNODEX
                 {
                     string mesaj_eroare = e1.ToString();
                     // Trims the exception text between the last " in " and the last backslash so
-                    // the path is shortened in the message; it throws if either marker is missing.
-                    mesaj_eroare = mesaj_eroare.Remove(mesaj_eroare.LastIndexOf(" in ") + 4, mesaj_eroare.LastIndexOf("\\") - mesaj_eroare.LastIndexOf(" in ") - 3);
+                    // the path is shortened in the message; nothing is cut when a marker is missing.
+                    int inIndex = mesaj_eroare.LastIndexOf(" in ");
+                    int slashIndex = mesaj_eroare.LastIndexOf("\\");
+                    if (inIndex >= 0 && slashIndex - inIndex - 3 > 0)
+                        mesaj_eroare = mesaj_eroare.Remove(inIndex + 4, slashIndex - inIndex - 3);
                     MessageBox.Show("Server sau pagina indisponibila\n  Eroare:\r\n\r\n" + mesaj_eroare);
                     return;
                 }
@@ -298,8 +301,8 @@ namespace SELNODEX
                     catch { }
                     i++;
                 }
-                // The dialog opens only when at least one late car was found and blocks this timer
-                // thread until closed.
+                // The dialog opens only when at least one late car was found and blocks this tick
+                // until closed.
                 if (latecars1.listView1.Items.Count > 0)
                 {
                     latecars1.ShowDialog();
@@ -315,8 +318,8 @@ namespace SELNODEX
 
             WebClient w = new WebClient();
             w.DownloadFile("http://" + this.server + "/gps/dadezarm.php?idd=" + iddisp, Directory.GetCurrentDirectory() +Path.DirectorySeparatorChar+ "temp" + Path.DirectorySeparatorChar + "dezarm.txt");
-            // UI updates go through controlInvoker because this runs on the timer thread, not the
-            // form thread.
+            // UI updates go through controlInvoker, which runs them on the form thread (where the
+            // timer raises Elapsed, RefreshTimerD.SynchronizingObject).
             controlInvoker.Invoke(new MethodCallInvoker(UpdateUI), new object[] { "1", "" });
             w.Dispose();
         }

@@ -572,6 +572,25 @@ namespace SELNODEX
       }
       webView21.NavigationStarting += EnsureHttps;
       InitializeAsync();
+      upslog=user+"\t"+pass;
+      string edisp=getPage("http://"+server+"/gps/edisp.php?user="+user+"&pass="+pass,"");
+      edisp=edisp.Substring(edisp.IndexOf("<body>")+6).Replace("</body></html>","");
+      foreach(string rand in edisp.Split(';'))
+      {
+        string[] udt=rand.Split(',');
+        if(udt.Length>3 && udt[3]=="1")// este dispecer: centrul de comanda
+        {
+          iddisp=udt[2];
+          disp=1;
+          disper1=new disper(this,null);
+          disper1.cineeparinte=1;
+          disper1.Show();
+          // The polls run on this window's thread: under Mono a dialog shown on a pool thread
+          // (latecars) leaves that thread unable to finish later downloads.
+          RefreshTimerD.SynchronizingObject=this;
+          RefreshTimerD.Start();
+        }
+      }
     }
 
     private static bool IsInFolder(string folder, string file)

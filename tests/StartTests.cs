@@ -14,7 +14,11 @@ namespace SELNODEX.Tests
             dir.CopyProgramFiles();
             dir.Write("Local\t" + server.Address + "\r\n", "server.txt");
             string yesterday = DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd");
-            return new Form1(server.Address, yesterday + ";" + yesterday + ";demo;demo");
+            var form = new Form1(server.Address, yesterday + ";" + yesterday + ";demo;demo");
+            // demo is a dispatcher: no polling inside the tests, and the Command center goes with the window.
+            form.RefreshTimerD.Stop();
+            form.Disposed += (s, e) => form.disper1?.Dispose();
+            return form;
         }
 
         [Fact]
