@@ -301,8 +301,8 @@ namespace SELNODEX
                     catch { }
                     i++;
                 }
-                // The dialog opens only when at least one late car was found and blocks this timer
-                // thread until closed.
+                // The dialog opens only when at least one late car was found and blocks this tick
+                // until closed.
                 if (latecars1.listView1.Items.Count > 0)
                 {
                     latecars1.ShowDialog();
@@ -318,8 +318,8 @@ namespace SELNODEX
 
             WebClient w = new WebClient();
             w.DownloadFile("http://" + this.server + "/gps/dadezarm.php?idd=" + iddisp, Directory.GetCurrentDirectory() +Path.DirectorySeparatorChar+ "temp" + Path.DirectorySeparatorChar + "dezarm.txt");
-            // UI updates go through controlInvoker because this runs on the timer thread, not the
-            // form thread.
+            // UI updates go through controlInvoker, which runs them on the form thread (where the
+            // timer raises Elapsed, RefreshTimerD.SynchronizingObject).
             controlInvoker.Invoke(new MethodCallInvoker(UpdateUI), new object[] { "1", "" });
             w.Dispose();
         }

@@ -320,7 +320,7 @@ namespace SELNODEX.Tests
                 Assert.Contains("IndexOutOfRangeException", dir.Messages.Last());
 
                 Assert.Equal(new[] { "Romania", "Bucharest", "Europa" }, maps.Take(3).ToArray());
-                string[] row = File.ReadAllText(dir.PathOf("clienti.txt")).TrimEnd('\r', '\n').Split('\t');
+                string[] row = File.ReadAllLines(dir.PathOf("clienti.txt")).Last().Split('\t');
                 Assert.Equal(new[] { "Punct0", "Bucharest" }, row.Take(2).ToArray());
                 Assert.Equal("B-01-DEM(2025-06-02 08:00~2025-06-02 09:00)", row[7]);
                 Assert.Equal(new[] { "generic", "159930", "93960", "1", "" }, row.Skip(8).Take(5).ToArray());
