@@ -744,5 +744,34 @@ namespace SELNODEX
 			{
 			}
 		}
+
+		// The programs and route sheets window, opened on the tab the menu item names.
+		private void arata_fp(int tab)
+		{
+			FP f = new FP(this);
+			f.tabControl1.SelectedIndex = tab;
+			f.Show();
+		}
+
+		private void soferiToolStripMenuItem_Click(object sender, System.EventArgs e)
+		{
+			arata_fp(2);
+		}
+
+		private void grupuriDePuncteToolStripMenuItem_Click(object sender, System.EventArgs e)
+		{
+			arata_fp(1);
+		}
+
+		private void programeToolStripMenuItem_Click(object sender, System.EventArgs e)
+		{
+			arata_fp(0);
+		}
+
+		// The program report is started from the Programs tab (RapP).
+		private void activitatePeProgrameToolStripMenuItem_Click(object sender, System.EventArgs e)
+		{
+			arata_fp(0);
+		}
 	}
 }

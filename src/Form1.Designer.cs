@@ -255,6 +255,7 @@ namespace SELNODEX
 			// 
 			this.soferiToolStripMenuItem.Name = "soferiToolStripMenuItem";
 			this.soferiToolStripMenuItem.Text = "Soferi";
+			this.soferiToolStripMenuItem.Click += new System.EventHandler(this.soferiToolStripMenuItem_Click);
 			// 
 			// crearePuncteToolStripMenuItem
 			// 
@@ -286,11 +287,13 @@ namespace SELNODEX
 			// 
 			this.grupuriDePuncteToolStripMenuItem.Name = "grupuriDePuncteToolStripMenuItem";
 			this.grupuriDePuncteToolStripMenuItem.Text = "Grupuri de puncte";
+			this.grupuriDePuncteToolStripMenuItem.Click += new System.EventHandler(this.grupuriDePuncteToolStripMenuItem_Click);
 			// 
 			// programeToolStripMenuItem
 			// 
 			this.programeToolStripMenuItem.Name = "programeToolStripMenuItem";
 			this.programeToolStripMenuItem.Text = "Programe";
+			this.programeToolStripMenuItem.Click += new System.EventHandler(this.programeToolStripMenuItem_Click);
 			// 
 			// evenimenteDeRaportatToolStripMenuItem
 			// 
@@ -377,6 +380,7 @@ namespace SELNODEX
 			// 
 			this.activitatePeProgrameToolStripMenuItem.Name = "activitatePeProgrameToolStripMenuItem";
 			this.activitatePeProgrameToolStripMenuItem.Text = "Activitate pe programe";
+			this.activitatePeProgrameToolStripMenuItem.Click += new System.EventHandler(this.activitatePeProgrameToolStripMenuItem_Click);
 			// 
 			// traseeToolStripMenuItem
 			// 

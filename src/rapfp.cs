@@ -810,7 +810,7 @@ namespace SELNODEX
 					}
 					else
 					{
-						parinte.carsvsgeofozi(def_fp.Items[i].SubItems[1].Text,day.Text,def_fp.Items[i].SubItems[3].Text,def_fp.Items[i].SubItems[4].Text,cona[1],cona[0]);
+						rezusso=parinte.carsvsgeofozi(def_fp.Items[i].SubItems[1].Text,day.Text,def_fp.Items[i].SubItems[3].Text,def_fp.Items[i].SubItems[4].Text,cona[1],cona[0]);
 					}
 					for(int j=0; j<def_progs.Items.Count; j++)
 					{
