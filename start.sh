@@ -2,16 +2,21 @@
 # Builds the program and the stand-in tracking server, starts the server in the background, then
 # the program against it (on the display if there is one, else inside xvfb-run), logged in as the
 # stand-in's user demo; the server stops when the program exits. PORT overrides the port 8123.
+# The central store (MariaDB, stubs/central/db.sh) keeps its data in /tmp/selnodex-central, or in
+# SELNODEX_CENTRAL; it is stopped when the program exits too.
 set -u
 cd "$(dirname "$0")"
 port=${PORT:-8123}
 dotnet build stubs/server/server.csproj -nologo -v q || exit 1
 dotnet build src/SELNODEX.csproj -nologo -v q || exit 1
 
+central=$(realpath -m "${SELNODEX_CENTRAL:-/tmp/selnodex-central}")
+bash stubs/central/db.sh "$central" || exit 1
+export SELNODEX_DB=$central/mysqld.sock
 server=stubs/server/bin/Debug/net48
 mono "$server/server.exe" "$port" "$server/data" &
 server_pid=$!
-trap 'kill $server_pid 2>/dev/null' EXIT
+trap 'kill $server_pid "$(cat "$central/mysqld.pid")" 2>/dev/null' EXIT
 for _ in $(seq 50); do
     (exec 3<>"/dev/tcp/127.0.0.1/$port") 2>/dev/null && break
     sleep 0.2
@@ -25,6 +30,8 @@ export http_proxy=http://127.0.0.1:$port
 cd src/bin/Debug/net48
 # The dialogs that log in again read the server from server.txt: point it at this port.
 printf 'Local\t127.0.0.1:%s\r\n' "$port" > server.txt
+# The central windows reach the store through the socket that pb.txt names.
+sed -i "s|^HOST:.*|HOST:$SELNODEX_DB\r|" pb.txt
 if [ -n "${DISPLAY:-}" ]; then
     mono SELNODEX.exe "127.0.0.1:$port" "$yesterday;$yesterday;demo;demo"
 else
