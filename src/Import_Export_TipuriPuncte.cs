@@ -383,15 +383,15 @@ namespace SELNODEX
 		private void puncteexistente_int_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			// SubItems[1] is the zero-width Id column, which names the icon file
-			// image\GIF\<id>.gif.
+			// image/GIF/<id>.gif (the picture library takes no backslashes under Mono).
 			if(puncteexistente_int.SelectedItems.Count>0)
-				this.imagine_int.Image=Image.FromFile(Directory.GetCurrentDirectory()+@"\image\GIF\"+puncteexistente_int.Items[puncteexistente_int.SelectedIndices[0]].SubItems[1].Text+".gif");
+				this.imagine_int.Image=Image.FromFile(Path.Combine(Directory.GetCurrentDirectory(),"image","GIF")+Path.DirectorySeparatorChar+puncteexistente_int.Items[puncteexistente_int.SelectedIndices[0]].SubItems[1].Text+".gif");
 		}
 
 		private void puncteexistente_ext_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			if(puncteexistente_ext.SelectedItems.Count>0)
-				this.imagine_ext.Image=Image.FromFile(Directory.GetCurrentDirectory()+@"\image\GIF\"+puncteexistente_ext.Items[puncteexistente_ext.SelectedIndices[0]].SubItems[1].Text+".gif");
+				this.imagine_ext.Image=Image.FromFile(Path.Combine(Directory.GetCurrentDirectory(),"image","GIF")+Path.DirectorySeparatorChar+puncteexistente_ext.Items[puncteexistente_ext.SelectedIndices[0]].SubItems[1].Text+".gif");
 		}
 
 		private void xpButton3_Click(object sender, System.EventArgs e)

@@ -646,9 +646,14 @@ namespace SELNODEX
             catch (Exception err)
             {
                 // This keeps the exception text up to " in " and from the last backslash on, so
-                // the message shows the file name without its folder path. It assumes both markers
-                // are present in the text.
-                string oneline = err.ToString().Remove(err.ToString().LastIndexOf(" in ") + 4, err.ToString().LastIndexOf(@"\") - err.ToString().LastIndexOf(" in ") - 3);
+                // the message shows the file name without its folder path, when both are there.
+                string oneline = err.ToString();
+                int inIndex = oneline.LastIndexOf(" in ");
+                int slashIndex = oneline.LastIndexOf(@"\");
+                if ((inIndex >= 0) && ((slashIndex - inIndex - 3) > 0))
+                {
+                    oneline = oneline.Remove(inIndex + 4, (slashIndex - inIndex) - 3);
+                }
                 MessageBox.Show("Server sau pagina indisponibila\n  Eroare:\r\n\r\n" + oneline);
                 return;
             }
