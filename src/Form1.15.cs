@@ -92,5 +92,17 @@ namespace SELNODEX
             OBD obd = new OBD(this);
             obd.ShowDialog();
         }
+
+        //geofence-uri centrale, dupa logarea punctelor (ca butonul Puncte din Form_swf)
+        private void grupuriDeZoneToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (!autentificare_puncte()) return;
+            try
+            {
+                geof_centrale gc = new geof_centrale(upsloggeofpuncte, firma);
+                gc.Show();
+            }
+            catch { }
+        }
     }
 }

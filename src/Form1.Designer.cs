@@ -281,6 +281,7 @@ namespace SELNODEX
 			// 
 			this.grupuriDeZoneToolStripMenuItem.Name = "grupuriDeZoneToolStripMenuItem";
 			this.grupuriDeZoneToolStripMenuItem.Text = "Grupuri de zone";
+			this.grupuriDeZoneToolStripMenuItem.Click += new System.EventHandler(this.grupuriDeZoneToolStripMenuItem_Click);
 			// 
 			// grupuriDePuncteToolStripMenuItem
 			// 

@@ -279,6 +279,11 @@ namespace SELNODEX
             }
             for (int i = 0; i < lst_tip.Items.Count; i++)
                 lst_tip.Items[i].Checked = false;
+            // The property named "capturat" marks the points that show on every map (Points).
+            if (System.IO.File.Exists(System.IO.Directory.GetCurrentDirectory() + @"\proprietati_centrale.txt"))
+                foreach (string linie in System.IO.File.ReadAllLines(System.IO.Directory.GetCurrentDirectory() + @"\proprietati_centrale.txt"))
+                    if (linie.Split('\t').Length > 1 && linie.Split('\t')[1].ToLower() == "capturat")
+                        icapturat = int.Parse(linie.Split('\t')[0].Substring(1));
             if (System.IO.Directory.Exists(System.IO.Directory.GetCurrentDirectory() + @"\points\central_points") == false)
             {
                 System.IO.Directory.CreateDirectory(System.IO.Directory.GetCurrentDirectory() + @"\points\central_points");

@@ -268,7 +268,7 @@ namespace SELNODEX
                     }
                     sw.Close();
                     rezultat=this.getidzona(this.cbx_geof.Text,this.cbx_harta.Text);
-                    if (rezultat[2]=="1" && int.Parse(rezultat[1])>0 && IsPlainFileName(rezultat[0]))
+                    if (rezultat[2]=="1" && int.Parse(rezultat[0])>0 && IsPlainFileName(rezultat[0]))
                     {
                         File.Copy(Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"geofencing_centrale"+Path.DirectorySeparatorChar+cbx_harta.Text+Path.DirectorySeparatorChar+cbx_geof.Text+".mas",Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"temp"+Path.DirectorySeparatorChar+rezultat[0]+".mas",true);
                         string ret=this.UploadFilesToRemoteUrl(this.pb[1]+"/central/upload.php?updir=geozone",rezultat[0]+".mas",Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"temp");
@@ -280,7 +280,7 @@ namespace SELNODEX
                         string ret=this.UploadFilesToRemoteUrl(this.server_selnodex+"/central/upload.php?updir=geozone",rezultat[3]+".mas",Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"temp");
                         File.Delete(Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"temp"+Path.DirectorySeparatorChar+rezultat[3]+".mas");
                     }
-                    if ((rezultat[2]=="1" && int.Parse(rezultat[1])>0 && IsPlainFileName(rezultat[0])) || (rezultat[5]=="1" && int.Parse(rezultat[3])>0))
+                    if ((rezultat[2]=="1" && int.Parse(rezultat[0])>0 && IsPlainFileName(rezultat[0])) || (rezultat[5]=="1" && int.Parse(rezultat[3])>0))
                     {
                         MessageBox.Show("The cars was successfuly allocated to selected geofencing");
                     }

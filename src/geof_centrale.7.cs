@@ -34,7 +34,7 @@ namespace SELNODEX
 				else if (idgrup[3] == "1")
 					client.DownloadFile(server_selnodex + "/central/upload/grupuri/" + idgrup[2] + ".txt", Directory.GetCurrentDirectory() + Path.DirectorySeparatorChar.ToString() + "points" + Path.DirectorySeparatorChar.ToString() + "central_points" + Path.DirectorySeparatorChar.ToString() + lst_grup.SelectedItems[0].SubItems[0].Text + ".txt");
 
-				if (int.Parse(idgrup[0])>0 || int.Parse(idgrup[2])>0) 
+				if ((idgrup[1] == "1" && int.Parse(idgrup[0])>0) || (idgrup[3] == "1" && int.Parse(idgrup[2])>0)) 
 				{
 					xmldoc = new XmlDocument();
 					xmlnode = xmldoc.CreateNode(XmlNodeType.XmlDeclaration,"","");

@@ -302,7 +302,7 @@ namespace SELNODEX
 			this.xpButton2.Location = new System.Drawing.Point(90, 580);
 			this.xpButton2.Name = "xpButton2";
 			this.xpButton2.Size = new System.Drawing.Size(78, 22);
-			this.xpButton2.Text = "Export";
+			this.xpButton2.Text = "Save cars";
 			this.xpButton2.Click += new System.EventHandler(this.xpButton2_Click);
 			// 
 			// close

@@ -335,7 +335,7 @@ namespace SELNODEX.Tests
                 geofpunctecentrale central = null;
                 dir.WhenOpen<geofpunctecentrale>(f => central = f);
                 WorkDir.Click(points, "xpButton6_Click");
-                while (central == null) Application.DoEvents();
+                CentralStore.Until(() => central != null);
 
                 Assert.Equal(new[] { "Depozit Nord", "Romania" }, central.listView1.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Take(2).Select(s => s.Text));
                 Assert.Equal("Program", central.PropertyColumn1.Text);

@@ -32,6 +32,13 @@ namespace SELNODEX.Tests
             return form;
         }
 
+        /// <summary>Runs the window queue until done (a window shown with Show is acted on from it), 10 s at most.</summary>
+        public static void Until(Func<bool> done)
+        {
+            for (DateTime end = DateTime.Now.AddSeconds(10); !done() && DateTime.Now < end;) Application.DoEvents();
+            Assert.True(done());
+        }
+
         /// <summary>
         /// Empties every table, seeds the point types client/3 and depozit/4 of the demo firm, and
         /// points the working directory's pb.txt (laid out by CopyProgramFiles) at the store.
