@@ -101,9 +101,7 @@ namespace SELNODEX
                 {
                     temp_cbx_tfp.Items.Add(temp_cbx_tfp.Text);
                 }
-                // The ids here come from getidtprog, while selection and deletion use getidtfp;
-                // the fields are read with the same four-slot layout.
-                string[] id = getidtprog(temp_cbx_tfp.Text);
+                string[] id = getidtfp(temp_cbx_tfp.Text);
                 string s1 = "";
                 string s2 = "";
                 if (id[1] == "1")

@@ -269,7 +269,7 @@ namespace SELNODEX
 
                             using (StreamWriter swrg = File.CreateText(Directory.GetCurrentDirectory() + "\\temp\\grupuri_centrale.txt"))
                             {
-                                MySQLDriverCS.MySQLCommand cmdg = new MySQLDriverCS.MySQLCommand("select distinct denumire from grupuri where firma='"+EscapeSql(firma)+"' order by denumire", conexiune);
+                                MySQLDriverCS.MySQLCommand cmdg = new MySQLDriverCS.MySQLCommand("select distinct id,denumire from grupuri where firma='"+EscapeSql(firma)+"' order by denumire", conexiune);
                                 MySQLDriverCS.MySQLDataReader readerg;
                                 readerg = cmdg.ExecuteReaderEx();
                                 while (readerg.Read())
@@ -284,7 +284,7 @@ namespace SELNODEX
 
                             using (StreamWriter swrp = File.CreateText(Directory.GetCurrentDirectory() + "\\temp\\programe_centrale.txt"))
                             {
-                                MySQLDriverCS.MySQLCommand cmdp = new MySQLDriverCS.MySQLCommand("select distinct denumire from programe where firma='"+EscapeSql(firma)+"' order by denumire", conexiune);
+                                MySQLDriverCS.MySQLCommand cmdp = new MySQLDriverCS.MySQLCommand("select distinct id,denumire from programe where firma='"+EscapeSql(firma)+"' order by denumire", conexiune);
                                 MySQLDriverCS.MySQLDataReader readerp;
                                 readerp = cmdp.ExecuteReaderEx();
                                 while (readerp.Read())

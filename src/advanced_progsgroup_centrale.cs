@@ -599,7 +599,7 @@ public class advanced_progsgroup_centrale:Form
             { alegbun=false;break;}
           }
         if(alegbun)
-        parinte.def_progs.Items.Add(new System.Windows.Forms.ListViewItem(new string[] {listView1.Items[a].SubItems[0].Text,listView1.Items[a].SubItems[1].Text,listView1.Items[a].SubItems[2].Text,listView1.Items[a].SubItems[3].Text,listView1.Items[a].SubItems[4].Text,listView1.Items[a].SubItems[5].Text, listView1.Items[a].SubItems[6].Text,listView1.Items[a].SubItems[7].Text,listView1.Items[a].SubItems[8].Text}));
+        parinte.def_progs.Items.Add(new System.Windows.Forms.ListViewItem(new string[] {listView1.Items[a].SubItems[0].Text,listView1.Items[a].SubItems[1].Text,listView1.Items[a].SubItems[2].Text,listView1.Items[a].SubItems[9].Text,listView1.Items[a].SubItems[10].Text,listView1.Items[a].SubItems[5].Text, listView1.Items[a].SubItems[6].Text,listView1.Items[a].SubItems[7].Text,listView1.Items[a].SubItems[8].Text}));
       }
    }
 }

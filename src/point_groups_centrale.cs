@@ -215,7 +215,7 @@ namespace SELNODEX
                             }
                             using (StreamWriter sw = File.CreateText(@Directory.GetCurrentDirectory() + @"\" + "temp" + @"\" + "grupuri_centrale.txt"))
                             {
-                                MySQLCommand command = new MySQLCommand("select distinct denumire from grupuri where firma='" + SqlEscape(firma) + "' order by denumire", conexiune);
+                                MySQLCommand command = new MySQLCommand("select distinct id,denumire from grupuri where firma='" + SqlEscape(firma) + "' order by denumire", conexiune);
                                 MySQLDataReader MyData = command.ExecuteReaderEx();
                                 while (MyData.Read())
                                 {
@@ -228,7 +228,7 @@ namespace SELNODEX
                             }
                             using (StreamWriter sw = File.CreateText(@Directory.GetCurrentDirectory() + @"\" + "temp" + @"\" + "programe_centrale.txt"))
                             {
-                                MySQLCommand command = new MySQLCommand("select distinct denumire from programe where firma='" + SqlEscape(firma) + "' order by denumire", conexiune);
+                                MySQLCommand command = new MySQLCommand("select distinct id,denumire from programe where firma='" + SqlEscape(firma) + "' order by denumire", conexiune);
                                 MySQLDataReader MyData = command.ExecuteReaderEx();
                                 while (MyData.Read())
                                 {

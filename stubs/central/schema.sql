@@ -44,3 +44,18 @@ CREATE TABLE IF NOT EXISTS programe (
 
 INSERT IGNORE INTO puncte_definite (firma, denumire, cod_imagine) VALUES
   ('Transport Demo SRL', 'client', '3'), ('Transport Demo SRL', 'depozit', '4');
+
+-- Templates of central groups and programs, and route-sheet templates (TFP); their files are
+-- uploaded under tgrupuri/, tprograme/, tfp/ (a day's route sheet under fp/<yyyy-MM-dd>.txt).
+CREATE TABLE IF NOT EXISTS tgrupuri (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  firma VARCHAR(255) NOT NULL, denumire VARCHAR(255) NOT NULL,
+  UNIQUE KEY (firma, denumire));
+CREATE TABLE IF NOT EXISTS tprograme (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  firma VARCHAR(255) NOT NULL, denumire VARCHAR(255) NOT NULL,
+  UNIQUE KEY (firma, denumire));
+CREATE TABLE IF NOT EXISTS tfp (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  firma VARCHAR(255) NOT NULL, denumire VARCHAR(255) NOT NULL,
+  UNIQUE KEY (firma, denumire));
