@@ -157,5 +157,37 @@ namespace SELNODEX.Tests
                 geofences.Dispose();
             }
         }
+
+        [Fact]
+        public void ViewingACentralGroupOrProgramPutsItsPointsOnTheMap()
+        {
+            using (var server = new ServerFixture())
+            using (var dir = new WorkDir())
+            {
+                Form1 form = CentralStore.Start(dir, server);
+                Endpoints.Execute("insert into grupuri (firma,denumire) values ('Transport Demo SRL','Clienti Nord')");
+                Endpoints.Execute("insert into programe (firma,denumire) values ('Transport Demo SRL','Luni')");
+                var geofences = new geof_centrale(form.upsloggeofpuncte, form.firma);
+                // A group's point keeps its map x/y, a program's point its lat/lon (arc seconds).
+                double[] latlon = geofences.latlon_from_xy(100, 200, "Romania");
+                foreach (string[] file in new[] { new[] { "grupuri", "100", "200" }, new[] { "programe", latlon[0].ToString(), latlon[1].ToString() } })
+                {
+                    dir.Write("Punct " + file[0] + "\tRomania\tAlba#Str. 1\t" + file[1] + "\t" + file[2] + "\t50\t120\t\tclient\r\n", "temp", "1.txt");
+                    new WebClient().UploadFile("http://203.0.113.10/gps/central/upload.php?updir=" + file[0], dir.PathOf("temp", "1.txt"));
+                }
+                geofences.Show();
+                geofences.cbx_harta.SelectedItem = "Romania";
+                geofences.lst_tip.Items[0].Checked = true;
+                foreach (string[] view in new[] { new[] { "lst_grup", "xpButton8_Click", "Punct grupuri" }, new[] { "lst_prog", "xpButton9_Click", "Punct programe" } })
+                {
+                    WorkDir.Field<ListView>(geofences, view[0]).Items[0].Selected = true;
+                    WorkDir.Click(geofences, view[1]);
+                    var point = System.Xml.Linq.XDocument.Load(dir.PathOf("temp", "noduri.xml")).Root.Element("Firme").Element("Firma3");
+                    Assert.Equal(new[] { "100", "200", view[2] }, new[] { "X", "Y", "Nume" }.Select(e => point.Element(e).Value));
+                }
+                geofences.Dispose();
+                form.Dispose();
+            }
+        }
     }
 }
