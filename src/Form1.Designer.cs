@@ -257,6 +257,7 @@ namespace SELNODEX
 			// 
 			this.soferiToolStripMenuItem.Name = "soferiToolStripMenuItem";
 			this.soferiToolStripMenuItem.Text = "Soferi";
+			this.soferiToolStripMenuItem.Click += new System.EventHandler(this.soferiToolStripMenuItem_Click);
 			// 
 			// crearePuncteToolStripMenuItem
 			// 
@@ -285,16 +286,19 @@ namespace SELNODEX
 			// 
 			this.grupuriDeZoneToolStripMenuItem.Name = "grupuriDeZoneToolStripMenuItem";
 			this.grupuriDeZoneToolStripMenuItem.Text = "Grupuri de zone";
+			this.grupuriDeZoneToolStripMenuItem.Click += new System.EventHandler(this.grupuriDeZoneToolStripMenuItem_Click);
 			// 
 			// grupuriDePuncteToolStripMenuItem
 			// 
 			this.grupuriDePuncteToolStripMenuItem.Name = "grupuriDePuncteToolStripMenuItem";
 			this.grupuriDePuncteToolStripMenuItem.Text = "Grupuri de puncte";
+			this.grupuriDePuncteToolStripMenuItem.Click += new System.EventHandler(this.grupuriDePuncteToolStripMenuItem_Click);
 			// 
 			// programeToolStripMenuItem
 			// 
 			this.programeToolStripMenuItem.Name = "programeToolStripMenuItem";
 			this.programeToolStripMenuItem.Text = "Programe";
+			this.programeToolStripMenuItem.Click += new System.EventHandler(this.programeToolStripMenuItem_Click);
 			// 
 			// evenimenteDeRaportatToolStripMenuItem
 			// 
@@ -382,6 +386,7 @@ namespace SELNODEX
 			// 
 			this.activitatePeProgrameToolStripMenuItem.Name = "activitatePeProgrameToolStripMenuItem";
 			this.activitatePeProgrameToolStripMenuItem.Text = "Activitate pe programe";
+			this.activitatePeProgrameToolStripMenuItem.Click += new System.EventHandler(this.activitatePeProgrameToolStripMenuItem_Click);
 			// 
 			// traseeToolStripMenuItem
 			// 
