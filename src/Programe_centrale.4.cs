@@ -133,7 +133,10 @@ namespace SELNODEX
 				for(int i=0;i<temp_cbx_prog.Items.Count;i++)
 					if(temp_cbx_prog.Items[i].ToString()==temp_cbx_prog.Text)
 					{
+						// Mono empties the box when its chosen item is removed; the name is read again below.
+						string nume_ales = temp_cbx_prog.Text;
 						temp_cbx_prog.Items.RemoveAt(i);
+						temp_cbx_prog.Text = nume_ales;
 						temp_point_p.Items.Clear();
 						string path=Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"sabloane"+Path.DirectorySeparatorChar+"central_programs"+Path.DirectorySeparatorChar+temp_cbx_prog.Text+".txt";
 						if(File.Exists(path))

@@ -250,7 +250,10 @@ namespace SELNODEX
             for (int nr1 = 0; nr1 < def_cbx_progs.Items.Count; nr1++)
                 if (def_cbx_progs.Items[nr1].ToString() == def_cbx_progs.Text)
                 {
+                    // Mono empties the box when its chosen item is removed; the name is read again below.
+                    string nume_ales = def_cbx_progs.Text;
                     def_cbx_progs.Items.RemoveAt(nr1);
+                    def_cbx_progs.Text = nume_ales;
                     def_progs.Items.Clear();
                     if (System.IO.File.Exists(Directory.GetCurrentDirectory() + "" + Path.DirectorySeparatorChar + "points" + Path.DirectorySeparatorChar + "programe_centrale" + Path.DirectorySeparatorChar + def_cbx_progs.Text + ".txt"))
                     {

@@ -82,7 +82,10 @@ namespace SELNODEX
                 {
                     if (def_cbx_points.Items[i].ToString() == ((Control)def_cbx_points).Text)
                     {
+                        // Mono empties the box when its chosen item is removed; the name is read again below.
+                        string nume_ales = def_cbx_points.Text;
                         def_cbx_points.Items.RemoveAt(i);
+                        def_cbx_points.Text = nume_ales;
                         def_points.Items.Clear();
                         if (File.Exists(Directory.GetCurrentDirectory() + @"\points\central_points\" + ((Control)this.def_cbx_points).Text + ".txt"))
                         {
