@@ -480,6 +480,11 @@ namespace SELNODEX
 
         private void xpButton2_Click(object sender, System.EventArgs e)
         {
+            // Prints the road sheets of the list through the print dialog.
+            FrmDateTiparire tiparire = new FrmDateTiparire();
+            tiparire.ListaInregistrari = this.lst_rez;
+            tiparire.titlu = "Foi fiscale " + this.parinte.DateToStringMySQL(this.pozstatfrom.Value) + " - " + this.parinte.DateToStringMySQL(this.pozstatto.Value);
+            tiparire.ShowDialog();
         }
 
 		/// <summary>

@@ -92,5 +92,62 @@ namespace SELNODEX
             OBD obd = new OBD(this);
             obd.ShowDialog();
         }
+
+        //consumuri
+        private void consumuriToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            deschide_consum(false);
+        }
+
+        // Grafice›Viteza and Grafice›Acceleratie: the speed and acceleration graphs are on the
+        // Rapoarte tab of Consum.
+        private void graficeConsum_Click(object sender, EventArgs e)
+        {
+            deschide_consum(true);
+        }
+
+        private void deschide_consum(bool rapoarte)
+        {
+            Consum c = new Consum(this); //face instanta pt form
+            c.server = server;
+            try
+            {
+                if (File.Exists(Directory.GetCurrentDirectory() + Path.DirectorySeparatorChar + "masini.txt"))
+                {
+                    StreamReader masini_fisier = File.OpenText(Directory.GetCurrentDirectory() + Path.DirectorySeparatorChar + "masini.txt");
+                    string line = null;
+                    // Each line, blank ones too, becomes one car entry of the four car lists.
+                    while ((line = masini_fisier.ReadLine()) != null)
+                    {
+                        c.masina.Items.Add(line);
+                        c.masina_basic.Items.Add(line);
+                        c.masina_detalii.Items.Add(line);
+                        c.carIoCombo.Items.Add(line);
+                    }
+                    masini_fisier.Close();
+                }
+                else
+                {
+                    System.Windows.Forms.MessageBox.Show("The masini.txt file was unauthorised moved, removed or renamed!");
+                }
+                // The makes, which start the make -> model -> type chain of the Basic tab.
+                try
+                {
+                    new System.Net.WebClient().DownloadFile("http://www.fleetdemo.example/demo/damarci.php", Directory.GetCurrentDirectory() + Path.DirectorySeparatorChar + "temp" + Path.DirectorySeparatorChar + "marci.txt");
+                    string codhtml = File.ReadAllText(Directory.GetCurrentDirectory() + Path.DirectorySeparatorChar + "temp" + Path.DirectorySeparatorChar + "marci.txt");
+                    codhtml = codhtml.Substring(codhtml.IndexOf("<body>") + 6).Replace("</body></html>", "").Replace("<br>", "\n");
+                    foreach (string marca in codhtml.Split('\n'))
+                        if (marca.Length > 0) c.marca.Items.Add(marca);
+                }
+                catch (Exception err)
+                {
+                    MessageBox.Show(err.ToString());
+                }
+                if (rapoarte) c.tabcontrol.SelectedIndex = c.tabcontrol.TabCount - 1;
+                // The dialog opens even when masini.txt is missing, with empty car lists.
+                c.ShowDialog();
+            }
+            catch { }
+        }
     }
 }

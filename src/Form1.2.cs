@@ -89,7 +89,7 @@ namespace SELNODEX
       if(!Directory.Exists(Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"goog"+Path.DirectorySeparatorChar+"grupuri")) Directory.CreateDirectory(Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"goog"+Path.DirectorySeparatorChar+"grupuri");
       if(!File.Exists(Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"estimcons.txt"))
       {
-        File.CreateText(Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"estimcons.txt");
+        File.CreateText(Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"estimcons.txt").Close();
       }
       if(!Directory.Exists(Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"points"+Path.DirectorySeparatorChar+"programe")) Directory.CreateDirectory(Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"points"+Path.DirectorySeparatorChar+"programe");
       if(!Directory.Exists(Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"points"+Path.DirectorySeparatorChar+"central_points")) Directory.CreateDirectory(Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"points"+Path.DirectorySeparatorChar+"central_points");

@@ -349,6 +349,7 @@ namespace SELNODEX
 			// 
 			this.consumuriToolStripMenuItem.Name = "consumuriToolStripMenuItem";
 			this.consumuriToolStripMenuItem.Text = "Consumuri";
+			this.consumuriToolStripMenuItem.Click += new System.EventHandler(this.consumuriToolStripMenuItem_Click);
 			// 
 			// vizitareLocalitatiToolStripMenuItem
 			// 
@@ -476,11 +477,13 @@ namespace SELNODEX
 			// 
 			this.vitezaToolStripMenuItem.Name = "vitezaToolStripMenuItem";
 			this.vitezaToolStripMenuItem.Text = "Viteza";
+			this.vitezaToolStripMenuItem.Click += new System.EventHandler(this.graficeConsum_Click);
 			// 
 			// acceleratieToolStripMenuItem
 			// 
 			this.acceleratieToolStripMenuItem.Name = "acceleratieToolStripMenuItem";
 			this.acceleratieToolStripMenuItem.Text = "Acceleratie";
+			this.acceleratieToolStripMenuItem.Click += new System.EventHandler(this.graficeConsum_Click);
 			// 
 			// depasiriVitezaLegalaToolStripMenuItem
 			// 

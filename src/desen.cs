@@ -524,7 +524,6 @@ namespace SELNODEX
             this.panel1.Size = new System.Drawing.Size(280, 244);
             this.panel1.TabIndex = 0;
             this.panel1.MouseClick += new System.Windows.Forms.MouseEventHandler(this.panel1_MouseClick);
-            this.panel1.Resize += new System.EventHandler(this.panel1_Resize);
             // 
             // hScrollBar1
             // 
@@ -616,8 +615,11 @@ namespace SELNODEX
             this.Name = "desen";
             this.Text = "desen";
             this.Shown += new System.EventHandler(this.desen_Shown);
-            this.Resize += new System.EventHandler(this.desen_Resize);
             this.ResumeLayout(false);
+            // Subscribed after ResumeLayout: Mono's auto-scaling resizes the form there, before
+            // datedesen is set, and redeseneaza cannot draw without it.
+            this.panel1.Resize += new System.EventHandler(this.panel1_Resize);
+            this.Resize += new System.EventHandler(this.desen_Resize);
 
         }
         #endregion
