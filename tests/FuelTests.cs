@@ -15,8 +15,10 @@ namespace SELNODEX.Tests
         /// <summary>Opens Consum from its menu item, as the user does, and acts on it.</summary>
         internal static void WithConsum(WorkDir dir, Form1 form, Action<Consum> action)
         {
-            dir.WhenOpen(action);
+            bool opened = false;
+            dir.WhenOpen<Consum>(c => { opened = true; action(c); });
             WorkDir.Click(form, "consumuriToolStripMenuItem_Click");
+            Assert.True(opened);
         }
 
         /// <summary>Administrare›Backup›Date for 2-3 June 2025: the positions the reports read.</summary>
@@ -72,8 +74,10 @@ namespace SELNODEX.Tests
                     Assert.Same(form, c.parinte);
                     Assert.Equal("Basic", c.tabcontrol.SelectedTab.Text);
                 });
-                dir.WhenOpen<Consum>(c => Assert.Equal("Rapoarte", c.tabcontrol.SelectedTab.Text));
+                string tab = null;
+                dir.WhenOpen<Consum>(c => tab = c.tabcontrol.SelectedTab.Text);
                 WorkDir.Click(form, "graficeConsum_Click");
+                Assert.Equal("Rapoarte", tab);
                 Assert.Empty(dir.Messages);
                 form.Dispose();
             }

@@ -13,8 +13,10 @@ namespace SELNODEX.Tests
     {
         private static void WithFoiFiscale(WorkDir dir, Form1 form, Action<FoiFiscale> action)
         {
-            dir.WhenOpen(action);
+            bool opened = false;
+            dir.WhenOpen<FoiFiscale>(f => { opened = true; action(f); });
             WorkDir.Click(form, "foiFiscaleToolStripMenuItem_Click");
+            Assert.True(opened);
         }
 
         private static void Check(ListView cars, params string[] checkedCars)
@@ -52,13 +54,16 @@ namespace SELNODEX.Tests
                     Exception load = null;
                     ThreadExceptionEventHandler loading = (s, e) => load = e.Exception;
                     Application.ThreadException += loading;
+                    FrmDateTiparire print = null;
                     dir.WhenOpen<FrmDateTiparire>(t =>
                     {
+                        print = t;
                         Assert.Same(WorkDir.Field<ListView>(f, "lst_rez"), t.ListaInregistrari);
                         Assert.Equal("Foi fiscale 2025-06-02 - 2025-06-04", t.titlu);
                     });
                     WorkDir.Click(f, "xpButton2_Click");
                     Application.ThreadException -= loading;
+                    Assert.NotNull(print);
                     Assert.True(load == null || load is InvalidPrinterException);
                 });
                 Assert.Empty(dir.Messages);
