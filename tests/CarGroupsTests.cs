@@ -202,10 +202,10 @@ namespace SELNODEX.Tests
             using (var dir = new WorkDir())
             using (EditGroup groups = Open(dir, server))
             {
-                Select(groups.lst_masini, "B-01-DEM");
+                Select(groups.lst_masini, "B-02-DEM");
                 dir.WhenOpen<kilometraj>(f =>
                 {
-                    Assert.Equal(new[] { "B-01-DEM", "-", "-" }, new[] { f.car.Text, f.last_date.Text, f.last_km.Text });
+                    Assert.Equal(new[] { "B-02-DEM", "-", "-" }, new[] { f.car.Text, f.last_date.Text, f.last_km.Text });
                     f.moment.Value = new DateTime(2024, 5, 1, 8, 0, 0);
                     f.km.Value = 1000.5m;
                     WorkDir.Click(f, "xpButton1_Click");
@@ -213,7 +213,7 @@ namespace SELNODEX.Tests
                 });
                 WorkDir.Click(groups, "kilometraje_Click");
                 Assert.Equal(new[] { "<html><body>OK</body></html>\r\n<html><body>OK</body></html>" }, dir.Messages.ToArray());
-                Assert.EndsWith("\nB-01-DEM\t20240501080000\t1000.5\n", Flota(server, "kilometraj"));
+                Assert.EndsWith("\nB-02-DEM\t20240501080000\t1000.5\n", Flota(server, "kilometraj"));
 
                 dir.Messages.Clear();
                 dir.WhenOpen<kilometraj>(f =>
@@ -228,7 +228,7 @@ namespace SELNODEX.Tests
                 });
                 WorkDir.Click(groups, "kilometraje_Click");
                 Assert.Equal(new[] { "Data aleasa e mai veche decat cea anterioara!", "Kilometrajul ales e mai mic decat cel anterior!" }, dir.Messages.ToArray());
-                Assert.Single(Flota(server, "kilometraj").Split('\n'), l => l.StartsWith("B-01-DEM"));
+                Assert.Single(Flota(server, "kilometraj").Split('\n'), l => l.StartsWith("B-02-DEM"));
             }
         }
 
