@@ -169,7 +169,7 @@ namespace SELNODEX
 				sr.Close();
 			}
 			Alte_rapoarte.etalon.SelectedIndex=0;
-			Alte_rapoarte.tipcomparatie.Text="Both";
+			Alte_rapoarte.tipcomparatie.Text="Both Acceleration";
 			Alte_rapoarte.interval.Text="IN";
 			Alte_rapoarte.interval_s.Text="IN";
 			// setez ce imi va trebui

@@ -49,7 +49,10 @@ namespace SELNODEX
 				string[] liste=raspuns.Split('\n');
 				string[] lista=liste[0].Split('\t');
 				for(int i=0;i<lista.Length;i++)
+				{
 					lst_masini.Items.Add(new ListViewItem(new string[]{lista[i],""}));
+					analogcar.Items.Add(lista[i]);
+				}
 				// Every group combo lists the same groups in the same order, so GroupSubgroupNames
 				// pairs with each of them by index.
 				ComboBox[] grupuri=new ComboBox[]{grup1,grup2,grup_sinteze,grup_me,grup_tc,grup_sonda};
@@ -84,6 +87,54 @@ namespace SELNODEX
 					c.Text="Toate";
 				}
 			}
+			// One row per weekday, Monday first: xpButton3 and xpButton1 map DayOfWeek onto them.
+			string[] zilele=new string[]{"Luni","Marti","Miercuri","Joi","Vineri","Sambata","Duminica"};
+			for(int i=0;i<zilele.Length;i++)
+			{
+				zile.Items.Add(new ListViewItem(new string[]{zilele[i],"00:00:00~23:59:59","IN"}));
+				zile_s.Items.Add(zilele[i]);
+			}
+			// The Mobileye events in the order of the flag bits xpButton31 counts them by.
+			foreach(string ev in new string[]{"Avertizare ciocnire frontala","Avertizare proximitate","Parasire banda","Avertizare pieton"})
+				events_me.Items.Add(new ListViewItem(new string[]{ev,"","","0"}));
+			// The zones: geofencing\<map>\<zone>.tif, whose map folders are also the zone groups
+			// of the sensors tab, and the Google areas and lines of goog\geof.
+			if(Directory.Exists(Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"geofencing"))
+				ProcessDirectory(Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"geofencing","tif","");
+			if(georeze.Length>0)
+				foreach(string z in georeze.Split(';'))
+				{
+					string[] hz=z.Split('\t');
+					geofs_group.Items.Add(new ListViewItem(new string[]{hz[0],hz[1],"Area"}));
+					if(grupuri_geof.Items.IndexOf(hz[0])<0)
+						grupuri_geof.Items.Add(hz[0]);
+				}
+			if(Directory.Exists(Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"goog"+Path.DirectorySeparatorChar+"geof"))
+				foreach(FileInfo f in new DirectoryInfo(Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"goog"+Path.DirectorySeparatorChar+"geof").GetFiles())
+					if(f.Extension==".txt" || f.Extension==".lnl")
+						geofs_group.Items.Add(new ListViewItem(new string[]{"Google",Path.GetFileNameWithoutExtension(f.Name),f.Extension==".txt"?"Area":"Line"}));
+		}
+
+		/// <summary>
+		/// Checks or unchecks every row of lista: the select-all boxes of the car lists.
+		/// </summary>
+		private void bifeaza(ListView lista, bool bifat)
+		{
+			for(int i=0;i<lista.Items.Count;i++)
+				lista.Items[i].Checked=bifat;
+		}
+
+		/// <summary>
+		/// Shows the selected row of lista, one "column: value" line per column.
+		/// </summary>
+		private void arata_rand(ListView lista)
+		{
+			if(lista.SelectedItems.Count<1)
+				return;
+			string text="";
+			for(int i=0;i<lista.Columns.Count && i<lista.SelectedItems[0].SubItems.Count;i++)
+				text+=lista.Columns[i].Text+": "+lista.SelectedItems[0].SubItems[i].Text+"\r\n";
+			MessageBox.Show(text);
 		}
 
 		/// <summary>
@@ -449,69 +500,89 @@ namespace SELNODEX
 		}
 		private void carsondaceck_CheckedChanged(object sender, System.EventArgs e)
 		{
+			bifeaza(carlist_sonda,carsondaceck.Checked);
 		}
 		private void cartcceck_CheckedChanged(object sender, System.EventArgs e)
 		{
+			bifeaza(carlist_tc,cartcceck.Checked);
 		}
 		private void checkBox11_CheckedChanged(object sender, System.EventArgs e)
 		{
+			bifeaza(points_car3,checkBox11.Checked);
 		}
 		private void checkBox7_CheckedChanged(object sender, System.EventArgs e)
 		{
+			bifeaza(regim_cars,checkBox7.Checked);
 		}
 		private void grup1_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
+			umple_subgrupuri(grup1,subgrup1);
 		}
 		private void grup2_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
+			umple_subgrupuri(grup2,subgrup2);
 		}
 		private void grup_sonda_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
+			umple_subgrupuri(grup_sonda,subgrup_sonda);
 		}
 		private void grup_tc_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
+			umple_subgrupuri(grup_tc,subgrup_tc);
 		}
 		private void listev_me_DoubleClick(object sender, System.EventArgs e)
 		{
+			arata_rand(listev_me);
 		}
 		private void listev_sonda_DoubleClick(object sender, System.EventArgs e)
 		{
+			arata_rand(listev_sonda);
 		}
 		private void listev_tc_DoubleClick(object sender, System.EventArgs e)
 		{
+			arata_rand(listev_tc);
 		}
 		private void lst_regim_DoubleClick(object sender, System.EventArgs e)
 		{
+			arata_rand(lst_regim);
 		}
 		private void lst_zi_DoubleClick(object sender, System.EventArgs e)
 		{
+			arata_rand(dailyResultsListView);
 		}
 		private void points_group3_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 		}
 		private void points_list_DoubleClick(object sender, System.EventArgs e)
 		{
+			arata_rand(points_list);
 		}
 		private void points_print_Click(object sender, System.EventArgs e)
 		{
 		}
 		private void sint_ev_DoubleClick(object sender, System.EventArgs e)
 		{
+			arata_rand(sint_ev);
 		}
 		private void subgrup1_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
+			umple_masini(grup1,subgrup1,points_car);
 		}
 		private void subgrup2_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
+			umple_masini(grup2,subgrup2,points_car2);
 		}
 		private void subgrup_sonda_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
+			umple_masini(grup_sonda,subgrup_sonda,carlist_sonda);
 		}
 		private void subgrup_tc_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
+			umple_masini(grup_tc,subgrup_tc,carlist_tc);
 		}
 		private void vizite_DoubleClick(object sender, System.EventArgs e)
 		{
+			arata_rand(vizite);
 		}
 		private void xpButton1_Click(object sender, System.EventArgs e)
 		{
@@ -632,9 +703,11 @@ namespace SELNODEX
 		}
 		private void listView2_s_MouseDoubleClick(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
+			if(listView2_s.SelectedItems.Count>0) MessageBox.Show(listView2_s.SelectedItems[0].SubItems[2].Text);
 		}
 		private void listView3_s_MouseDoubleClick(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
+			if(listView3_s.SelectedItems.Count>0) MessageBox.Show(listView3_s.SelectedItems[0].SubItems[1].Text);
 		}
 	}
 }

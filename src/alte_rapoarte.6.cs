@@ -8,12 +8,23 @@ namespace SELNODEX
 	/// </summary>
 	public partial class alte_rapoarte : System.Windows.Forms.Form
 	{
-		/// <summary>
-		/// Fills the subgroup list for the chosen group. Each GroupSubgroupNames entry is
-		/// ';'-separated with the group id first, and it is indexed by SelectedIndex, so it must
-		/// keep the same order as grup_sinteze. "Toate" is always added last and selected.
-		/// </summary>
 		private void grup_sinteze_SelectedIndexChanged(object sender, System.EventArgs e)
+		{
+			umple_subgrupuri(grup_sinteze,subgrup_sinteze);
+		}
+
+		private void subgrup_sinteze_SelectedIndexChanged(object sender, System.EventArgs e)
+		{
+			umple_masini(grup_sinteze,subgrup_sinteze,masini_sinteze);
+		}
+
+		/// <summary>
+		/// Fills the subgroup list for the group chosen in grup; every group/subgroup pair of the
+		/// tabs calls it. Each GroupSubgroupNames entry is ';'-separated with the group id first,
+		/// and it is indexed by SelectedIndex, so it must keep the same order as the group combos.
+		/// "Toate" is always added last and selected.
+		/// </summary>
+		private void umple_subgrupuri(ComboBox grup_sinteze, ComboBox subgrup_sinteze)
 		{
 			if(grup_sinteze.Text.Length>0)
 				if(grup_sinteze.Text=="Toate")
@@ -40,11 +51,11 @@ namespace SELNODEX
 		}
 
 		/// <summary>
-		/// Rebuilds the vehicle list from the group and subgroup choice. Column 1 holds the plate
-		/// with dashes removed and lowercased (e.g. "AB-12-CD" becomes "ab12cd"), the key form used
-		/// in raport_global.txt.
+		/// Rebuilds the vehicle list masini_sinteze from the group and subgroup choice. Column 1
+		/// holds the plate with dashes removed and lowercased (e.g. "AB-12-CD" becomes "ab12cd"),
+		/// the key form used in raport_global.txt and the position files.
 		/// </summary>
-		private void subgrup_sinteze_SelectedIndexChanged(object sender, System.EventArgs e)
+		private void umple_masini(ComboBox grup_sinteze, ComboBox subgrup_sinteze, ListView masini_sinteze)
 		{
 			if(subgrup_sinteze.Text.Length>0)
 				if(subgrup_sinteze.Text=="Toate")
@@ -262,82 +273,14 @@ namespace SELNODEX
 
 		}
 
-		/// <summary>
-		/// Same as grup_sinteze_SelectedIndexChanged, but fills subgrup_me.
-		/// </summary>
 		private void grup_me_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			if(grup_me.Text.Length>0)
-				if(grup_me.Text=="Toate")
-				{
-					subgrup_me.Items.Clear();
-					subgrup_me.Items.Add("Toate");
-					subgrup_me.Text="Toate";
-				}
-				else
-				{
-					subgrup_me.Items.Clear();
-					for(int i=0;i<grupuri_subgrupuri.Items.Count;i++)
-						if(grupuri_subgrupuri.Items[i].SubItems[0].Text==GroupSubgroupNames[grup_me.SelectedIndex].Split(';')[0])
-						{
-							for(int a=0;a<lst_subgrupuri.Items.Count;a++)
-								if(grupuri_subgrupuri.Items[i].SubItems[1].Text==lst_subgrupuri.Items[a].SubItems[0].Text)
-								{
-									subgrup_me.Items.Add(lst_subgrupuri.Items[a].SubItems[1].Text);
-								}
-						}
-					subgrup_me.Items.Add("Toate");
-					subgrup_me.Text="Toate";
-				}
+			umple_subgrupuri(grup_me,subgrup_me);
 		}
 
-		/// <summary>
-		/// Same as subgrup_sinteze_SelectedIndexChanged, but fills carlist_me.
-		/// </summary>
 		private void subgrup_me_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			if(subgrup_me.Text.Length>0)
-				if(subgrup_me.Text=="Toate")
-				{
-					if(grup_me.Text=="Toate")
-					{
-						carlist_me.Items.Clear();
-						for(int i=0;i<lst_masini.Items.Count;i++)
-							carlist_me.Items.Add(new ListViewItem(new string[] { lst_masini.Items[i].SubItems[0].Text, lst_masini.Items[i].SubItems[0].Text.Replace("-","").ToLower() }));
-					}
-					else
-					{
-						string markadd="";
-						carlist_me.Items.Clear();
-						for(int i=0;i<grupuri_subgrupuri.Items.Count;i++)
-							if(grupuri_subgrupuri.Items[i].SubItems[0].Text==GroupSubgroupNames[grup_me.SelectedIndex].Split(';')[0])
-							{
-								for(int a=0;a<subgrupuri_masini.Items.Count;a++)
-									if(subgrupuri_masini.Items[a].SubItems[0].Text==grupuri_subgrupuri.Items[i].SubItems[1].Text)
-										markadd+=(markadd.Replace(subgrupuri_masini.Items[a].SubItems[1].Text,"").Length==markadd.Length?(markadd.Length>0?"\t":"")+subgrupuri_masini.Items[a].SubItems[1].Text:"");
-							}
-						string[] fin=markadd.Split('\t');
-						for(int i=0;i<fin.Length;i++)
-						{
-							carlist_me.Items.Add(new ListViewItem(new string[] { fin[i], fin[i].Replace("-","").ToLower() }));
-						}
-					}
-				}
-				else
-				{
-					carlist_me.Items.Clear();
-					for(int i=0;i<grupuri_subgrupuri.Items.Count;i++)
-						if(grupuri_subgrupuri.Items[i].SubItems[0].Text==GroupSubgroupNames[grup_me.SelectedIndex].Split(';')[0])
-						{
-							for(int a=0;a<lst_subgrupuri.Items.Count;a++)
-								if(lst_subgrupuri.Items[a].SubItems[1].Text==subgrup_me.Text && grupuri_subgrupuri.Items[i].SubItems[1].Text==lst_subgrupuri.Items[a].SubItems[0].Text)
-								{
-									for(int z=0;z<subgrupuri_masini.Items.Count;z++)
-										if(lst_subgrupuri.Items[a].SubItems[0].Text==subgrupuri_masini.Items[z].SubItems[0].Text)
-											carlist_me.Items.Add(new ListViewItem(new string[] { subgrupuri_masini.Items[z].SubItems[1].Text, subgrupuri_masini.Items[z].SubItems[1].Text.Replace("-","").ToLower() }));
-								}
-						}
-				}
+			umple_masini(grup_me,subgrup_me,carlist_me);
 		}
 
 		private void carcheck_CheckedChanged(object sender, System.EventArgs e)
