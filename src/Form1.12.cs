@@ -138,250 +138,7 @@ namespace SELNODEX
                 label1.Visible = true;
                 label1.Text = "Gasire pozitii IO ...";
                 label1.Refresh();
-                //------------------------ Preluam fisierele care s-au scris -------------------------------
-                System.IO.DirectoryInfo dirFiles = new System.IO.DirectoryInfo
-                    (System.IO.Directory.GetCurrentDirectory() + @"\" + "date" + @"\" + dela.Year.ToString() + @"\"
-                  + dela.Month.ToString() + @"\" + dela.Day.ToString() + @"\");
-                string fisiere_nev = "", fisiere_ev = "";
-                foreach (System.IO.FileInfo fileInfo in dirFiles.GetFiles("*.txt"))
-                {
-                  // The name "ev_X.txt" gives the vehicle X. Substring(3, len - 7) drops the
-                  // 3-character prefix and the 4-character extension. Any other .txt file is
-                  // stored in fisiere_nev, which is not read later in this method.
-                  if (fileInfo.Name.IndexOf("ev_") == 0)
-                  {
-                    if (fisiere_ev.Length == 0)
-                      fisiere_ev = fileInfo.Name.Substring(3, fileInfo.Name.Length - 7);
-                    else
-                      fisiere_ev = fisiere_ev + "\t" + fileInfo.Name.Substring(3,
-                        fileInfo.Name.Length - 7);
-                  }
-                  else
-                  {
-                    if (fisiere_nev.Length == 0)
-                      fisiere_nev = fileInfo.Name.Substring(0, fileInfo.Name.Length - 4);
-                    else
-                      fisiere_nev = fisiere_nev + "\t" + fileInfo.Name.Substring(0,
-                        fileInfo.Name.Length - 4);
-                  }
-                }
-                //--------------- Preluam inputurile disponibile ------------------------------------------
-
-                string[] sir_inputuri = new string[17];
-                if (File.Exists(System.IO.Directory.GetCurrentDirectory() + @"\" + "inputuri.txt"))
-                {
-                  StreamReader sr_inputuri = File.OpenText(System.IO.Directory.GetCurrentDirectory() + @"\"
-                    + "inputuri.txt");
-                  string rand_inputuri_curent = null;
-                  while ((rand_inputuri_curent = sr_inputuri.ReadLine()) != null)
-                  {
-                    string[] coloane_inputuri = rand_inputuri_curent.Split('\t');
-                    switch (coloane_inputuri[0])
-                    {
-                      case "I1": sir_inputuri[0] = coloane_inputuri[1]; break;
-                      case "I2": sir_inputuri[1] = coloane_inputuri[1]; break;
-                      case "I3": sir_inputuri[2] = coloane_inputuri[1]; break;
-                      case "I4": sir_inputuri[3] = coloane_inputuri[1]; break;
-                      case "I5": sir_inputuri[4] = coloane_inputuri[1]; break;
-                      case "I6": sir_inputuri[5] = coloane_inputuri[1]; break;
-                      case "I7": sir_inputuri[6] = coloane_inputuri[1]; break;
-                      case "I8": sir_inputuri[7] = coloane_inputuri[1]; break;
-                      case "I9": sir_inputuri[8] = coloane_inputuri[1]; break;
-                      case "I10": sir_inputuri[9] = coloane_inputuri[1]; break;
-                      case "I11": sir_inputuri[10] = coloane_inputuri[1]; break;
-                      case "I12": sir_inputuri[11] = coloane_inputuri[1]; break;
-                      case "I13": sir_inputuri[12] = coloane_inputuri[1]; break;
-                      case "I14": sir_inputuri[13] = coloane_inputuri[1]; break;
-                      case "I15": sir_inputuri[14] = coloane_inputuri[1]; break;
-                      case "I16": sir_inputuri[15] = coloane_inputuri[1]; break;
-                      case "I92": sir_inputuri[16] = coloane_inputuri[1]; break;
-                    }
-                  }
-                  sr_inputuri.Close();
-                }
-                else
-                {
-                  sir_inputuri[0] = "I1";
-                  sir_inputuri[1] = "I2";
-                  sir_inputuri[2] = "I3";
-                  sir_inputuri[3] = "I4";
-                  sir_inputuri[4] = "I5";
-                  sir_inputuri[5] = "I6";
-                  sir_inputuri[6] = "I7";
-                  sir_inputuri[7] = "I8";
-                  sir_inputuri[8] = "I9";
-                  sir_inputuri[9] = "I10";
-                  sir_inputuri[10] = "I11";
-                  sir_inputuri[11] = "I12";
-                  sir_inputuri[12] = "I13";
-                  sir_inputuri[13] = "I14";
-                  sir_inputuri[14] = "I15";
-                  sir_inputuri[15] = "I16";
-                  sir_inputuri[16] = "Vanzare";
-                }
-
-                // If the folder has no ev_ files, Split still returns one empty name, so the loop
-                // tries to open "ev_.txt".
-                string[] sir_fisiere_ev = fisiere_ev.Split('\t');
-                using (StreamWriter outputFile = File.CreateText(
-                	            	System.IO.Directory.GetCurrentDirectory() + @"\" +
-                	            	"date" + @"\" + dela.Year.ToString() + @"\" +
-                	            	dela.Month.ToString() + @"\" + dela.Day.ToString() + @"\" + "pozitii_io.tmp"))
-                {
-                  for (int i = 0; i < sir_fisiere_ev.Length; i++)
-                  {
-                    //-------------------- Preluam din fisierele cu evenimente ------------
-                    StreamReader sr = File.OpenText(System.IO.Directory.GetCurrentDirectory() + @"\" + "date" + @"\"
-                      + dela.Year.ToString() + @"\" + dela.Month.ToString() + @"\" + dela.Day.ToString() + @"\"
-                      + "ev_" + sir_fisiere_ev[i] + ".txt");
-                    string rand_ev_curent = null;
-                    while ((rand_ev_curent = sr.ReadLine()) != null)
-                    {
-                      string[] coloane_ev = rand_ev_curent.Split('\t');
-                      string IO = coloane_ev[0];
-                      string Stare = "";
-                      string IO_gps = coloane_ev[2];
-                      // GPS input states are mapped from 0/1 to text before the event-code checks.
-                      // Every code branch except sales and plain inputs then overwrites the value
-                      // with "-".
-                      if (IO_gps == "0") IO_gps = "deschis";
-                      if (IO_gps == "1") IO_gps = "inchis";
-                      if (coloane_ev[1] == "90")
-                      {
-                        Stare = "Restartare";
-                        IO_gps = "-";
-                      }
-                      else if (coloane_ev[1] == "91")
-                      {
-                        Stare = "online fara GPS";
-                        IO_gps = "-";
-                      }
-                      else if (coloane_ev[1] == "60")
-                      {
-                        Stare = "Low battery alarm"; IO_gps = "-";
-                      }
-                      else if (coloane_ev[1] == "61")
-                      {
-                        Stare = "Over speed alarm"; IO_gps = "-";
-                      }
-                      else if (coloane_ev[1] == "62")
-                      {
-                        Stare = "Movement alarm"; IO_gps = "-";
-                      }
-                      else if (coloane_ev[1] == "63")
-                      {
-                        Stare = "Geo fence alarm"; IO_gps = "-";
-                      }
-                      else if (coloane_ev[1] == "64")
-                        {Stare = "Alarma unitate pornita"; IO_gps = "-";}
-                      else if (coloane_ev[1] == "65")
-                      {
-                        Stare = "Enter in blind area"; IO_gps = "-";
-                      }
-                      else if (coloane_ev[1] == "66")
-                      {
-                        Stare = "Exit of blind area"; IO_gps = "-";
-                      }
-                      else if (coloane_ev[1] == "92")
-                      {
-                        Stare = "Vanzare"; IO_gps = coloane_ev[3];
-                        if (IO_gps.Substring(0, 4) == "vzz(")
-                        {
-                          // Takes the text between "vzz(" and the first ")", then splits it on
-                          // '#'. The second field is the key looked up in clvanz.txt. If there is
-                          // no match, the key itself is kept as the shown value.
-                          string[] date_rand_vz = IO_gps.Substring(4, IO_gps.IndexOf(")") - IO_gps.IndexOf("(") - 1)
-                            .Split('#');
-                          IO_gps = date_rand_vz[1];
-                          if (File.Exists(System.IO.Directory.GetCurrentDirectory() + @"\" + "sales" + @"\" +
-                            "clvanz.txt"))
-                          {
-                            StreamReader sr_vz = File.OpenText(System.IO.Directory.GetCurrentDirectory() + @"\" +
-                              "sales" + @"\" + "clvanz.txt");
-                            string rand_vz_curent = null;
-                            bool gasit_vz = true;
-                            // Stops at the first matching line, so with duplicate keys the first
-                            // one wins.
-                            while ((rand_vz_curent = sr_vz.ReadLine()) != null && gasit_vz)
-                            {
-                              string[] date_vz = rand_vz_curent.Split('\t');
-                              if (date_vz[0] == IO_gps)
-                              {
-                                IO_gps = date_vz[1]; gasit_vz = false;
-                              }
-                            }
-                            sr_vz.Close();
-                          }
-                        }
-                      }
-                      else
-                        Stare = sir_inputuri[int.Parse(coloane_ev[1]) - 1];
-
-                      //----------------------------------------------------------------
-                      StreamReader sr_fisier_ev = File.OpenText(System.IO.Directory.GetCurrentDirectory() + @"\" + "date" + @"\"
-                        + dela.Year.ToString() + @"\" + dela.Month.ToString() + @"\" + dela.Day.ToString() + @"\"
-                        + sir_fisiere_ev[i] + ".txt");
-                      string rand_fisier_ev_curent = null;
-                      double sec_prec = 0, lat_prec = 0, long_prec = 0, lat_int = 0, long_int = 0;
-                      // The route log of the same vehicle is reread from the start for every event
-                      // line, so cost grows with events times route rows.
-                      while ((rand_fisier_ev_curent = sr_fisier_ev.ReadLine()) != null)
-                      {
-                        if (TimeToSeconds(rand_fisier_ev_curent.Split('\t')[1])
-                              >= TimeToSeconds(coloane_ev[0]))
-                        {
-                          // Interpolation needs a previous row. A zero previous lat or long means
-                          // no earlier row was read, so the first matching row's position is used
-                          // as it stands. A real previous position with a zero or negative
-                          // coordinate also takes this branch.
-                          if (long_prec > 0 && lat_prec > 0)
-                          {
-                            // Linear interpolation between the last log row before the event and
-                            // the first row at or after it: position = current - (t_cur - t_ev) /
-                            // (t_cur - t_prev) * (current - previous). For example, with the
-                            // previous row at 100 s and lat 10, the current row at 110 s and lat
-                            // 20, and the event at 105 s, the result is 20 - (5/10)*10 = 15.
-                            lat_int = ll_s(rand_fisier_ev_curent.Split('\t')[2]) - ((
-                              (double)TimeToSeconds(rand_fisier_ev_curent.Split('\t')[1]) -
-                              (double)TimeToSeconds(coloane_ev[0])) /
-                              (TimeToSeconds(rand_fisier_ev_curent.Split('\t')[1]) - sec_prec))
-                              * (ll_s(rand_fisier_ev_curent.Split('\t')[2]) - lat_prec);
-                            long_int = ll_s(rand_fisier_ev_curent.Split('\t')[3]) - ((
-                              (double)TimeToSeconds(rand_fisier_ev_curent.Split('\t')[1]) -
-                              (double)TimeToSeconds(coloane_ev[0])) /
-                              (TimeToSeconds(rand_fisier_ev_curent.Split('\t')[1]) - sec_prec))
-                              * (ll_s(rand_fisier_ev_curent.Split('\t')[3]) - long_prec);
-                          }
-                          else
-                          {
-                            lat_int = ll_s(rand_fisier_ev_curent.Split('\t')[2]);
-                            long_int = ll_s(rand_fisier_ev_curent.Split('\t')[3]);
-                          }
-                          // Only the first log row at or after the event time is used. If every
-                          // row is earlier, lat_int and long_int stay 0 and the event is written
-                          // at 0,0.
-                          break;
-                        }
-                        else
-                        {
-                          lat_prec = ll_s(rand_fisier_ev_curent.Split('\t')[2]);
-                          long_prec = ll_s(rand_fisier_ev_curent.Split('\t')[3]);
-                          sec_prec = TimeToSeconds(rand_fisier_ev_curent.Split('\t')[1]);
-                        }
-                      }
-                      sr_fisier_ev.Close();
-                      //------------ Scriere in fisierul general -------------------------
-                      outputFile.Write(
-                      	            	DateToStringMySQL(dela) + "\t" + sir_fisiere_ev[i] + "\t" + IO +
-                        "\t" + Stare + "\t" + IO_gps +
-                        "\t" + s_geo(lat_int) + "\t" + s_geo(long_int) +
-                        "\r\n");
-                      outputFile.Flush();
-                    }
-                    sr.Close();
-                  }
-                  outputFile.Close();
-                }
+                scrie_pozitii_io(dela, System.IO.Directory.GetCurrentDirectory() + @"\" + "date" + @"\" + dela.Year.ToString() + @"\" + dela.Month.ToString() + @"\" + dela.Day.ToString() + @"\" + "pozitii_io.tmp");
                 label1.Visible = false;
               }
             }
@@ -504,6 +261,264 @@ namespace SELNODEX
       }
     }
 
+
+    /// <summary>
+    /// The names of the inputs I1..I16 and of I92 (sales), from inputuri.txt or else "I1".."I16"
+    /// and "Vanzare"; index k is input k+1, index 16 is I92.
+    /// </summary>
+    internal string[] inputuri_nume()
+    {
+      string[] sir_inputuri = new string[17];
+      if (File.Exists(System.IO.Directory.GetCurrentDirectory() + @"\" + "inputuri.txt"))
+      {
+        StreamReader sr_inputuri = File.OpenText(System.IO.Directory.GetCurrentDirectory() + @"\"
+          + "inputuri.txt");
+        string rand_inputuri_curent = null;
+        while ((rand_inputuri_curent = sr_inputuri.ReadLine()) != null)
+        {
+          string[] coloane_inputuri = rand_inputuri_curent.Split('\t');
+          switch (coloane_inputuri[0])
+          {
+            case "I1": sir_inputuri[0] = coloane_inputuri[1]; break;
+            case "I2": sir_inputuri[1] = coloane_inputuri[1]; break;
+            case "I3": sir_inputuri[2] = coloane_inputuri[1]; break;
+            case "I4": sir_inputuri[3] = coloane_inputuri[1]; break;
+            case "I5": sir_inputuri[4] = coloane_inputuri[1]; break;
+            case "I6": sir_inputuri[5] = coloane_inputuri[1]; break;
+            case "I7": sir_inputuri[6] = coloane_inputuri[1]; break;
+            case "I8": sir_inputuri[7] = coloane_inputuri[1]; break;
+            case "I9": sir_inputuri[8] = coloane_inputuri[1]; break;
+            case "I10": sir_inputuri[9] = coloane_inputuri[1]; break;
+            case "I11": sir_inputuri[10] = coloane_inputuri[1]; break;
+            case "I12": sir_inputuri[11] = coloane_inputuri[1]; break;
+            case "I13": sir_inputuri[12] = coloane_inputuri[1]; break;
+            case "I14": sir_inputuri[13] = coloane_inputuri[1]; break;
+            case "I15": sir_inputuri[14] = coloane_inputuri[1]; break;
+            case "I16": sir_inputuri[15] = coloane_inputuri[1]; break;
+            case "I92": sir_inputuri[16] = coloane_inputuri[1]; break;
+          }
+        }
+        sr_inputuri.Close();
+      }
+      else
+      {
+        sir_inputuri[0] = "I1";
+        sir_inputuri[1] = "I2";
+        sir_inputuri[2] = "I3";
+        sir_inputuri[3] = "I4";
+        sir_inputuri[4] = "I5";
+        sir_inputuri[5] = "I6";
+        sir_inputuri[6] = "I7";
+        sir_inputuri[7] = "I8";
+        sir_inputuri[8] = "I9";
+        sir_inputuri[9] = "I10";
+        sir_inputuri[10] = "I11";
+        sir_inputuri[11] = "I12";
+        sir_inputuri[12] = "I13";
+        sir_inputuri[13] = "I14";
+        sir_inputuri[14] = "I15";
+        sir_inputuri[15] = "I16";
+        sir_inputuri[16] = "Vanzare";
+      }
+      return sir_inputuri;
+    }
+
+    /// <summary>
+    /// Writes to fisier the input events of day dela of every car with a date\Y\M\D\ev_car.txt,
+    /// one line each: day, car, time, input name, state, then the position at that time
+    /// interpolated from date\Y\M\D\car.txt (lat and lon as s_geo writes them).
+    /// </summary>
+    internal void scrie_pozitii_io(DateTime dela, string fisier)
+    {
+      //------------------------ Preluam fisierele care s-au scris -------------------------------
+      System.IO.DirectoryInfo dirFiles = new System.IO.DirectoryInfo
+          (System.IO.Directory.GetCurrentDirectory() + @"\" + "date" + @"\" + dela.Year.ToString() + @"\"
+        + dela.Month.ToString() + @"\" + dela.Day.ToString() + @"\");
+      string fisiere_nev = "", fisiere_ev = "";
+      foreach (System.IO.FileInfo fileInfo in dirFiles.GetFiles("*.txt"))
+      {
+        // The name "ev_X.txt" gives the vehicle X. Substring(3, len - 7) drops the
+        // 3-character prefix and the 4-character extension. Any other .txt file is
+        // stored in fisiere_nev, which is not read later in this method.
+        if (fileInfo.Name.IndexOf("ev_") == 0)
+        {
+          if (fisiere_ev.Length == 0)
+            fisiere_ev = fileInfo.Name.Substring(3, fileInfo.Name.Length - 7);
+          else
+            fisiere_ev = fisiere_ev + "\t" + fileInfo.Name.Substring(3,
+              fileInfo.Name.Length - 7);
+        }
+        else
+        {
+          if (fisiere_nev.Length == 0)
+            fisiere_nev = fileInfo.Name.Substring(0, fileInfo.Name.Length - 4);
+          else
+            fisiere_nev = fisiere_nev + "\t" + fileInfo.Name.Substring(0,
+              fileInfo.Name.Length - 4);
+        }
+      }
+      string[] sir_inputuri = inputuri_nume();
+
+      // If the folder has no ev_ files, Split still returns one empty name, so the loop
+      // tries to open "ev_.txt".
+      string[] sir_fisiere_ev = fisiere_ev.Split('\t');
+      using (StreamWriter outputFile = File.CreateText(fisier))
+      {
+        for (int i = 0; i < sir_fisiere_ev.Length; i++)
+        {
+          //-------------------- Preluam din fisierele cu evenimente ------------
+          StreamReader sr = File.OpenText(System.IO.Directory.GetCurrentDirectory() + @"\" + "date" + @"\"
+            + dela.Year.ToString() + @"\" + dela.Month.ToString() + @"\" + dela.Day.ToString() + @"\"
+            + "ev_" + sir_fisiere_ev[i] + ".txt");
+          string rand_ev_curent = null;
+          while ((rand_ev_curent = sr.ReadLine()) != null)
+          {
+            string[] coloane_ev = rand_ev_curent.Split('\t');
+            string IO = coloane_ev[0];
+            string Stare = "";
+            string IO_gps = coloane_ev[2];
+            // GPS input states are mapped from 0/1 to text before the event-code checks.
+            // Every code branch except sales and plain inputs then overwrites the value
+            // with "-".
+            if (IO_gps == "0") IO_gps = "deschis";
+            if (IO_gps == "1") IO_gps = "inchis";
+            if (coloane_ev[1] == "90")
+            {
+              Stare = "Restartare";
+              IO_gps = "-";
+            }
+            else if (coloane_ev[1] == "91")
+            {
+              Stare = "online fara GPS";
+              IO_gps = "-";
+            }
+            else if (coloane_ev[1] == "60")
+            {
+              Stare = "Low battery alarm"; IO_gps = "-";
+            }
+            else if (coloane_ev[1] == "61")
+            {
+              Stare = "Over speed alarm"; IO_gps = "-";
+            }
+            else if (coloane_ev[1] == "62")
+            {
+              Stare = "Movement alarm"; IO_gps = "-";
+            }
+            else if (coloane_ev[1] == "63")
+            {
+              Stare = "Geo fence alarm"; IO_gps = "-";
+            }
+            else if (coloane_ev[1] == "64")
+              {Stare = "Alarma unitate pornita"; IO_gps = "-";}
+            else if (coloane_ev[1] == "65")
+            {
+              Stare = "Enter in blind area"; IO_gps = "-";
+            }
+            else if (coloane_ev[1] == "66")
+            {
+              Stare = "Exit of blind area"; IO_gps = "-";
+            }
+            else if (coloane_ev[1] == "92")
+            {
+              Stare = "Vanzare"; IO_gps = coloane_ev[3];
+              if (IO_gps.Substring(0, 4) == "vzz(")
+              {
+                // Takes the text between "vzz(" and the first ")", then splits it on
+                // '#'. The second field is the key looked up in clvanz.txt. If there is
+                // no match, the key itself is kept as the shown value.
+                string[] date_rand_vz = IO_gps.Substring(4, IO_gps.IndexOf(")") - IO_gps.IndexOf("(") - 1)
+                  .Split('#');
+                IO_gps = date_rand_vz[1];
+                if (File.Exists(System.IO.Directory.GetCurrentDirectory() + @"\" + "sales" + @"\" +
+                  "clvanz.txt"))
+                {
+                  StreamReader sr_vz = File.OpenText(System.IO.Directory.GetCurrentDirectory() + @"\" +
+                    "sales" + @"\" + "clvanz.txt");
+                  string rand_vz_curent = null;
+                  bool gasit_vz = true;
+                  // Stops at the first matching line, so with duplicate keys the first
+                  // one wins.
+                  while ((rand_vz_curent = sr_vz.ReadLine()) != null && gasit_vz)
+                  {
+                    string[] date_vz = rand_vz_curent.Split('\t');
+                    if (date_vz[0] == IO_gps)
+                    {
+                      IO_gps = date_vz[1]; gasit_vz = false;
+                    }
+                  }
+                  sr_vz.Close();
+                }
+              }
+            }
+            else
+              Stare = sir_inputuri[int.Parse(coloane_ev[1]) - 1];
+
+            //----------------------------------------------------------------
+            StreamReader sr_fisier_ev = File.OpenText(System.IO.Directory.GetCurrentDirectory() + @"\" + "date" + @"\"
+              + dela.Year.ToString() + @"\" + dela.Month.ToString() + @"\" + dela.Day.ToString() + @"\"
+              + sir_fisiere_ev[i] + ".txt");
+            string rand_fisier_ev_curent = null;
+            double sec_prec = 0, lat_prec = 0, long_prec = 0, lat_int = 0, long_int = 0;
+            // The route log of the same vehicle is reread from the start for every event
+            // line, so cost grows with events times route rows.
+            while ((rand_fisier_ev_curent = sr_fisier_ev.ReadLine()) != null)
+            {
+              if (TimeToSeconds(rand_fisier_ev_curent.Split('\t')[1])
+                    >= TimeToSeconds(coloane_ev[0]))
+              {
+                // Interpolation needs a previous row. A zero previous lat or long means
+                // no earlier row was read, so the first matching row's position is used
+                // as it stands. A real previous position with a zero or negative
+                // coordinate also takes this branch.
+                if (long_prec > 0 && lat_prec > 0)
+                {
+                  // Linear interpolation between the last log row before the event and
+                  // the first row at or after it: position = current - (t_cur - t_ev) /
+                  // (t_cur - t_prev) * (current - previous). For example, with the
+                  // previous row at 100 s and lat 10, the current row at 110 s and lat
+                  // 20, and the event at 105 s, the result is 20 - (5/10)*10 = 15.
+                  lat_int = ll_s(rand_fisier_ev_curent.Split('\t')[2]) - ((
+                    (double)TimeToSeconds(rand_fisier_ev_curent.Split('\t')[1]) -
+                    (double)TimeToSeconds(coloane_ev[0])) /
+                    (TimeToSeconds(rand_fisier_ev_curent.Split('\t')[1]) - sec_prec))
+                    * (ll_s(rand_fisier_ev_curent.Split('\t')[2]) - lat_prec);
+                  long_int = ll_s(rand_fisier_ev_curent.Split('\t')[3]) - ((
+                    (double)TimeToSeconds(rand_fisier_ev_curent.Split('\t')[1]) -
+                    (double)TimeToSeconds(coloane_ev[0])) /
+                    (TimeToSeconds(rand_fisier_ev_curent.Split('\t')[1]) - sec_prec))
+                    * (ll_s(rand_fisier_ev_curent.Split('\t')[3]) - long_prec);
+                }
+                else
+                {
+                  lat_int = ll_s(rand_fisier_ev_curent.Split('\t')[2]);
+                  long_int = ll_s(rand_fisier_ev_curent.Split('\t')[3]);
+                }
+                // Only the first log row at or after the event time is used. If every
+                // row is earlier, lat_int and long_int stay 0 and the event is written
+                // at 0,0.
+                break;
+              }
+              else
+              {
+                lat_prec = ll_s(rand_fisier_ev_curent.Split('\t')[2]);
+                long_prec = ll_s(rand_fisier_ev_curent.Split('\t')[3]);
+                sec_prec = TimeToSeconds(rand_fisier_ev_curent.Split('\t')[1]);
+              }
+            }
+            sr_fisier_ev.Close();
+            //------------ Scriere in fisierul general -------------------------
+            outputFile.Write(
+            	            	DateToStringMySQL(dela) + "\t" + sir_fisiere_ev[i] + "\t" + IO +
+              "\t" + Stare + "\t" + IO_gps +
+              "\t" + s_geo(lat_int) + "\t" + s_geo(long_int) +
+              "\r\n");
+            outputFile.Flush();
+          }
+          sr.Close();
+        }
+        outputFile.Close();
+      }
+    }
 
     private void xpButton6_Click(object sender, System.EventArgs e)
     {

@@ -121,9 +121,10 @@ namespace SELNODEX
         /// (time, input, state 0 deschis / 1 inchis). [0]: one line per input change, tab
         /// separated: input, time, state, latitude, longitude, place, speed (Km/h), day. [1]: one
         /// line per input, "name;seconds pornit (1),seconds oprit (0);deschideri,inchideri". [2]:
-        /// the number of changes.
+        /// the number of changes. evenimente, when given, are the day's events in the lines of that
+        /// file instead of it.
         /// </summary>
-        internal string[] activitate_senzori(string car, string zi, string hdela, string hpanala)
+        internal string[] activitate_senzori(string car, string zi, string hdela, string hpanala, string[] evenimente = null)
         {
             DateTime d_zi = StringMySQLToDate(zi);
             string cale = Directory.GetCurrentDirectory() + Path.DirectorySeparatorChar + "date" + Path.DirectorySeparatorChar + d_zi.Year.ToString() + Path.DirectorySeparatorChar + d_zi.Month.ToString() + Path.DirectorySeparatorChar + d_zi.Day.ToString() + Path.DirectorySeparatorChar;
@@ -133,9 +134,11 @@ namespace SELNODEX
             SortedDictionary<int, double[]> senz = new SortedDictionary<int, double[]>();
             string det = "";
             int nr = 0;
-            if (File.Exists(cale + "ev_" + car + ".txt"))
+            if (evenimente == null && File.Exists(cale + "ev_" + car + ".txt"))
+                evenimente = File.ReadAllLines(cale + "ev_" + car + ".txt");
+            if (evenimente != null)
             {
-                foreach (string line in File.ReadAllLines(cale + "ev_" + car + ".txt"))
+                foreach (string line in evenimente)
                 {
                     string[] ev = line.Split('\t');
                     int io;

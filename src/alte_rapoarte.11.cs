@@ -138,6 +138,103 @@ namespace SELNODEX
 		}
 
 		/// <summary>
+		/// conflicte\zile\Y\M\D\temp\nume: the day's report files that come from outside the
+		/// program (raport_*.txt) and the ones the Generate buttons write.
+		/// </summary>
+		private string fisier_zi(DateTime zi, string nume)
+		{
+			return Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"conflicte"+Path.DirectorySeparatorChar+"zile"+Path.DirectorySeparatorChar+zi.Year.ToString()+Path.DirectorySeparatorChar+zi.Month.ToString()+Path.DirectorySeparatorChar+zi.Day.ToString()+Path.DirectorySeparatorChar+"temp"+Path.DirectorySeparatorChar+nume;
+		}
+
+		/// <summary>
+		/// Adds one to the count of car in lista (columns car and count), adding its row if new.
+		/// </summary>
+		private void numara(ListView lista, string car)
+		{
+			for(int i=0;i<lista.Items.Count;i++)
+				if(lista.Items[i].SubItems[0].Text==car)
+				{
+					lista.Items[i].SubItems[1].Text=(int.Parse(lista.Items[i].SubItems[1].Text)+1).ToString();
+					return;
+				}
+			lista.Items.Add(new ListViewItem(new string[]{car,"1"}));
+		}
+
+		/// <summary>
+		/// Writes the page html to temp\fisier and shows it in a Form_ie window.
+		/// </summary>
+		private void pagina(string fisier, string html)
+		{
+			File.WriteAllText(Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"temp"+Path.DirectorySeparatorChar+fisier,html);
+			Form_ie ie=new Form_ie(parinte);
+			ie.webView21.Source=new Uri(Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"temp"+Path.DirectorySeparatorChar+fisier);
+			ie.button1.Visible=false;
+			ie.xpButton1.Visible=false;
+			ie.inputTextBox1.Visible=false;
+			ie.inputTextBox2.Visible=false;
+			ie.nms.Visible=false;
+			ie.Show();
+		}
+
+		/// <summary>
+		/// The input events of car (lower case, no dashes) on day zi that Generate wrote to
+		/// raport_io.txt, as the lines of ev_car.txt that activitate_senzori reads: time, input,
+		/// 1 inchis or 0 deschis. The input is found by the name show_events gave it.
+		/// </summary>
+		private string[] evenimente_io(string car, DateTime zi)
+		{
+			System.Collections.Generic.List<string> ev=new System.Collections.Generic.List<string>();
+			string[] nume=parinte.inputuri_nume();
+			if(File.Exists(fisier_zi(zi,"raport_io.txt")))
+				foreach(string linie in File.ReadAllLines(fisier_zi(zi,"raport_io.txt")))
+				{
+					string[] x=linie.Split('\t');
+					if(x.Length>4 && x[1].Replace("-","").ToLower()==car && Array.IndexOf(nume,x[3])>=0 && Array.IndexOf(nume,x[3])<16 && (x[4]=="inchis" || x[4]=="deschis"))
+						ev.Add(x[2]+"\t"+(Array.IndexOf(nume,x[3])+1).ToString()+"\t"+(x[4]=="inchis"?"1":"0"));
+				}
+			return ev.ToArray();
+		}
+
+		/// <summary>
+		/// The events of listView2_s of the ticked sensors in the ticked states whose position
+		/// lies in a zone of the map folder chosen in grupuri_geof, as a page; with totaluri the
+		/// page also counts them per car, sensor, state and zone.
+		/// </summary>
+		private void senzori_zone(bool totaluri)
+		{
+			string rows="";
+			System.Collections.Generic.SortedDictionary<string,int> tot=new System.Collections.Generic.SortedDictionary<string,int>();
+			for(int k=0;k<listView2_s.Items.Count;k++)
+				foreach(string linie in listView2_s.Items[k].SubItems[2].Text.Split('\n'))
+				{
+					// name, time, state, lat, lon, place, speed, day
+					string[] x=linie.Split('\t');
+					if(x.Length!=8)
+						continue;
+					CheckBox[] b=x[0].ToLower()=="motor"?new CheckBox[]{motor_chb,motori_chb,motord_chb}:x[0].ToLower()=="benzina"?new CheckBox[]{benzina_chb,benzinai_chb,benzinad_chb}:x[0].ToLower()=="marfa"?new CheckBox[]{marfa_chb,marfai_chb,marfad_chb}:x[0].ToLower()=="pompa"?new CheckBox[]{pompa_chb,pompai_chb,pompad_chb}:new CheckBox[]{altele_chb,altelei_chb,alteled_chb};
+					if(!b[0].Checked || !(x[2]=="inchis"?b[1]:b[2]).Checked)
+						continue;
+					string zona="";
+					foreach(string z in georeze.Split(';'))
+						if(z.Split('\t')[0]==grupuri_geof.Text && z.Split('\t').Length>1 && parinte.p_ingeof(parinte.gmstoseconds(x[3]),parinte.gmstoseconds(x[4]),grupuri_geof.Text,z.Split('\t')[1]))
+						{
+							zona=z.Split('\t')[1];
+							break;
+						}
+					if(zona.Length==0)
+						continue;
+					rows+="<tr><td>"+listView2_s.Items[k].SubItems[0].Text+"</td><td>"+x[7]+" "+x[1]+"</td><td>"+x[0]+"</td><td>"+x[2]+"</td><td>"+zona+"</td><td>"+x[5]+"</td></tr>";
+					string cheie="<tr><td>"+listView2_s.Items[k].SubItems[0].Text+"</td><td>"+x[0]+"</td><td>"+x[2]+"</td><td>"+zona+"</td>";
+					tot[cheie]=(tot.ContainsKey(cheie)?tot[cheie]:0)+1;
+				}
+			string totaluri_html="";
+			foreach(System.Collections.Generic.KeyValuePair<string,int> t in tot)
+				totaluri_html+=t.Key+"<td>"+t.Value.ToString()+"</td></tr>";
+			pagina("senzgeof.html","<html><body><p>"+setpagelang("Raport senzori vs. grup zone",index_limbaj)+" "+grupuri_geof.Text+"</p><table border='1'><tr><th>"+setpagelang("Masina",index_limbaj)+"</th><th>"+setpagelang("Moment",index_limbaj)+"</th><th>"+setpagelang("Senzor",index_limbaj)+"</th><th>"+setpagelang("Eveniment",index_limbaj)+"</th><th>"+setpagelang("Zona",index_limbaj)+"</th><th>"+setpagelang("Pozitie",index_limbaj)+"</th></tr>"+rows+"</table>"
+				+(totaluri?"<br><table border='1'><tr><th>"+setpagelang("Masina",index_limbaj)+"</th><th>"+setpagelang("Senzor",index_limbaj)+"</th><th>"+setpagelang("Eveniment",index_limbaj)+"</th><th>"+setpagelang("Zona",index_limbaj)+"</th><th>"+setpagelang("Total",index_limbaj)+"</th></tr>"+totaluri_html+"</table>":"")+"</body></html>");
+		}
+
+		/// <summary>
 		/// Clean up any resources being used.
 		/// </summary>
 		protected override void Dispose( bool disposing )
@@ -586,6 +683,30 @@ namespace SELNODEX
 		}
 		private void xpButton1_Click(object sender, System.EventArgs e)
 		{
+			listView1.Items.Clear();
+			listView2.Items.Clear();
+			listView3.Items.Clear();
+			DateTime dela=parinte.StringMySQLToDateTime(parinte.DateToStringMySQL(from.Value)+" 00:00:01");
+			DateTime panala=parinte.StringMySQLToDateTime(parinte.DateToStringMySQL(EndDatePicker.Value)+" 23:59:59");
+			for(int k=0;k<points_car.CheckedItems.Count;k++)
+			{
+				string car=points_car.CheckedItems[k].SubItems[0].Text;
+				// driving, stopped, no data, distance, top speed, fuel, idling fuel
+				double[] tot=new double[7];
+				Action<DateTime,string,string> fa=(j,p1,p2)=>
+				{
+					double[] r=parinte.supra_consum(car,parinte.DateToStringMySQL(j)+" "+p1,parinte.DateToStringMySQL(j)+" "+p2);
+					listView1.Items.Add(new ListViewItem(new string[]{car,parinte.DateToStringMySQL(j),p1,p2}));
+					listView2.Items.Add(new ListViewItem(new string[]{car,parinte.DateToStringMySQL(j),parinte.s_to_t(r[0]),parinte.s_to_t(r[1]),parinte.s_to_t(r[2]),r[3].ToString(),r[4].ToString(),r[5].ToString(),r[6].ToString(),r[8]+"+"+r[9]+"+"+r[10]}));
+					tot[0]+=r[0];tot[1]+=r[1];tot[2]+=r[2];tot[3]+=r[3];tot[4]=Math.Max(tot[4],r[5]);tot[5]+=r[6];tot[6]+=r[10];
+				};
+				// Each weekday row holds its hours as "h1~h2" and IN or OUT; "Si in rest" adds the
+				// ranges of the other choice.
+				pe_intervale(dela,panala,zile,i=>intervale(zile.Items[i].SubItems[1].Text.Split('~')[0],zile.Items[i].SubItems[1].Text.Split('~')[1],zile.Items[i].SubItems[2].Text),fa);
+				if(afaratoo.Checked)
+					pe_intervale(dela,panala,zile,i=>intervale(zile.Items[i].SubItems[1].Text.Split('~')[0],zile.Items[i].SubItems[1].Text.Split('~')[1],zile.Items[i].SubItems[2].Text=="IN"?"OUT":"IN"),fa);
+				listView3.Items.Add(new ListViewItem(new string[]{car,parinte.s_to_t(tot[0]),parinte.s_to_t(tot[1]),parinte.s_to_t(tot[2]),Math.Round(tot[3]).ToString(),(tot[0]>0?Math.Round(tot[3]*3.6/tot[0],1):0).ToString(),tot[4].ToString(),Math.Round(tot[5],2).ToString(),Math.Round(tot[6],2).ToString()}));
+			}
 		}
 		private void xpButton5_Click(object sender, System.EventArgs e)
 		{
@@ -595,6 +716,25 @@ namespace SELNODEX
 		}
 		private void xpButton7_Click(object sender, System.EventArgs e)
 		{
+			// Each day's input events of every car, with their positions, as show_events lists
+			// them; show_events then takes the day's file instead of listing them again.
+			poz_cars.Items.Clear();
+			for(DateTime zi=pozsenzfrom.Value.Date;zi<=pozsenzto.Value.Date;zi=zi.AddDays(1))
+			{
+				intermediate.Value=zi;
+				intermediate.Refresh();
+				string zidir=Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"date"+Path.DirectorySeparatorChar+zi.Year+Path.DirectorySeparatorChar+zi.Month+Path.DirectorySeparatorChar+zi.Day;
+				if(!Directory.Exists(zidir) || Directory.GetFiles(zidir,"ev_*.txt").Length==0)
+					continue;
+				carcur2.Text=string.Join(",",Array.ConvertAll(Directory.GetFiles(zidir,"ev_*.txt"),e1=>Path.GetFileNameWithoutExtension(e1).Substring(3)));
+				carcur2.Refresh();
+				string fisier=fisier_zi(zi,"raport_io.txt");
+				Directory.CreateDirectory(Path.GetDirectoryName(fisier));
+				parinte.scrie_pozitii_io(zi,fisier);
+				foreach(string linie in File.ReadAllLines(fisier))
+					numara(poz_cars,linie.Split('\t')[1]);
+			}
+			carcur2.Text="";
 		}
 		private void xpButton8_Click(object sender, System.EventArgs e)
 		{
@@ -637,18 +777,45 @@ namespace SELNODEX
 		}
 		private void xpButton24_Click(object sender, System.EventArgs e)
 		{
+			// The checked weekdays take the hours h1~h2 and the IN/OUT choice.
+			for(int i=0;i<zile.CheckedItems.Count;i++)
+			{
+				zile.CheckedItems[i].SubItems[1].Text=parinte.TimeToStringMySQL(h1.Value)+"~"+parinte.TimeToStringMySQL(h2.Value);
+				zile.CheckedItems[i].SubItems[2].Text=interval.Text;
+			}
 		}
 		private void xpButton25_Click(object sender, System.EventArgs e)
 		{
+			// For each input of each checked car that changed in the period: fuel, distance, time
+			// and number of stretches at 0, at 1 and before its state is known (act_senz_txt).
+			string htm="";
+			for(int k=0;k<points_car_s.CheckedItems.Count;k++)
+			{
+				string[,] f1=parinte.act_senz_txt(points_car_s.CheckedItems[k].SubItems[0].Text,parinte.DateToStringMySQL(from_s.Value)+" 00:00:00",parinte.DateToStringMySQL(to_s.Value)+" 23:59:59");
+				for(int io=0;io<16;io++)
+				{
+					string[] g=f1[1,io].Split(';');
+					if(g[0].Split(',')[3]!="0" || g[1].Split(',')[3]!="0")
+						htm+="<tr><td>"+points_car_s.CheckedItems[k].SubItems[0].Text+"</td><td>"+f1[0,io]+"</td><td>"+f1[1,io].Replace(";","</td><td>").Replace(",","</td><td>")+"</td></tr>";
+				}
+			}
+			pagina("depsenz.html","<html><body><p>"+setpagelang("Deplasare vs. Senzori",index_limbaj)+"</p><p>"+parinte.DateToStringMySQL(from_s.Value)+"<->"+parinte.DateToStringMySQL(to_s.Value)+"</p><table border='1'><tr><th>"+setpagelang("Masina",index_limbaj)+"</th><th>"+setpagelang("Senzor",index_limbaj)+"</th><th>CM(L)</th><th>DM(m)</th><th>TM(s)</th><th>NM</th><th>CFM(L)</th><th>DFM(m)</th><th>TFM(s)</th><th>NFM</th><th>CMN(L)</th><th>DMN(m)</th><th>TMN(s)</th><th>NMN</th></tr>"+htm+"</table><br>M = 0, FM = 1, MN = ?</body></html>");
 		}
 		private void xpButton26_Click(object sender, System.EventArgs e)
 		{
+			senzori_zone(true);
 		}
 		private void xpButton27_Click(object sender, System.EventArgs e)
 		{
+			senzori_zone(false);
 		}
 		private void xpButton28_Click(object sender, System.EventArgs e)
 		{
+			// The distance of each checked car from the first day's midnight to panalak.
+			string text="";
+			for(int k=0;k<points_car.CheckedItems.Count;k++)
+				text+=points_car.CheckedItems[k].SubItems[0].Text+": "+Math.Round(parinte.supra_activitate(points_car.CheckedItems[k].SubItems[0].Text,parinte.DateToStringMySQL(from.Value)+" 00:00:00",parinte.DateTimeToStringMySQL(panalak.Value))[3]/1000,2).ToString()+" Km\r\n";
+			MessageBox.Show(text);
 		}
 		private void xpButton29_Click(object sender, System.EventArgs e)
 		{
@@ -679,6 +846,14 @@ namespace SELNODEX
 		}
 		private void xpButton43_Click(object sender, System.EventArgs e)
 		{
+			// The whole month of lunisenz, all day, on every weekday.
+			from_s.Value=new DateTime(lunisenz.Value.Year,lunisenz.Value.Month,1);
+			to_s.Value=from_s.Value.AddMonths(1).AddDays(-1);
+			h1_s.Value=parinte.StringMySQLToDateTime(parinte.DateToStringMySQL(h1_s.Value)+" 00:00:00");
+			h2_s.Value=parinte.StringMySQLToDateTime(parinte.DateToStringMySQL(h2_s.Value)+" 23:59:59");
+			interval_s.Text="IN";
+			bifeaza(zile_s,true);
+			xpButton3_Click(sender,e);
 		}
 		private void xpButton44_Click(object sender, System.EventArgs e)
 		{
@@ -697,6 +872,7 @@ namespace SELNODEX
 		}
 		private void xpButton50_Click(object sender, System.EventArgs e)
 		{
+			raport_senzori(true);
 		}
 		private void xpButton51_Click(object sender, System.EventArgs e)
 		{

@@ -83,6 +83,16 @@ namespace SELNODEX
 
         private void xpButton3_Click(object sender, EventArgs e)
         {
+            raport_senzori(false);
+        }
+
+        /// <summary>
+        /// The sensors report of the checked cars over from_s..to_s in the hours of h1_s..h2_s:
+        /// from each day's date\Y\M\D\ev_car.txt, or with nou from the events Generate wrote to
+        /// conflicte\zile\Y\M\D\temp\raport_io.txt. The lists are filled and temp\TREI.html shown.
+        /// </summary>
+        private void raport_senzori(bool nou)
+        {
             // Widens the range to whole days, 00:00:01 on the first date to 23:59:59 on the last,
             // and writes the new values back to the pickers.
             from_s.Value = parinte.StringMySQLToDateTime(parinte.DateToStringMySQL(from_s.Value)+" 00:00:01");
@@ -90,89 +100,20 @@ namespace SELNODEX
             listView1_s.Items.Clear();
             listView2_s.Items.Clear();
             listView3_s.Items.Clear();
-            int h_split=0;
-            string p1 = "";
-            string p2 = "";
-            string p3 = "";
-            string p4 = "";
-            // The window crosses midnight when the start time is later than the end time, for
-            // example 22:00 to 06:00. The ranges are then built differently below.
-            if (parinte.TimeToSeconds(parinte.TimeToStringMySQL(h1_s.Value))>parinte.TimeToSeconds(parinte.TimeToStringMySQL(h2_s.Value))) h_split=1;
-            // Builds one range p1..p2, plus a second range p3..p4 when two are needed. p3 stays
-            // empty for a single range.
-            if (interval_s.Text == "IN")
-            {
-                if (h_split==0)
-                {
-                    p1=parinte.TimeToStringMySQL(h1_s.Value);
-                    p2=parinte.TimeToStringMySQL(h2_s.Value);
-                }
-                else
-                {
-                    // In the split case the first range runs to the end of the day and the second
-                    // starts at midnight.
-                    p1=parinte.TimeToStringMySQL(h2_s.Value);
-                    p2="23:59:59";
-                    p3="00:00:00";
-                    p4=parinte.TimeToStringMySQL(h1_s.Value);
-                }
-            }
-            else
-            {
-                if (h_split==0)
-                {
-                    // Outside a plain window means two ranges on the same day: 00:00:00..h1 and
-                    // h2..23:59:59.
-                    p1="00:00:00";
-                    p2=parinte.TimeToStringMySQL(h1_s.Value);
-                    p3=parinte.TimeToStringMySQL(h2_s.Value);
-                    p4="23:59:59";
-                }
-                else
-                {
-                    // With a split window the outside part fits in one range, h2..h1, on a single
-                    // day.
-                    p1=parinte.TimeToStringMySQL(h2_s.Value);
-                    p2=parinte.TimeToStringMySQL(h1_s.Value);
-                }
-            }
+            string[] ore = intervale(parinte.TimeToStringMySQL(h1_s.Value), parinte.TimeToStringMySQL(h2_s.Value), interval_s.Text);
             for (int k = 0; k < points_car_s.CheckedItems.Count; ++k)
             {
-                // Starts one hour after from_s, at 01:00:01 on the first day, and runs while j is
-                // not past 23:59:59 of the last day. j is advanced inside the body, not in the for
-                // header.
-                for (DateTime j = from_s.Value.AddHours(1); j <= to_s.Value; )
+                string car = points_car_s.CheckedItems[k].SubItems[0].Text, car1 = points_car_s.CheckedItems[k].SubItems[1].Text;
+                pe_intervale(from_s.Value, to_s.Value, zile_s, i => ore, (j, p1, p2) =>
                 {
-                    // Maps DayOfWeek onto the weekday list, which starts with Monday: Sunday (0)
-                    // gives (0+6)%7 = 6, Monday (1) gives 0 and Saturday (6) gives 5. Reordering
-                    // zile_s breaks this mapping.
-                    if (zile_s.Items[(((((int)j.DayOfWeek)))+6)%7].Checked == true)
-                    {
-                        listView1_s.Items.Add(new ListViewItem(new string[] { points_car_s.CheckedItems[k].SubItems[0].Text,parinte.DateToStringMySQL(j),p1,p2}));
-                        string[] o = parinte.activitate_senzori(points_car_s.CheckedItems[k].SubItems[1].Text,parinte.DateToStringMySQL(j),p1,p2);
-                        // Columns are display name, date=weekday[range], detail text, sensor
-                        // summary and o[2]. SubItems[1] is what gets queried and SubItems[0] is
-                        // only the label. The XXXPPP start and stop marker lines have four tab
-                        // fields, so the report's eight-field filter drops them.
-                        listView2_s.Items.Add(new ListViewItem(new string[] { points_car_s.CheckedItems[k].SubItems[0].Text,parinte.DateToStringMySQL(j)+"="+zile_s.Items[(((((int)j.DayOfWeek))) + 6) % 7].SubItems[0].Text+"["+p1+"~"+p2+"]","XXXPPP\tPornit\t"+parinte.DateToStringMySQL(j)+"\t"+p1+"\n"+o[0]+"\nXXXPPP\tOprit\t"+parinte.DateToStringMySQL(j)+"\t"+p2,o[1] ,o[2]}));
-                        // A set p3 is a time string longer than six characters. Empty means there
-                        // is no second range.
-                        if (p3.Length > 6) {
-                            listView1_s.Items.Add(new ListViewItem(new string[] { points_car_s.CheckedItems[k].SubItems[0].Text,parinte.DateToStringMySQL(j),p3,p4}));
-                            // The second part of a split window is queried on the next day, so j
-                            // moves forward before the query. This move also counts as the day
-                            // step for this pass, so the final step below is skipped.
-                            if (h_split==1) j = j.AddDays(1);
-                            o = parinte.activitate_senzori(points_car_s.CheckedItems[k].SubItems[1].Text,parinte.DateToStringMySQL(j),p3,p4);
-                            listView2_s.Items.Add(new ListViewItem(new string[] { points_car_s.CheckedItems[k].SubItems[0].Text,parinte.DateToStringMySQL(j)+"="+zile_s.Items[(((((int)j.DayOfWeek))) + 6) % 7].SubItems[0].Text+"["+p3+"~"+p4+"]","XXXPPP\tPornit\t"+parinte.DateToStringMySQL(j)+"\t"+p3+"\n"+o[0]+"\nXXXPPP\tOprit\t"+parinte.DateToStringMySQL(j)+"\t"+p4,o[1] ,o[2]}));
-                        }
-                    }
-                    else if (h_split==1) j = j.AddDays(1);
-                    // Advances one day when there is no split, or when a split window has no
-                    // second range. With a second range, j was already moved above. j has to move
-                    // on every pass or the loop never ends.
-                    if (h_split==0 || (h_split == 1 && p3.Length < 6))  j = j.AddDays(1);
-                }
+                    listView1_s.Items.Add(new ListViewItem(new string[] { car,parinte.DateToStringMySQL(j),p1,p2}));
+                    string[] o = parinte.activitate_senzori(car1,parinte.DateToStringMySQL(j),p1,p2,nou?evenimente_io(car1,j):null);
+                    // Columns are display name, date=weekday[range], detail text, sensor
+                    // summary and o[2]. SubItems[1] is what gets queried and SubItems[0] is
+                    // only the label. The XXXPPP start and stop marker lines have four tab
+                    // fields, so the report's eight-field filter drops them.
+                    listView2_s.Items.Add(new ListViewItem(new string[] { car,parinte.DateToStringMySQL(j)+"="+zile_s.Items[(((((int)j.DayOfWeek))) + 6) % 7].SubItems[0].Text+"["+p1+"~"+p2+"]","XXXPPP\tPornit\t"+parinte.DateToStringMySQL(j)+"\t"+p1+"\n"+o[0]+"\nXXXPPP\tOprit\t"+parinte.DateToStringMySQL(j)+"\t"+p2,o[1] ,o[2]}));
+                });
             }
             // Folds consecutive listView2_s rows with the same vehicle name into one listView3_s
             // row. The vehicle loop emits each vehicle's rows together, and two checked vehicles
@@ -411,6 +352,64 @@ namespace SELNODEX
             p_ie.inputTextBox2.Visible = false;
             p_ie.nms.Visible = false;
             p_ie.Show();
+        }
+
+        /// <summary>
+        /// The time ranges of one day for the hours h1..h2 (hh:mm:ss), "IN" inside them or else
+        /// outside: {p1, p2, p3, p4, split}. p3..p4 is a second range, empty when there is none;
+        /// split is "1" when the window crosses midnight (h1 later than h2), and then the second
+        /// range of "IN" falls on the next day.
+        /// </summary>
+        internal string[] intervale(string h1, string h2, string inout)
+        {
+            // The window crosses midnight when the start time is later than the end time, for
+            // example 22:00 to 06:00. The ranges are then built differently below.
+            bool h_split = parinte.TimeToSeconds(h1) > parinte.TimeToSeconds(h2);
+            if (inout == "IN")
+                // In the split case the first range runs from h1 to the end of the day and the
+                // second from midnight to h2.
+                return h_split ? new string[] { h1, "23:59:59", "00:00:00", h2, "1" } : new string[] { h1, h2, "", "", "0" };
+            // Outside a plain window means two ranges on the same day: 00:00:00..h1 and
+            // h2..23:59:59. With a split window the outside part fits in one range, h2..h1.
+            return h_split ? new string[] { h2, h1, "", "", "1" } : new string[] { "00:00:00", h1, h2, "23:59:59", "0" };
+        }
+
+        /// <summary>
+        /// Calls fa(day, from, to) for each range of each day of dela..panala whose weekday row of
+        /// zile_l is checked; ore(weekday row) gives the day's ranges as intervale does.
+        /// </summary>
+        private void pe_intervale(DateTime dela, DateTime panala, ListView zile_l, Func<int, string[]> ore, Action<DateTime, string, string> fa)
+        {
+            // Starts one hour after dela, at 01:00:01 on the first day when dela is 00:00:01, and
+            // runs while j is not past panala. j is advanced inside the body, not in the for
+            // header.
+            for (DateTime j = dela.AddHours(1); j <= panala; )
+            {
+                // Maps DayOfWeek onto the weekday list, which starts with Monday: Sunday (0)
+                // gives (0+6)%7 = 6, Monday (1) gives 0 and Saturday (6) gives 5. Reordering
+                // the list breaks this mapping.
+                int zi = (((int)j.DayOfWeek) + 6) % 7;
+                string[] p = ore(zi);
+                if (zile_l.Items[zi].Checked == true)
+                {
+                    fa(j, p[0], p[1]);
+                    // A set p3 is a time string longer than six characters. Empty means there
+                    // is no second range.
+                    if (p[2].Length > 6)
+                    {
+                        // The second part of a split window is queried on the next day, so j
+                        // moves forward before the query. This move also counts as the day
+                        // step for this pass, so the final step below is skipped.
+                        if (p[4] == "1") j = j.AddDays(1);
+                        fa(j, p[2], p[3]);
+                    }
+                }
+                else if (p[4] == "1") j = j.AddDays(1);
+                // Advances one day when there is no split, or when a split window has no
+                // second range. With a second range, j was already moved above. j has to move
+                // on every pass or the loop never ends.
+                if (p[4] == "0" || (p[4] == "1" && p[2].Length < 6)) j = j.AddDays(1);
+            }
         }
 
         private void checkBox6_CheckedChanged(object sender, EventArgs e)

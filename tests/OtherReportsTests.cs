@@ -25,6 +25,17 @@ namespace SELNODEX.Tests
         internal static ComboBox C(object f, string name) => WorkDir.Field<ComboBox>(f, name);
         internal static DateTimePicker D(object f, string name) => WorkDir.Field<DateTimePicker>(f, name);
 
+        internal static CheckBox K(object f, string name) => WorkDir.Field<CheckBox>(f, name);
+        internal static readonly DateTime Sunday = new DateTime(2025, 6, 1), Monday = new DateTime(2025, 6, 2);
+
+        /// <summary>B-01-DEM alone checked in list.</summary>
+        internal static void OnlyFirstCar(ListView list)
+        {
+            foreach (ListViewItem item in list.Items) item.Checked = item.Index == 0;
+        }
+
+        internal static string Temp(WorkDir dir, string file) => File.ReadAllText(dir.PathOf("temp", file));
+
         internal static string[] Row(ListViewItem item) => item.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray();
 
         internal static string[][] Rows(ListView list) => list.Items.Cast<ListViewItem>().Select(Row).ToArray();
@@ -72,6 +83,159 @@ namespace SELNODEX.Tests
                     Assert.Equal(new[] { new[] { "B-02-DEM", "b02dem" } }, Rows(L(f, "points_car")));
                     C(f, "subgrup1").Text = "Toate";
                     Assert.Equal(new[] { "B-01-DEM", "B-02-DEM" }, Rows(L(f, "points_car")).Select(r => r[0]).ToArray());
+                });
+                form.Dispose();
+            }
+        }
+    
+        [Fact]
+        public void WorkReportSetsTheWeekdayHoursAndSplitsANightRangeAtMidnight()
+        {
+            using (var server = new ServerFixture())
+            using (var dir = new WorkDir())
+            {
+                Form1 form = StartTests.Start(dir, server);
+                Positions(dir, Sunday, "b01dem", "22:10:00 0", "22:20:00 10 44260000 26060000", "22:30:00 10 44262000 26060000", "23:00:00 0 44264000 26060000");
+                Positions(dir, Monday, "b01dem", "00:10:00 0 44264000 26060000", "00:20:00 10 44264000 26060000", "00:40:00 10 44266000 26060000", "05:00:00 0 44266000 26060000");
+                Open(dir, form, "raportDeLucruToolStripMenuItem", f =>
+                {
+                    OnlyFirstCar(L(f, "points_car"));
+                    foreach (ListViewItem day in f.zile.Items) day.Checked = day.Index == 6;
+                    D(f, "h1").Value = Monday.AddHours(22);
+                    D(f, "h2").Value = Monday.AddHours(6);
+                    WorkDir.Click(f, "xpButton24_Click");
+                    Assert.Equal(new[] { "Duminica", "22:00:00~06:00:00", "IN" }, Row(f.zile.Items[6]));
+                    Assert.Equal("00:00:00~23:59:59", f.zile.Items[5].SubItems[1].Text);
+                    D(f, "from").Value = Sunday;
+                    D(f, "EndDatePicker").Value = Monday;
+                    WorkDir.Click(f, "xpButton1_Click");
+                    Assert.Equal(new[] { new[] { "B-01-DEM", "2025-06-01", "22:00:00", "23:59:59" }, new[] { "B-01-DEM", "2025-06-02", "00:00:00", "06:00:00" } }, Rows(L(f, "listView1")));
+                    string[][] ranges = Rows(L(f, "listView2"));
+                    Assert.True(double.Parse(ranges[0][5]) > 0 && double.Parse(ranges[1][5]) > 0);
+                    string[] total = Row(L(f, "listView3").Items[0]);
+                    Assert.Equal("B-01-DEM", total[0]);
+                    Assert.Equal(Math.Round(double.Parse(ranges[0][5]) + double.Parse(ranges[1][5])).ToString(), total[4]);
+                });
+                form.Dispose();
+            }
+        }
+
+        /// <summary>Events of input 1 (Motor) of B-01-DEM on Monday, closed 08:10 and opened 08:40, with positions around them.</summary>
+        internal static void MotorEvents(WorkDir dir)
+        {
+            Positions(dir, Monday, "b01dem", "08:00:00 0", "08:20:00 10", "08:50:00 0");
+            dir.Write("08:10:00\t1\t1\r\n08:40:00\t1\t0\r\n", "date", "2025", "6", "2", "ev_b01dem.txt");
+        }
+
+        internal static void SensorsDay(alte_rapoarte f)
+        {
+            OnlyFirstCar(f.points_car_s);
+            K(f, "checkBox5").Checked = true;
+            f.from_s.Value = f.to_s.Value = Monday;
+            f.h1_s.Value = Monday;
+            D(f, "h2_s").Value = Monday.AddSeconds(86399);
+        }
+
+        [Fact]
+        public void SensorGenerateWritesTheDaysEventsThatGetNewThenReports()
+        {
+            using (var server = new ServerFixture())
+            using (var dir = new WorkDir())
+            {
+                Form1 form = StartTests.Start(dir, server);
+                MotorEvents(dir);
+                dir.WhenOpen<Form_ie>(ie => { });
+                Open(dir, form, "digitaliToolStripMenuItem", f =>
+                {
+                    D(f, "pozsenzfrom").Value = D(f, "pozsenzto").Value = Monday;
+                    WorkDir.Click(f, "xpButton7_Click");
+                    string[] lines = File.ReadAllLines(dir.PathOf("conflicte", "zile", "2025", "6", "2", "temp", "raport_io.txt"));
+                    Assert.Equal(2, lines.Length);
+                    Assert.StartsWith("2025-06-02\tb01dem\t08:10:00\tMotor\tinchis\t44g", lines[0]);
+                    Assert.Equal(new[] { new[] { "b01dem", "2" } }, Rows(L(f, "poz_cars")));
+                    File.Delete(dir.PathOf("date", "2025", "6", "2", "ev_b01dem.txt"));
+                    SensorsDay(f);
+                    WorkDir.Click(f, "xpButton50_Click");
+                    Assert.Equal("Motor;1800,55199;1,1", f.listView2_s.Items[0].SubItems[3].Text);
+                    Assert.Contains("<td>Motor</td><td>inchis</td>", Temp(dir, "TREI.html"));
+                });
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void TheMonthlySensorReportTakesEveryDayOfTheMonth()
+        {
+            using (var server = new ServerFixture())
+            using (var dir = new WorkDir())
+            {
+                Form1 form = StartTests.Start(dir, server);
+                dir.WhenOpen<Form_ie>(ie => { });
+                Open(dir, form, null, f =>
+                {
+                    OnlyFirstCar(f.points_car_s);
+                    D(f, "lunisenz").Value = new DateTime(2025, 2, 14);
+                    WorkDir.Click(f, "xpButton43_Click");
+                    Assert.Equal(28, f.listView1_s.Items.Count);
+                    Assert.Equal(new[] { "B-01-DEM", "2025-02-28", "00:00:00", "23:59:59" }, Row(f.listView1_s.Items[27]));
+                });
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void MovementVersusSensorsListsTheInputsThatChanged()
+        {
+            using (var server = new ServerFixture())
+            using (var dir = new WorkDir())
+            {
+                Form1 form = StartTests.Start(dir, server);
+                MotorEvents(dir);
+                dir.WhenOpen<Form_ie>(ie => { });
+                Open(dir, form, null, f =>
+                {
+                    SensorsDay(f);
+                    WorkDir.Click(f, "xpButton25_Click");
+                    string page = Temp(dir, "depsenz.html");
+                    Assert.Contains("<tr><td>B-01-DEM</td><td>I1</td>", page);
+                    Assert.DoesNotContain("<td>I2</td>", page);
+                });
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void SensorsVersusZonesKeepsTheTickedEventsInsideTheZones()
+        {
+            using (var server = new ServerFixture())
+            using (var dir = new WorkDir())
+            {
+                Form1 form = StartTests.Start(dir, server);
+                MotorEvents(dir);
+                // One zone of map Bucharest, all black (inside), centred on the positions.
+                double[] xy = form.xy_from_latlon("Bucharest", form.ll_s("44260000"), form.ll_s("26060000"));
+                dir.Write("z;" + Math.Round(xy[0] / 256) + "," + Math.Round(xy[1] / 256) + ",100", "geofencing", "Bucharest", "depou.txt");
+                using (var black = new System.Drawing.Bitmap(1200, 1200))
+                {
+                    using (var g = System.Drawing.Graphics.FromImage(black)) g.Clear(System.Drawing.Color.Black);
+                    black.Save(dir.PathOf("geofencing", "Bucharest", "depou.tif"));
+                }
+                dir.WhenOpen<Form_ie>(ie => { });
+                dir.WhenOpen<Form_ie>(ie => { });
+                Open(dir, form, null, f =>
+                {
+                    SensorsDay(f);
+                    WorkDir.Click(f, "xpButton3_Click");
+                    C(f, "grupuri_geof").Text = "Bucharest";
+                    K(f, "motor_chb").Checked = K(f, "motori_chb").Checked = true;
+                    K(f, "motord_chb").Checked = false;
+                    WorkDir.Click(f, "xpButton26_Click");
+                    string page = Temp(dir, "senzgeof.html");
+                    Assert.Contains("<td>Motor</td><td>inchis</td><td>depou</td>", page);
+                    Assert.DoesNotContain("deschis", page);
+                    Assert.Contains("<td>depou</td><td>1</td></tr>", page);
+                    WorkDir.Click(f, "xpButton27_Click");
+                    Assert.DoesNotContain("<td>depou</td><td>1</td></tr>", Temp(dir, "senzgeof.html"));
                 });
                 form.Dispose();
             }
