@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Windows.Forms;
@@ -135,6 +136,89 @@ namespace SELNODEX
 			for(int i=0;i<lista.Columns.Count && i<lista.SelectedItems[0].SubItems.Count;i++)
 				text+=lista.Columns[i].Text+": "+lista.SelectedItems[0].SubItems[i].Text+"\r\n";
 			MessageBox.Show(text);
+		}
+
+		/// <summary>
+		/// The positions of car between dela and panala from the files date\Y\M\D\car.txt, each
+		/// line's fields with [0], the record id, replaced by its day (yyyy-MM-dd).
+		/// </summary>
+		private List<string[]> pozitii(string car, DateTime dela, DateTime panala)
+		{
+			List<string[]> rez=new List<string[]>();
+			for(DateTime zi=dela.Date;zi<=panala;zi=zi.AddDays(1))
+			{
+				string fisier=Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"date"+Path.DirectorySeparatorChar+zi.Year.ToString()+Path.DirectorySeparatorChar+zi.Month.ToString()+Path.DirectorySeparatorChar+zi.Day.ToString()+Path.DirectorySeparatorChar+car.Replace("-","").ToLower()+".txt";
+				if(!File.Exists(fisier))
+					continue;
+				foreach(string linie in File.ReadAllLines(fisier))
+				{
+					string[] x=linie.Split('\t');
+					if(x.Length<6)
+						continue;
+					x[0]=parinte.DateToStringMySQL(zi);
+					DateTime t=parinte.StringMySQLToDateTime(x[0]+" "+x[1]);
+					if(t>=dela && t<=panala)
+						rez.Add(x);
+				}
+			}
+			return rez;
+		}
+
+		/// <summary>
+		/// The stops of car between dela and panala: runs of zero-speed positions lasting at least
+		/// limita seconds, from the first to the last of them. Each is {start, end (MySQL), lat,
+		/// lon (arcseconds, at its start), seconds, metres and seconds moving since the previous
+		/// stop}; the shorter runs count in neither.
+		/// </summary>
+		private List<string[]> opriri(string car, DateTime dela, DateTime panala, double limita)
+		{
+			List<string[]> rez=new List<string[]>();
+			List<string[]> p=pozitii(car,dela,panala);
+			int start=-1;
+			double dist=0,mers=0;
+			for(int i=0;i<=p.Count;i++)
+			{
+				// A run ends at its last zero-speed position, when the car moves on or the
+				// positions end; the trip so far is the one that led to it.
+				double v=i<p.Count?double.Parse(p[i][4]):1;
+				if(start>=0 && v>0)
+				{
+					double durata=parinte.StringMySQLToDateTime(p[i-1][0]+" "+p[i-1][1]).Subtract(parinte.StringMySQLToDateTime(p[start][0]+" "+p[start][1])).TotalSeconds;
+					if(durata>=limita)
+					{
+						rez.Add(new string[]{p[start][0]+" "+p[start][1],p[i-1][0]+" "+p[i-1][1],parinte.ll_s(p[start][2]).ToString(),parinte.ll_s(p[start][3]).ToString(),durata.ToString(),dist.ToString(),mers.ToString()});
+						dist=0;
+						mers=0;
+					}
+					start=-1;
+				}
+				if(i==p.Count)
+					break;
+				if(i>0 && (v>0 || double.Parse(p[i-1][4])>0))
+				{
+					mers+=parinte.StringMySQLToDateTime(p[i][0]+" "+p[i][1]).Subtract(parinte.StringMySQLToDateTime(p[i-1][0]+" "+p[i-1][1])).TotalSeconds;
+					dist+=parinte.dis_2p(parinte.ll_s(p[i-1][2]),parinte.ll_s(p[i-1][3]),parinte.ll_s(p[i][2]),parinte.ll_s(p[i][3]));
+				}
+				if(v==0 && start<0)
+					start=i;
+			}
+			return rez;
+		}
+
+		/// <summary>
+		/// Fills lista with the track of car over points_from..points_to, one position a minute:
+		/// minute (yyyy-MM-dd HH:mm), lat, lon (arcseconds), speed.
+		/// </summary>
+		private void urma(ListView lista, string car)
+		{
+			lista.Items.Clear();
+			string minut="";
+			foreach(string[] p in pozitii(car,points_from.Value,points_to.Value))
+				if(p[0]+" "+p[1].Substring(0,5)!=minut)
+				{
+					minut=p[0]+" "+p[1].Substring(0,5);
+					lista.Items.Add(new ListViewItem(new string[]{minut,parinte.ll_s(p[2]).ToString(),parinte.ll_s(p[3]).ToString(),p[4]}));
+				}
 		}
 
 		/// <summary>
@@ -738,6 +822,58 @@ namespace SELNODEX
 		}
 		private void xpButton8_Click(object sender, System.EventArgs e)
 		{
+			// The stops of the checked cars day by day, each with its address and the trip that
+			// led to it; a trip the filters drop (as Ziua curenta drops it) merges its stop into
+			// the previous one.
+			points_list.Items.Clear();
+			poz_car2.Items.Clear();
+			double limita=cb_durstat.Checked?(double)durstat.Value:parinte.stationare_limita;
+			string[] clienti=File.Exists(Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"clienti.txt")?File.ReadAllLines(Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"clienti.txt"):new string[0];
+			for(int k=0;k<points_car2.CheckedItems.Count;k++)
+			{
+				string car=points_car2.CheckedItems[k].SubItems[0].Text;
+				carcur.Text=car;
+				carcur.Refresh();
+				ListViewItem ultima=null;
+				double dist=0,durata=0;
+				for(DateTime zi=pozstatfrom.Value.Date;zi<=pozstatto.Value.Date;zi=zi.AddDays(1))
+				{
+					intermediare.Value=zi;
+					intermediare.Refresh();
+					foreach(string[] s in opriri(car,zi,zi.AddSeconds(86399),limita))
+					{
+						dist+=double.Parse(s[5]);
+						durata+=double.Parse(s[6]);
+						double lat=double.Parse(s[2]),lon=double.Parse(s[3]);
+						if(ultima!=null && !deplasare_pastrata(dist,durata,lat,lon,double.Parse(ultima.SubItems[8].Text.Split(';')[0]),double.Parse(ultima.SubItems[8].Text.Split(';')[1]),ultima.SubItems[10].Text))
+						{
+							ultima.SubItems[2].Text=s[1];
+							ultima.SubItems[7].Text=((int)parinte.StringMySQLToDateTime(s[1]).Subtract(parinte.StringMySQLToDateTime(ultima.SubItems[1].Text)).TotalSeconds).ToString();
+						}
+						else
+						{
+							string[] adr=parinte.getadresa(lat,"N",lon,"E");
+							string client="";
+							foreach(string linie in clienti)
+							{
+								// name, map, address, x, y, radius (m), ..., lat, lon
+								string[] x=linie.Split('\t');
+								if(x.Length>10 && x[9].Length>0 && x[10].Length>0 && parinte.dis_2p(lat,lon,double.Parse(x[9]),double.Parse(x[10]))<=double.Parse(x[5]))
+								{
+									client="Client: "+x[0];
+									break;
+								}
+							}
+							ultima=new ListViewItem(new string[]{car,s[0],s[1],adr[0],adr[1],adr[2],Math.Round(dist).ToString(),s[4],s[2]+";"+s[3],client,adr[4]});
+							points_list.Items.Add(ultima);
+							numara(poz_car2,car);
+						}
+						dist=0;
+						durata=0;
+					}
+				}
+			}
+			carcur.Text="";
 		}
 		private void xpButton9_Click(object sender, System.EventArgs e)
 		{
@@ -825,6 +961,17 @@ namespace SELNODEX
 		}
 		private void xpButton32_Click(object sender, System.EventArgs e)
 		{
+			// The track of each checked car over points_from..points_to as a KML line.
+			string kml="<?xml version=\"1.0\" encoding=\"UTF-8\"?>\r\n<kml xmlns=\"http://www.opengis.net/kml/2.2\"><Document>";
+			for(int k=0;k<points_car2.CheckedItems.Count;k++)
+			{
+				kml+="\r\n<Placemark><name>"+points_car2.CheckedItems[k].SubItems[0].Text+"</name><LineString><coordinates>";
+				foreach(string[] p in pozitii(points_car2.CheckedItems[k].SubItems[0].Text,points_from.Value,points_to.Value))
+					kml+=(parinte.ll_s(p[3])/3600).ToString(System.Globalization.CultureInfo.InvariantCulture)+","+(parinte.ll_s(p[2])/3600).ToString(System.Globalization.CultureInfo.InvariantCulture)+",0 ";
+				kml+="</coordinates></LineString></Placemark>";
+			}
+			File.WriteAllText(Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"temp"+Path.DirectorySeparatorChar+"fp.kml",kml+"\r\n</Document></kml>");
+			MessageBox.Show(Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"temp"+Path.DirectorySeparatorChar+"fp.kml");
 		}
 		private void xpButton33_Click(object sender, System.EventArgs e)
 		{
@@ -857,6 +1004,7 @@ namespace SELNODEX
 		}
 		private void xpButton44_Click(object sender, System.EventArgs e)
 		{
+			foi_parcurs(true);
 		}
 		private void xpButton46_Click(object sender, System.EventArgs e)
 		{
@@ -876,6 +1024,27 @@ namespace SELNODEX
 		}
 		private void xpButton51_Click(object sender, System.EventArgs e)
 		{
+			// Every two checked cars whose positions of the same minute lie closer than nucol
+			// metres; col1 and col2 hold the two tracks, one position per minute.
+			string rows="";
+			for(int i=0;i<points_car2.CheckedItems.Count;i++)
+				for(int j=i+1;j<points_car2.CheckedItems.Count;j++)
+				{
+					urma(col1,points_car2.CheckedItems[i].SubItems[0].Text);
+					urma(col2,points_car2.CheckedItems[j].SubItems[0].Text);
+					Dictionary<string,ListViewItem> minute=new Dictionary<string,ListViewItem>();
+					foreach(ListViewItem b in col2.Items)
+						minute[b.SubItems[0].Text]=b;
+					foreach(ListViewItem a in col1.Items)
+						if(minute.ContainsKey(a.SubItems[0].Text))
+						{
+							ListViewItem b=minute[a.SubItems[0].Text];
+							double d=parinte.dis_2p(double.Parse(a.SubItems[1].Text),double.Parse(a.SubItems[2].Text),double.Parse(b.SubItems[1].Text),double.Parse(b.SubItems[2].Text));
+							if(d<(double)nucol.Value)
+								rows+="<tr><td>"+points_car2.CheckedItems[i].SubItems[0].Text+"</td><td>"+points_car2.CheckedItems[j].SubItems[0].Text+"</td><td>"+a.SubItems[0].Text+"</td><td>"+Math.Round(d).ToString()+"</td><td>"+parinte.s_geo(double.Parse(a.SubItems[1].Text))+" "+parinte.s_geo(double.Parse(a.SubItems[2].Text))+"</td></tr>";
+						}
+				}
+			pagina("coliziuni.html","<html><body><p>"+setpagelang("Coliziuni",index_limbaj)+" ("+nucol.Value.ToString()+" m) "+parinte.DateTimeToStringMySQL(points_from.Value)+"<->"+parinte.DateTimeToStringMySQL(points_to.Value)+"</p><table border='1'><tr><th>"+setpagelang("Masina",index_limbaj)+"</th><th>"+setpagelang("Masina",index_limbaj)+"</th><th>"+setpagelang("Moment",index_limbaj)+"</th><th>"+setpagelang("Distanta",index_limbaj)+" (m)</th><th>"+setpagelang("Pozitie",index_limbaj)+"</th></tr>"+rows+"</table></body></html>");
 		}
 		private void listView2_s_MouseDoubleClick(object sender, System.Windows.Forms.MouseEventArgs e)
 		{

@@ -11,15 +11,21 @@ namespace SELNODEX
 {
 	partial class alte_rapoarte
 	{
+		void xpButton45_Click(object sender, EventArgs e)
+		{
+			foi_parcurs(false);
+		}
+
 		/// <summary>
 		/// Builds the daily trip-sheet report for every checked vehicle and opens it in a Form_ie
 		/// window. A range inside one calendar day gives one block. A longer range gives one block
 		/// per calendar day, then a summary per vehicle. The per-vehicle block (heading, optional
 		/// trip table, totals, summary row) is written out four times below: for the single day,
 		/// the first day, the middle days and the last day. Any change to its layout or to the
-		/// field indices has to be made in all four.
+		/// field indices has to be made in all four. With toate (ALL-in-ONE) the whole range is one
+		/// block, as a single day is.
 		/// </summary>
-		void xpButton45_Click(object sender, EventArgs e)
+		void foi_parcurs(bool toate)
 		{
 			string[] a, b,c,g,h;
 			// Both checks return before the report file is opened, so a rejected request leaves
@@ -41,9 +47,11 @@ namespace SELNODEX
 					// and vehicle summaries are read back from it, so it has to start empty.
 					sinteza.Items.Clear();
 					// daca intervalul de cautare este pe aceeasi zi
-					if(parinte.DateToStringMySQL(points_from.Value)==parinte.DateToStringMySQL(points_to.Value))
+					if(toate || parinte.DateToStringMySQL(points_from.Value)==parinte.DateToStringMySQL(points_to.Value))
 					{
 						he = new double[8];
+						// ALL-in-ONE heads the one block with the whole range.
+						string zi = toate ? parinte.DateTimeToStringMySQL(points_from.Value) + " <--> " + parinte.DateTimeToStringMySQL(points_to.Value) : parinte.DateToStringMySQL(points_from.Value);
 						// File.CreateText replaces any earlier report at this path. It throws if
 						// the temp folder does not exist, since it does not create folders.
 						using (StreamWriter outputFile = File.CreateText(Directory.GetCurrentDirectory() + System.IO.Path.DirectorySeparatorChar + "temp" + System.IO.Path.DirectorySeparatorChar + "FP_dbd.html"))
@@ -74,11 +82,11 @@ namespace SELNODEX
 								"event.srcElement.parentNode.tagName=='TD'?callHostUI('PO;'+event.srcElement.cellIndex+';'+event.srcElement.parentNode.parentNode.children(0).innerText+';'+event.srcElement.parentNode.parentNode.children(2).innerText+';'+event.srcElement.parentNode.parentNode.children(1).innerText+';'+event.srcElement.parentNode.parentNode.children(3).innerText):{}\" bgcolor='#D9D9D9' text='#656565'>");
 							outputFile.Flush();
 
-							outputFile.Write("<br><br><center><b><font size='4' color='000000'>" + parinte.DateToStringMySQL(points_from.Value) + "</font></b></center>");
+							outputFile.Write("<br><br><center><b><font size='4' color='000000'>" + zi + "</font></b></center>");
 							outputFile.Flush();
 							for(int j=0; j<points_car2.CheckedItems.Count; j++)
 							{
-								outputFile.Write("<br><br><b><font color='ff0000'>" + points_car2.CheckedItems[j].SubItems[0].Text + "/" + parinte.DateToStringMySQL(points_from.Value) + "</font></b><br>");
+								outputFile.Write("<br><br><b><font color='ff0000'>" + points_car2.CheckedItems[j].SubItems[0].Text + "/" + zi + "</font></b><br>");
 								outputFile.Flush();
 								// Only a[0] and a[1] are read; a shorter array throws here. a[0]
 								// holds trip rows separated by newlines, with tab-separated
@@ -139,7 +147,7 @@ namespace SELNODEX
 								// fields in order. The summaries below depend on sub-item 0 being
 								// the vehicle text, sub-item 1 the date string and sub-item 2 the
 								// missing-days text.
-								ListViewItem lim = new ListViewItem(new string[] {points_car2.CheckedItems[j].SubItems[0].Text,parinte.DateToStringMySQL(points_from.Value),h[0],h[1],h[2],h[3],h[4],h[5],h[6],h[7],h[8]});
+								ListViewItem lim = new ListViewItem(new string[] {points_car2.CheckedItems[j].SubItems[0].Text,zi,h[0],h[1],h[2],h[3],h[4],h[5],h[6],h[7],h[8]});
 								sinteza.Items.Add(lim);
 								// A "-" in any of fields 1 to 8 counts as 0 in the sum.
 								for(int j1=0; j1<he.Length; j1++)
@@ -147,7 +155,7 @@ namespace SELNODEX
 							}
 							// In the single-day report this summary is the last table; the
 							// per-vehicle section is only written for longer ranges.
-							outputFile.Write("<B>"+setpagelang("Sinteza", index_limbaj)+" " + parinte.DateToStringMySQL(points_from.Value)+"</B><br>" +
+							outputFile.Write("<B>"+setpagelang("Sinteza", index_limbaj)+" " + zi+"</B><br>" +
 							                 "<table border='1'><tr><th>"+setpagelang("Masina", index_limbaj)+"</th><th>"+setpagelang("Zile", index_limbaj)+"<br>"+setpagelang("lipsa", index_limbaj)+"</th><th>"+setpagelang("Total", index_limbaj)+"<br>"+setpagelang("indisponibil", index_limbaj)+"</th><th>"+setpagelang("Total", index_limbaj)+"<br>"+setpagelang("Stationare", index_limbaj)+"</th><th>"+setpagelang("Total", index_limbaj)+"<br>"+setpagelang("deplasare", index_limbaj)+"</th><th>"+setpagelang("Total", index_limbaj)+"<br>"+setpagelang("miscare", index_limbaj)+"</th><th>"+setpagelang("Total", index_limbaj)+"<br>"+setpagelang("oprire", index_limbaj)+"</th><th>"+setpagelang("Motor", index_limbaj)+"<br>pornit</th><th>"+setpagelang("Total", index_limbaj)+"<br>"+setpagelang("distanta", index_limbaj)+"</th><th>"+setpagelang("Consum", index_limbaj)+"</th></tr>");
 							outputFile.Flush();
 							// No date filter is needed here, because sinteza holds only this day's

@@ -15,6 +15,64 @@ namespace SELNODEX
 {
     public partial class alte_rapoarte : Form
     {
+        /// <summary>
+        /// Whether the trip of num2 metres and num6 seconds that ends at the stop (lat, lon) is kept
+        /// after the previous kept stop (latp, lonp), whose address is adrp. Ziua curenta and
+        /// Generate apply it.
+        /// </summary>
+        private bool deplasare_pastrata(double num2, double num6, double lat, double lon, double latp, double lonp, string adrp)
+        {
+            // A closed stop ends the trip that began at the previous kept
+            // stop. The trip is dropped when it is shorter than dist_parcursa
+            // (only if cb_distp is checked), or when its travel time is below
+            // timp_depls or its average speed is below vit_med (both only if
+            // cb_depls is checked). It is also dropped when this stop lies
+            // closer than dist_ld to the previous kept stop.
+            bool flag = true;
+            string[] array3 = null;
+            if (this.cb_distp.Checked && num2 < (double)this.dist_parcursa.Value)
+            {
+                flag = false;
+            }
+            if (flag && this.cb_depls.Checked && num6 < (double)this.timp_depls.Value)
+            {
+                flag = false;
+            }
+            if (flag && this.cb_depls.Checked && num6 > 0.0 && num2 / num6 * 3.6 < (double)this.vit_med.Value)
+            {
+                flag = false;
+            }
+            if (flag && this.parinte.dis_2p(lat, lon, latp, lonp) < (double)this.dist_ld.Value)
+            {
+                flag = false;
+            }
+            if (flag)
+            {
+                array3 = this.parinte.getadresa(lat, "N", lon, "E");
+                // Two addresses of the form "<place> la <N>m" count as the
+                // same place when the parts before their last " la " are equal
+                // and both distances are within dist_adresa. For example,
+                // "Depot la 40m" and "Depot la 120m" with dist_adresa 150 drop
+                // the trip. IndexOf > 0 requires some text before " la ".
+                if (array3[4].IndexOf(" la ") > 0 && adrp.IndexOf(" la ") > 0 && adrp.Substring(0, adrp.LastIndexOf(" la ")) == array3[4].Substring(0, array3[4].LastIndexOf(" la ")))
+                {
+                    // If a distance does not parse, flag stays set and the
+                    // trip is kept.
+                    try
+                    {
+                        if (decimal.Parse(array3[4].Substring(array3[4].LastIndexOf(" la ") + 4).Replace("m", "")) <= this.dist_adresa.Value && decimal.Parse(adrp.Substring(adrp.LastIndexOf(" la ") + 4).Replace("m", "")) <= this.dist_adresa.Value)
+                        {
+                            flag = false;
+                        }
+                    }
+                    catch
+                    {
+                    }
+                }
+            }
+            return flag;
+        }
+
         private void xpButton52_Click(object sender, EventArgs e)
         {
             // The report needs at least one checked vehicle; otherwise nothing is written.
@@ -244,53 +302,7 @@ namespace SELNODEX
                             }
                             else
                             {
-                                // A closed stop ends the trip that began at the previous kept
-                                // stop. The trip is dropped when it is shorter than dist_parcursa
-                                // (only if cb_distp is checked), or when its travel time is below
-                                // timp_depls or its average speed is below vit_med (both only if
-                                // cb_depls is checked). It is also dropped when this stop lies
-                                // closer than dist_ld to the previous kept stop.
-                                bool flag = true;
-                                if (this.cb_distp.Checked && num2 < (double)this.dist_parcursa.Value)
-                                {
-                                    flag = false;
-                                }
-                                if (flag && this.cb_depls.Checked && num6 < (double)this.timp_depls.Value)
-                                {
-                                    flag = false;
-                                }
-                                if (flag && this.cb_depls.Checked && num6 > 0.0 && num2 / num6 * 3.6 < (double)this.vit_med.Value)
-                                {
-                                    flag = false;
-                                }
-                                if (flag && this.parinte.dis_2p(double.Parse(array2[4]), double.Parse(array2[5]), num5, num4) < (double)this.dist_ld.Value)
-                                {
-                                    flag = false;
-                                }
-                                if (flag)
-                                {
-                                    array3 = this.parinte.getadresa(double.Parse(array2[4]), "N", double.Parse(array2[5]), "E");
-                                    // Two addresses of the form "<place> la <N>m" count as the
-                                    // same place when the parts before their last " la " are equal
-                                    // and both distances are within dist_adresa. For example,
-                                    // "Depot la 40m" and "Depot la 120m" with dist_adresa 150 drop
-                                    // the trip. IndexOf > 0 requires some text before " la ".
-                                    if (array3[4].IndexOf(" la ") > 0 && array4[4].IndexOf(" la ") > 0 && array4[4].Substring(0, array4[4].LastIndexOf(" la ")) == array3[4].Substring(0, array3[4].LastIndexOf(" la ")))
-                                    {
-                                        // If a distance does not parse, flag stays set and the
-                                        // trip is kept.
-                                        try
-                                        {
-                                            if (decimal.Parse(array3[4].Substring(array3[4].LastIndexOf(" la ") + 4).Replace("m", "")) <= this.dist_adresa.Value && decimal.Parse(array4[4].Substring(array4[4].LastIndexOf(" la ") + 4).Replace("m", "")) <= this.dist_adresa.Value)
-                                            {
-                                                flag = false;
-                                            }
-                                        }
-                                        catch
-                                        {
-                                        }
-                                    }
-                                }
+                                bool flag = deplasare_pastrata(num2, num6, double.Parse(array2[4]), double.Parse(array2[5]), num5, num4, array4[4]);
                                 if (flag)
                                 {
                                     array3 = this.parinte.getadresa(double.Parse(array2[4]), "N", double.Parse(array2[5]), "E");

@@ -240,5 +240,129 @@ namespace SELNODEX.Tests
                 form.Dispose();
             }
         }
+    
+        /// <summary>B-01-DEM on Monday: stopped at A 08:00-08:10, at B 08:21-08:22, at C 08:31-08:45.</summary>
+        internal static void ThreeStops(WorkDir dir)
+        {
+            Positions(dir, Monday, "b01dem", "08:00:00 0", "08:10:00 0", "08:11:00 10", "08:20:00 10 44270000 26060000", "08:21:00 0 44270000 26060000",
+                "08:22:00 0 44270000 26060000", "08:23:00 10 44270000 26060000", "08:30:00 10 44280000 26060000", "08:31:00 0 44280000 26060000", "08:45:00 0 44280000 26060000");
+        }
+
+        [Fact]
+        public void StopAddressesKeepTheLongStopsAndNameTheClientsThere()
+        {
+            using (var server = new ServerFixture())
+            using (var dir = new WorkDir())
+            {
+                Form1 form = StartTests.Start(dir, server);
+                ThreeStops(dir);
+                dir.Write("Depozit\tBucharest\tB#Str. X\t0\t0\t200\t60\t\tclient\t160080\t93960\r\n", "clienti.txt");
+                Open(dir, form, "foiDeParcursToolStripMenuItem", f =>
+                {
+                    OnlyFirstCar(f.points_car2);
+                    D(f, "pozstatfrom").Value = D(f, "pozstatto").Value = Monday;
+                    WorkDir.Click(f, "xpButton8_Click");
+                    string[][] stops = Rows(L(f, "points_list"));
+                    Assert.Equal(new[] { "2025-06-02 08:00:00", "2025-06-02 08:31:00" }, stops.Select(r => r[1]).ToArray());
+                    Assert.Equal(new[] { "B-01-DEM", "2025-06-02 08:31:00", "2025-06-02 08:45:00" }, stops[1].Take(3).ToArray());
+                    Assert.Equal("840", stops[1][7]);
+                    Assert.Equal("160080;93960", stops[1][8]);
+                    Assert.Equal(new[] { "", "Client: Depozit" }, stops.Select(r => r[9]).ToArray());
+                    Assert.InRange(double.Parse(stops[1][6]), 3500, 4000);
+                    Assert.Equal(new[] { new[] { "B-01-DEM", "2" } }, Rows(L(f, "poz_car2")));
+                    // A stop shorter than the chosen duration is dropped.
+                    K(f, "cb_durstat").Checked = true;
+                    WorkDir.Field<NumericUpDown>(f, "durstat").Value = 700;
+                    WorkDir.Click(f, "xpButton8_Click");
+                    Assert.Equal(new[] { "2025-06-02 08:31:00" }, Rows(L(f, "points_list")).Select(r => r[1]).ToArray());
+                    Assert.Throws<TargetInvocationException>(() => WorkDir.Click(f, "xpButton55_Click"));
+                    Assert.Contains("<td>Depozit</td>", Temp(dir, "printclienti.html"));
+                });
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void AllInOneMakesOneTripSheetOfTheWholeRange()
+        {
+            using (var server = new ServerFixture())
+            using (var dir = new WorkDir())
+            {
+                Form1 form = StartTests.Start(dir, server);
+                ThreeStops(dir);
+                dir.WhenOpen<Form_ie>(ie => { });
+                Open(dir, form, null, f =>
+                {
+                    OnlyFirstCar(f.points_car2);
+                    D(f, "points_from").Value = Sunday;
+                    D(f, "points_to").Value = Monday.AddHours(12);
+                    WorkDir.Click(f, "xpButton44_Click");
+                    string page = Temp(dir, "FP_dbd.html");
+                    Assert.Contains("B-01-DEM/2025-06-01 00:00:00 <--> 2025-06-02 12:00:00", page);
+                    Assert.DoesNotContain("Sinteza masini", page);
+                    Assert.Single(L(f, "sinteza").Items);
+                });
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void KmlAndCollisionsFollowTheCheckedCarsTracks()
+        {
+            using (var server = new ServerFixture())
+            using (var dir = new WorkDir())
+            {
+                Form1 form = StartTests.Start(dir, server);
+                ThreeStops(dir);
+                Positions(dir, Monday, "b02dem", "08:00:30 0 44260010 26060000", "08:30:00 0 44300000 26060000");
+                dir.WhenOpen<Form_ie>(ie => { });
+                Open(dir, form, null, f =>
+                {
+                    foreach (ListViewItem car in f.points_car2.Items) car.Checked = car.Index < 2;
+                    D(f, "points_from").Value = Monday;
+                    D(f, "points_to").Value = Monday.AddHours(12);
+                    WorkDir.Click(f, "xpButton32_Click");
+                    string kml = Temp(dir, "fp.kml");
+                    Assert.Contains("<name>B-01-DEM</name><LineString><coordinates>26.1,44.4333333333333,0 ", kml);
+                    Assert.Contains("<name>B-02-DEM</name>", kml);
+                    WorkDir.Click(f, "xpButton51_Click");
+                    string page = Temp(dir, "coliziuni.html");
+                    Assert.Contains("<td>B-01-DEM</td><td>B-02-DEM</td><td>2025-06-02 08:00</td><td>2</td>", page);
+                    Assert.DoesNotContain("08:30", page);
+                });
+                form.Dispose();
+            }
+        }
+
+        /// <summary>Adds positions dated today to the stand-in server's car: "hh:mm:ss speed lat lon".</summary>
+        internal static void Today(ServerFixture server, string car, params string[] points)
+        {
+            string data = (string)typeof(ServerFixture).GetField("data", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(server);
+            File.AppendAllText(Path.Combine(data, "flota", "pozitii", car + ".txt"), string.Concat(points.Select(p => { string[] x = p.Split(' '); return "9\t" + DateTime.Now.ToString("yyyy-MM-dd") + "\t" + x[0] + "\t" + x[2] + "\t" + x[3] + "\t" + x[1] + "\t3\n"; })));
+        }
+
+        [Fact]
+        public void TheCurrentDayTripSheetComesFromTodaysTripRecords()
+        {
+            using (var server = new ServerFixture())
+            using (var dir = new WorkDir())
+            {
+                Form1 form = StartTests.Start(dir, server);
+                Today(server, "b01dem", "06:00:00 0 44260000 26060000", "06:09:00 0 44260000 26060000", "06:10:00 10 44260000 26060000", "06:19:00 10 44280000 26060000",
+                    "06:20:00 0 44280000 26060000", "06:40:00 0 44280000 26060000");
+                Open(dir, form, null, f =>
+                {
+                    OnlyFirstCar(f.points_car2);
+                    Assert.Throws<TargetInvocationException>(() => WorkDir.Click(f, "xpButton52_Click"));
+                    Assert.Contains("stationare\t0h 9m 0s\t", File.ReadAllText(dir.PathOf("temp", "fp_today_b01dem.txt")).Replace("</td><td>", "\t"));
+                    string page = Temp(dir, "fp_ziuacurenta.html");
+                    Assert.Contains("<tr><td>00:00:00</td><td>-</td><td align='right'>0</td>", page);
+                    Assert.Contains("<tr><td>06:09:00</td>", page);
+                    Assert.Contains("<td align='right'>3704</td>", page);
+                    Assert.Contains("<td>06:20:00</td>", page);
+                });
+                form.Dispose();
+            }
+        }
     }
 }
