@@ -206,6 +206,92 @@ namespace SELNODEX
 		}
 
 		/// <summary>
+		/// The towns car entered and left between from and to, as streetviz gives the streets:
+		/// one "date time\tmessage" line each, the town of a position being getoras's.
+		/// </summary>
+		internal string orasviz(string car, DateTime from, DateTime to)
+		{
+			string p="",oras="";
+			foreach(string[] x in pozitii(car,from,to))
+			{
+				string o=parinte.getoras(parinte.ll_s(x[2]),"N",parinte.ll_s(x[3]),"E")[1];
+				if(o==oras)
+					continue;
+				if(oras.Length>0)
+					p+="\n"+x[0]+" "+x[1]+"\tA iesit din "+oras;
+				if(o.Length>0)
+					p+="\n"+x[0]+" "+x[1]+"\tA intrat in "+o;
+				oras=o;
+			}
+			return p.Trim('\n');
+		}
+
+		/// <summary>
+		/// The accelerations of car between dela and panala, between the positions raport_viteza
+		/// pairs (a negative speed breaks the chain, pairs 1 s apart or less are skipped): {lowest
+		/// a, highest a, number and seconds of the pairs under amin, number and seconds of those
+		/// over amax, sum of a under amin, sum of a over amax}; loc gets the moment and position of
+		/// the lowest and of the highest.
+		/// </summary>
+		private double[] acceleratii(string car, DateTime dela, DateTime panala, string[] loc)
+		{
+			double[] r=new double[8];
+			double vp=-1;
+			DateTime tp=dela;
+			foreach(string[] x in pozitii(car,dela,panala))
+			{
+				double v=double.Parse(x[4]);
+				DateTime t=parinte.StringMySQLToDateTime(x[0]+" "+x[1]);
+				if(v<0)
+				{
+					vp=-1;
+					continue;
+				}
+				if(vp>=0 && t.Subtract(tp).TotalSeconds>1)
+				{
+					double dt=t.Subtract(tp).TotalSeconds,a=(v-vp)/dt;
+					string unde=x[0]+" "+x[1]+" ("+parinte.s_geo(parinte.ll_s(x[2]))+";"+parinte.s_geo(parinte.ll_s(x[3]))+")";
+					if(a<r[0])
+					{
+						r[0]=a;
+						loc[0]=unde;
+					}
+					if(a>r[1])
+					{
+						r[1]=a;
+						loc[1]=unde;
+					}
+					if(a<(double)amin.Value)
+					{
+						r[2]++;
+						r[3]+=dt;
+						r[6]+=a;
+					}
+					if(a>(double)amax.Value)
+					{
+						r[4]++;
+						r[5]+=dt;
+						r[7]+=a;
+					}
+				}
+				vp=v;
+				tp=t;
+			}
+			return r;
+		}
+
+		/// <summary>
+		/// One day of car: {seconds under amin, seconds over amax, l/100Km, Km, seconds driving,
+		/// fuel}, from activitate over the whole day and acceleratii.
+		/// </summary>
+		private double[] regim_zi(string car, DateTime zi)
+		{
+			double[] a=parinte.activitate(car.Replace("-","").ToLower(),parinte.DateToStringMySQL(zi),"00:00:00","24:00:00");
+			double[] r=acceleratii(car,zi,zi.AddSeconds(86399),new string[2]);
+			return new double[]{r[3],r[5],a[3]>0?Math.Round(a[6]*100000/a[3],2):0,Math.Round(a[3]/1000,2),a[0],a[6]};
+		}
+
+		/// <summary>
 		/// Fills lista with the track of car over points_from..points_to, one position a minute:
 		/// minute (yyyy-MM-dd HH:mm), lat, lon (arcseconds), speed.
 		/// </summary>
@@ -794,9 +880,26 @@ namespace SELNODEX
 		}
 		private void xpButton5_Click(object sender, System.EventArgs e)
 		{
+			// The streets (streetviz) or the towns (orasviz) each checked car entered and left.
+			vizite.Items.Clear();
+			for(int k=0;k<loco_cars.CheckedItems.Count;k++)
+			{
+				string car=loco_cars.CheckedItems[k].SubItems[0].Text;
+				string p=tip.Text=="Strazi"?streetviz(car,loco_from.Value,loco_to.Value):orasviz(car,loco_from.Value,loco_to.Value);
+				if(p.Length>0)
+					foreach(string linie in p.Split('\n'))
+						vizite.Items.Add(new ListViewItem(new string[]{car,linie.Split('\t')[0],linie.Split('\t')[1]}));
+			}
 		}
 		private void xpButton6_Click(object sender, System.EventArgs e)
 		{
+			lst_regim.Items.Clear();
+			for(int k=0;k<regim_cars.CheckedItems.Count;k++)
+			{
+				string[] loc=new string[]{"",""};
+				double[] r=acceleratii(regim_cars.CheckedItems[k].SubItems[0].Text,regim_from.Value,regim_to.Value,loc);
+				lst_regim.Items.Add(new ListViewItem(new string[]{regim_cars.CheckedItems[k].SubItems[0].Text,Math.Round(r[0],2).ToString(),Math.Round(r[1],2).ToString(),r[2].ToString(),r[3].ToString(),r[4].ToString(),r[5].ToString(),Math.Round(r[6],2).ToString(),Math.Round(r[7],2).ToString(),loc[0],loc[1]}));
+			}
 		}
 		private void xpButton7_Click(object sender, System.EventArgs e)
 		{
@@ -877,9 +980,44 @@ namespace SELNODEX
 		}
 		private void xpButton9_Click(object sender, System.EventArgs e)
 		{
+			dailyResultsListView.Items.Clear();
+			for(int k=0;k<regim_cars.CheckedItems.Count;k++)
+			{
+				double[] r=regim_zi(regim_cars.CheckedItems[k].SubItems[0].Text,DayPicker.Value.Date);
+				dailyResultsListView.Items.Add(new ListViewItem(new string[]{regim_cars.CheckedItems[k].SubItems[0].Text,parinte.s_to_t(r[0]),parinte.s_to_t(r[1]),r[2].ToString(),r[3].ToString(),parinte.s_to_t(r[4]),r[5].ToString()}));
+			}
 		}
 		private void xpButton10_Click(object sender, System.EventArgs e)
 		{
+			if(from_compar.Value.Date>to_compar.Value.Date)
+			{
+				MessageBox.Show("\"From\" must be before or equal with \"To\"");
+				return;
+			}
+			// Each day, the reference car first, then the checked cars, by the chosen measure:
+			// l/100Km, the time over amax (starting), under amin (braking), both, or all three.
+			string t=tipcomparatie.Text;
+			string cap=t=="Consum"?"<th>l/100Km</th>":t=="Acceleration starting"?"<th>t &gt; amax</th>":t=="Acceleration braking"?"<th>t &lt; amin</th>":t=="Both Acceleration"?"<th>t &lt; amin + t &gt; amax</th>":"<th>l/100Km</th><th>t &gt; amax</th><th>t &lt; amin</th>";
+			List<string> masini=new List<string>();
+			if(etalon.Text!="None")
+				masini.Add(etalon.Text);
+			for(int k=0;k<regim_cars.CheckedItems.Count;k++)
+				masini.Add(regim_cars.CheckedItems[k].SubItems[0].Text);
+			string pag="<html><body><center><B>"+setpagelang("Comparatie",index_limbaj)+" "+t+"</B><br>"+parinte.DateToStringMySQL(from_compar.Value)+"<-->"+parinte.DateToStringMySQL(to_compar.Value)+"</center>";
+			for(DateTime zi=from_compar.Value.Date;zi<=to_compar.Value.Date;zi=zi.AddDays(1))
+			{
+				pag+="<B>"+parinte.DateToStringMySQL(zi)+"</B><table border=\"1\"><tr><th>"+setpagelang("Masina",index_limbaj)+"</th>"+cap+"</tr>";
+				for(int k=0;k<masini.Count;k++)
+				{
+					double[] r=regim_zi(masini[k],zi);
+					pag+="<tr><td>"+masini[k]+(k==0 && etalon.Text!="None"?" (etalon)":"")+"</td>"+(t=="Consum"?"<td>"+r[2]+"</td>":t=="Acceleration starting"?"<td>"+parinte.s_to_t(r[1])+"</td>":t=="Acceleration braking"?"<td>"+parinte.s_to_t(r[0])+"</td>":t=="Both Acceleration"?"<td>"+parinte.s_to_t(r[0]+r[1])+"</td>":"<td>"+r[2]+"</td><td>"+parinte.s_to_t(r[1])+"</td><td>"+parinte.s_to_t(r[0])+"</td>")+"</tr>";
+				}
+				pag+="</table><br><br>";
+			}
+			File.WriteAllText(Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"temp"+Path.DirectorySeparatorChar+"comparatie.html",pag+"</body></html>");
+			help2 hlp=new help2();
+			hlp.webView21.Source=new Uri(Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"temp"+Path.DirectorySeparatorChar+"comparatie.html");
+			hlp.Show();
 		}
 		private void xpButton11_Click(object sender, System.EventArgs e)
 		{
@@ -898,6 +1036,20 @@ namespace SELNODEX
 		}
 		private void xpButton19_Click(object sender, System.EventArgs e)
 		{
+			// The stops of the day shorter than numericUpDown1 seconds: how many and how long in all.
+			dailyResultsListView.Items.Clear();
+			for(int k=0;k<regim_cars.CheckedItems.Count;k++)
+			{
+				int nr=0;
+				double total=0;
+				foreach(string[] s in opriri(regim_cars.CheckedItems[k].SubItems[0].Text,DayPicker.Value.Date,DayPicker.Value.Date.AddSeconds(86399),0))
+					if(double.Parse(s[4])<(double)numericUpDown1.Value)
+					{
+						nr++;
+						total+=double.Parse(s[4]);
+					}
+				dailyResultsListView.Items.Add(new ListViewItem(new string[]{regim_cars.CheckedItems[k].SubItems[0].Text,nr.ToString(),parinte.s_to_t(total),"","","",""}));
+			}
 		}
 		private void xpButton20_Click(object sender, System.EventArgs e)
 		{
@@ -955,6 +1107,21 @@ namespace SELNODEX
 		}
 		private void xpButton29_Click(object sender, System.EventArgs e)
 		{
+			// The estimated fuel of each checked car over regim_from..regim_to against the litres
+			// of its refuellings (the server's daalimentari.php, as the refuellings window reads it:
+			// id, car, moment, km, litres, ...).
+			string[] alimentari=parinte.getPage("http://"+parinte.server+"/gps/rutare/daalimentari.php?idu="+parinte.id_user+"&dela="+parinte.DateTimeToStringMySQL(regim_from.Value).Replace("-","").Replace(":","").Replace(" ","")+"&panala="+parinte.DateTimeToStringMySQL(regim_to.Value).Replace("-","").Replace(":","").Replace(" ",""),"").Trim('\n').Split('\n');
+			string rows="";
+			for(int k=0;k<regim_cars.CheckedItems.Count;k++)
+			{
+				string car=regim_cars.CheckedItems[k].SubItems[0].Text;
+				double consum=parinte.supra_consum(car,parinte.DateTimeToStringMySQL(regim_from.Value),parinte.DateTimeToStringMySQL(regim_to.Value))[6],litri=0;
+				foreach(string a in alimentari)
+					if(a.Split('\t').Length>8 && a.Split('\t')[1]==car)
+						litri+=double.Parse(a.Split('\t')[4]);
+				rows+="<tr><td>"+car+"</td><td>"+consum.ToString()+"</td><td>"+litri.ToString()+"</td><td>"+Math.Round(litri-consum,2).ToString()+"</td></tr>";
+			}
+			pagina("consalim.html","<html><body><p>"+setpagelang("Consum vs. alimentari",index_limbaj)+" "+parinte.DateTimeToStringMySQL(regim_from.Value)+"<->"+parinte.DateTimeToStringMySQL(regim_to.Value)+"</p><table border='1'><tr><th>"+setpagelang("Masina",index_limbaj)+"</th><th>"+setpagelang("Consum estimat",index_limbaj)+" (l)</th><th>"+setpagelang("Alimentari",index_limbaj)+" (l)</th><th>"+setpagelang("Diferenta",index_limbaj)+" (l)</th></tr>"+rows+"</table></body></html>");
 		}
 		private void xpButton30_Click(object sender, System.EventArgs e)
 		{

@@ -364,5 +364,90 @@ namespace SELNODEX.Tests
                 form.Dispose();
             }
         }
+    
+        [Fact]
+        public void TownVisitsListTheTownsEnteredAndLeft()
+        {
+            using (var server = new ServerFixture())
+            using (var dir = new WorkDir())
+            {
+                Form1 form = StartTests.Start(dir, server);
+                ThreeStops(dir);
+                // Otopeni: a square of 60" around the first position, in the zone file getoras reads.
+                double lat = form.ll_s("44260000"), lon = form.ll_s("26060000");
+                string[] zone = form.zonag2(lat, "N", lon, "E", 3)[1].Split('-');
+                dir.Write("1\tcatCities\tOtopeni\t-\t" + (lat - 30) + "," + (lon - 30) + ";" + (lat + 30) + "," + (lon - 30) + ";" + (lat + 30) + "," + (lon + 30) + ";" + (lat - 30) + "," + (lon + 30) + "\r\n",
+                    "structura", "zone", "N", zone[0] + "-" + zone[1] + "-" + zone[2], zone[3], zone[4], "O.txt");
+                Open(dir, form, "vizitareLocalitatiToolStripMenuItem", f =>
+                {
+                    OnlyFirstCar(f.loco_cars);
+                    C(f, "tip").Text = "Localitati";
+                    f.loco_from.Value = Monday;
+                    f.loco_to.Value = Monday.AddHours(12);
+                    WorkDir.Click(f, "xpButton5_Click");
+                    Assert.Equal(new[] { new[] { "B-01-DEM", "2025-06-02 08:00:00", "A intrat in Otopeni" }, new[] { "B-01-DEM", "2025-06-02 08:20:00", "A iesit din Otopeni" } }, Rows(f.vizite));
+                    f.vizite.Items[1].Selected = true;
+                    WorkDir.Click(f, "vizite_DoubleClick");
+                    Assert.Equal("masina: B-01-DEM\r\nmoment: 2025-06-02 08:20:00\r\neveniment: A iesit din Otopeni\r\n", dir.Messages.Last());
+                });
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void DrivingRegimeCountsHardAccelerationsAndShortStops()
+        {
+            using (var server = new ServerFixture())
+            using (var dir = new WorkDir())
+            {
+                Form1 form = StartTests.Start(dir, server);
+                Positions(dir, Monday, "b01dem", "08:00:00 0", "08:00:05 15", "08:00:10 15", "08:00:12 5", "08:00:20 5", "08:01:00 0", "08:02:00 0", "08:03:00 5");
+                Open(dir, form, "regimDeMersToolStripMenuItem", f =>
+                {
+                    K(f, "checkBox7").Checked = true;
+                    Assert.Equal(3, f.regim_cars.CheckedItems.Count);
+                    OnlyFirstCar(f.regim_cars);
+                    f.regim_from.Value = Monday;
+                    f.regim_to.Value = Monday.AddHours(12);
+                    WorkDir.Click(f, "xpButton6_Click");
+                    string[] r = Row(L(f, "lst_regim").Items[0]);
+                    Assert.Equal(new[] { "B-01-DEM", "-5", "3", "1", "2", "1", "5", "-5", "3" }, r.Take(9).ToArray());
+                    Assert.StartsWith("2025-06-02 08:00:12 (44g26m0s;26g6m0s)", r[9]);
+                    D(f, "DayPicker").Value = Monday;
+                    WorkDir.Click(f, "xpButton9_Click");
+                    Assert.Equal(new[] { "B-01-DEM", "2s", "5s" }, Row(f.dailyResultsListView.Items[0]).Take(3).ToArray());
+                    WorkDir.Click(f, "xpButton19_Click");
+                    Assert.Equal(new[] { "B-01-DEM", "2", "1m 0s" }, Row(f.dailyResultsListView.Items[0]).Take(3).ToArray());
+                });
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void TheComparisonPutsTheReferenceCarFirstAndConsumptionMeetsRefuellings()
+        {
+            using (var server = new ServerFixture())
+            using (var dir = new WorkDir())
+            {
+                Form1 form = StartTests.Start(dir, server);
+                Positions(dir, Monday, "b01dem", "08:00:00 0", "08:00:05 15", "08:00:10 15", "08:00:12 5", "08:00:20 5");
+                dir.WhenOpen<help2>(h => { });
+                dir.WhenOpen<Form_ie>(h => { });
+                Open(dir, form, null, f =>
+                {
+                    OnlyFirstCar(f.regim_cars);
+                    f.etalon.Text = "B-02-DEM";
+                    D(f, "from_compar").Value = D(f, "to_compar").Value = Monday;
+                    WorkDir.Click(f, "xpButton10_Click");
+                    string page = Temp(dir, "comparatie.html");
+                    Assert.Contains("<B>2025-06-02</B><table border=\"1\"><tr><th>Masina</th><th>t &lt; amin + t &gt; amax</th></tr><tr><td>B-02-DEM (etalon)</td><td>0s</td></tr><tr><td>B-01-DEM</td><td>7s</td></tr>", page);
+                    f.regim_from.Value = Monday;
+                    f.regim_to.Value = Monday.AddHours(12);
+                    WorkDir.Click(f, "xpButton29_Click");
+                    Assert.Matches("<tr><td>B-01-DEM</td><td>[0-9.]+</td><td>0</td><td>-[0-9.]+</td></tr>", Temp(dir, "consalim.html"));
+                });
+                form.Dispose();
+            }
+        }
     }
 }
