@@ -292,6 +292,17 @@ namespace SELNODEX
 		}
 
 		/// <summary>
+		/// Writes lista_actiuni to actiuni.txt, four tab-separated fields a line, as the opener
+		/// reads it.
+		/// </summary>
+		private void scrie_actiuni()
+		{
+			using(StreamWriter sw=File.CreateText(Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"actiuni.txt"))
+				for(int i=0;i<lista_actiuni.Items.Count;i++)
+					sw.WriteLine(lista_actiuni.Items[i].SubItems[0].Text+"\t"+lista_actiuni.Items[i].SubItems[1].Text+"\t"+lista_actiuni.Items[i].SubItems[2].Text+"\t"+lista_actiuni.Items[i].SubItems[3].Text);
+		}
+
+		/// <summary>
 		/// Fills lista with the track of car over points_from..points_to, one position a minute:
 		/// minute (yyyy-MM-dd HH:mm), lat, lon (arcseconds), speed.
 		/// </summary>
@@ -761,6 +772,16 @@ namespace SELNODEX
 		// The handlers below are wired by the designer parts; the reports issue fills them.
 		private void button1_Click(object sender, System.EventArgs e)
 		{
+			// The dispatcher's login: the server's id for the user, kept in richTextBox1.
+			string id=parinte.getPage("http://"+parinte.server+"/gps/auttrack.php?utilizator="+user.Text+"&parola="+pass.Text,"");
+			int nr;
+			if(int.TryParse(id,out nr))
+			{
+				richTextBox1.Text=id;
+				label34.Text=user.Text;
+			}
+			else
+				MessageBox.Show("User-password incorrect");
 		}
 		private void button2_Click(object sender, System.EventArgs e)
 		{
@@ -819,6 +840,17 @@ namespace SELNODEX
 		}
 		private void points_group3_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
+			// The points of the group: name, map, address, x, y, radius (m), time (s), lat, lon,
+			// then the visits counted by Raport.
+			punctele.Items.Clear();
+			string fisier=Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"points"+Path.DirectorySeparatorChar+points_group3.Text+".txt";
+			if(File.Exists(fisier))
+				foreach(string linie in File.ReadAllLines(fisier))
+				{
+					string[] x=linie.Split('\t');
+					if(x.Length>10)
+						punctele.Items.Add(new ListViewItem(new string[]{x[0],x[1],x[2],x[3],x[4],x[5],x[6],x[9],x[10],"0",""}));
+				}
 		}
 		private void points_list_DoubleClick(object sender, System.EventArgs e)
 		{
@@ -826,6 +858,59 @@ namespace SELNODEX
 		}
 		private void points_print_Click(object sender, System.EventArgs e)
 		{
+			// A visit is a stay of at least t seconds within d metres of a point of the group; each
+			// car's legs run from leaving one visited point to reaching the next.
+			points_list3.Items.Clear();
+			evlist.Items.Clear();
+			for(int j=0;j<punctele.Items.Count;j++)
+				punctele.Items[j].SubItems[9].Text="0";
+			for(int k=0;k<points_car3.CheckedItems.Count;k++)
+			{
+				string car=points_car3.CheckedItems[k].SubItems[0].Text;
+				List<string[]> p=pozitii(car,points_from3.Value,points_to3.Value);
+				// start, end, point
+				List<string[]> viz=new List<string[]>();
+				for(int j=0;j<punctele.Items.Count;j++)
+				{
+					double lat=double.Parse(punctele.Items[j].SubItems[7].Text),lon=double.Parse(punctele.Items[j].SubItems[8].Text),d=double.Parse(punctele.Items[j].SubItems[5].Text),t=punctele.Items[j].SubItems[6].Text.Length>0?double.Parse(punctele.Items[j].SubItems[6].Text):0;
+					int st=-1;
+					for(int i=0;i<=p.Count;i++)
+					{
+						bool aici=i<p.Count && parinte.dis_2p(parinte.ll_s(p[i][2]),parinte.ll_s(p[i][3]),lat,lon)<=d;
+						if(aici && st<0)
+							st=i;
+						if(!aici && st>=0)
+						{
+							if(parinte.StringMySQLToDateTime(p[i-1][0]+" "+p[i-1][1]).Subtract(parinte.StringMySQLToDateTime(p[st][0]+" "+p[st][1])).TotalSeconds>=t)
+								viz.Add(new string[]{p[st][0]+" "+p[st][1],p[i-1][0]+" "+p[i-1][1],j.ToString()});
+							st=-1;
+						}
+					}
+				}
+				viz.Sort((a,b)=>string.Compare(a[0],b[0],StringComparison.Ordinal));
+				for(int v=0;v<viz.Count;v++)
+				{
+					ListViewItem pt=punctele.Items[int.Parse(viz[v][2])];
+					pt.SubItems[9].Text=(int.Parse(pt.SubItems[9].Text)+1).ToString();
+					evlist.Items.Add(new ListViewItem(new string[]{viz[v][0],pt.SubItems[0].Text,"in"}));
+					evlist.Items.Add(new ListViewItem(new string[]{viz[v][1],pt.SubItems[0].Text,"out"}));
+					if(v>0)
+					{
+						ListViewItem pa=punctele.Items[int.Parse(viz[v-1][2])];
+						double[] r=parinte.supra_activitate(car,viz[v-1][1],viz[v][0]);
+						points_list3.Items.Add(new ListViewItem(new string[]{car,viz[v-1][1],viz[v][0],pa.SubItems[7].Text+";"+pa.SubItems[8].Text,pt.SubItems[7].Text+";"+pt.SubItems[8].Text,pa.SubItems[0].Text,pt.SubItems[0].Text,parinte.s_to_t(r[0]),parinte.s_to_t(r[1]),parinte.s_to_t(r[2]),Math.Round(r[3]/1000,2).ToString(),r[6].ToString(),""}));
+					}
+				}
+			}
+			string rows="";
+			for(int i=0;i<points_list3.Items.Count;i++)
+			{
+				rows+="<tr>";
+				foreach(int c in new int[]{0,1,2,5,6,7,8,9,10,11})
+					rows+="<td>"+points_list3.Items[i].SubItems[c].Text+"</td>";
+				rows+="</tr>";
+			}
+			pagina("puncte.html","<html><body><p>"+setpagelang("Traseu puncte",index_limbaj)+" "+points_group3.Text+" "+parinte.DateTimeToStringMySQL(points_from3.Value)+"<->"+parinte.DateTimeToStringMySQL(points_to3.Value)+"</p><table border='1'><tr><th>"+setpagelang("Masina",index_limbaj)+"</th><th>"+setpagelang("De la",index_limbaj)+"</th><th>"+setpagelang("Pana la",index_limbaj)+"</th><th>"+setpagelang("Plecare",index_limbaj)+"</th><th>"+setpagelang("Sosire",index_limbaj)+"</th><th>"+setpagelang("Deplasare",index_limbaj)+"</th><th>"+setpagelang("Stationare",index_limbaj)+"</th><th>"+setpagelang("Lipsa date",index_limbaj)+"</th><th>Km</th><th>"+setpagelang("Consum",index_limbaj)+"</th></tr>"+rows+"</table></body></html>");
 		}
 		private void sint_ev_DoubleClick(object sender, System.EventArgs e)
 		{
@@ -1021,18 +1106,50 @@ namespace SELNODEX
 		}
 		private void xpButton11_Click(object sender, System.EventArgs e)
 		{
+			lista_actiuni.Items.Add(new ListViewItem(new string[]{tip_raport.Text,tip_actiune.Text,adresa_actiune.Text,car_actiune.Text}));
+			scrie_actiuni();
 		}
 		private void xpButton12_Click(object sender, System.EventArgs e)
 		{
+			for(int i=lista_actiuni.Items.Count-1;i>=0;i--)
+				if(lista_actiuni.Items[i].Checked)
+					lista_actiuni.Items.RemoveAt(i);
+			scrie_actiuni();
 		}
 		private void xpButton13_Click(object sender, System.EventArgs e)
 		{
 		}
 		private void xpButton17_Click(object sender, System.EventArgs e)
 		{
+			// The rows of the geofence report with their inside, outside and undecided totals.
+			string rows="";
+			for(int i=0;i<geofenceResultListView.Items.Count;i++)
+				rows+="<tr><td>"+geofenceResultListView.Items[i].SubItems[0].Text+"</td><td>"+geofenceResultListView.Items[i].SubItems[1].Text+"</td><td>"+geofenceResultListView.Items[i].SubItems[2].Text+"</td><td>"+geofenceResultListView.Items[i].SubItems[3].Text+"</td><td>"+totaluri_geof(geofenceResultListView.Items[i].SubItems[4].Text).Replace("\r\n","<br>")+"</td></tr>";
+			pagina("cvsg.html","<html><body><p>"+setpagelang("Masini vs. geofencing",index_limbaj)+"</p><table border='1'><tr><th>"+setpagelang("Masina",index_limbaj)+"</th><th>Geofencing</th><th>"+setpagelang("Harta",index_limbaj)+"</th><th>Interval</th><th>"+setpagelang("Total",index_limbaj)+"</th></tr>"+rows+"</table></body></html>");
 		}
 		private void xpButton18_Click(object sender, System.EventArgs e)
 		{
+			// For every car and day, how many times each input closed (1) and opened (0).
+			ilogs.Items.Clear();
+			string[] nume=parinte.inputuri_nume();
+			for(int k=0;k<lst_masini.Items.Count;k++)
+				for(DateTime zi=ilog_from.Value.Date;zi<=ilog_to.Value.Date;zi=zi.AddDays(1))
+				{
+					string fisier=Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"date"+Path.DirectorySeparatorChar+zi.Year.ToString()+Path.DirectorySeparatorChar+zi.Month.ToString()+Path.DirectorySeparatorChar+zi.Day.ToString()+Path.DirectorySeparatorChar+"ev_"+lst_masini.Items[k].SubItems[0].Text.Replace("-","").ToLower()+".txt";
+					if(!File.Exists(fisier))
+						continue;
+					int[,] nr=new int[16,2];
+					foreach(string linie in File.ReadAllLines(fisier))
+					{
+						string[] ev=linie.Split('\t');
+						int io;
+						if(ev.Length>2 && int.TryParse(ev[1],out io) && io>=1 && io<=16)
+							nr[io-1,ev[2]=="1"?0:1]++;
+					}
+					for(int io=0;io<16;io++)
+						if(nr[io,0]+nr[io,1]>0)
+							ilogs.Items.Add(new ListViewItem(new string[]{lst_masini.Items[k].SubItems[0].Text,parinte.DateToStringMySQL(zi),nume[io]??"I"+(io+1).ToString(),nr[io,0].ToString(),nr[io,1].ToString()}));
+				}
 		}
 		private void xpButton19_Click(object sender, System.EventArgs e)
 		{
@@ -1056,9 +1173,32 @@ namespace SELNODEX
 		}
 		private void xpButton21_Click_1(object sender, System.EventArgs e)
 		{
+			// The values of channel analogsenzor of analogcar from each day's raport_analog.txt:
+			// day, car, time, channel, value.
+			analoglist.Items.Clear();
+			for(DateTime zi=dela_analogday.Value.Date;zi<=panala_analogday.Value;zi=zi.AddDays(1))
+				if(File.Exists(fisier_zi(zi,"raport_analog.txt")))
+					foreach(string linie in File.ReadAllLines(fisier_zi(zi,"raport_analog.txt")))
+					{
+						string[] x=linie.Split('\t');
+						if(x.Length>4 && x[1].Replace("-","").ToLower()==analogcar.Text.Replace("-","").ToLower() && x[3]==analogsenzor.Text && parinte.StringMySQLToDateTime(x[0]+" "+x[2])>=dela_analogday.Value && parinte.StringMySQLToDateTime(x[0]+" "+x[2])<=panala_analogday.Value)
+							analoglist.Items.Add(new ListViewItem(new string[]{x[0]+" "+x[2],x[3],x[4]}));
+					}
 		}
 		private void xpButton22_Click(object sender, System.EventArgs e)
 		{
+			// Each value becomes the mean of itself and its neighbours in the list.
+			double[] v=new double[analoglist.Items.Count];
+			for(int i=0;i<v.Length;i++)
+				v[i]=double.Parse(analoglist.Items[i].SubItems[2].Text);
+			for(int i=0;i<v.Length;i++)
+			{
+				int a=Math.Max(0,i-1),b=Math.Min(v.Length-1,i+1);
+				double s=0;
+				for(int j=a;j<=b;j++)
+					s+=v[j];
+				analoglist.Items[i].SubItems[2].Text=Math.Round(s/(b-a+1),2).ToString();
+			}
 		}
 		private void xpButton23_Click(object sender, System.EventArgs e)
 		{
@@ -1125,6 +1265,25 @@ namespace SELNODEX
 		}
 		private void xpButton30_Click(object sender, System.EventArgs e)
 		{
+			// The positions that carry the inputs' state ("state~S1-8~S9-16"): both bytes, each
+			// input's bit, and the minutes since the car's previous such position.
+			igpss.Items.Clear();
+			for(int k=0;k<lst_masini.Items.Count;k++)
+			{
+				string anterior="";
+				foreach(string[] x in pozitii(lst_masini.Items[k].SubItems[0].Text,igps_from.Value.Date,igps_to.Value.Date.AddSeconds(86399)))
+				{
+					string[] st=x[5].Split('~');
+					if(st.Length<3)
+						continue;
+					List<string> rand=new List<string>{lst_masini.Items[k].SubItems[0].Text,x[0],x[1],st[1],st[2]};
+					for(int b=0;b<16;b++)
+						rand.Add(((int.Parse(st[1+b/8])>>(b%8))&1).ToString());
+					rand.Add(anterior.Length>0?Math.Round(parinte.StringMySQLToDateTime(x[0]+" "+x[1]).Subtract(parinte.StringMySQLToDateTime(anterior)).TotalMinutes,1).ToString():"-");
+					igpss.Items.Add(new ListViewItem(rand.ToArray()));
+					anterior=x[0]+" "+x[1];
+				}
+			}
 		}
 		private void xpButton32_Click(object sender, System.EventArgs e)
 		{

@@ -535,13 +535,24 @@ namespace SELNODEX
 
         private void rezgeo_DoubleClick(object sender, EventArgs e)
         {
+            // This handler needs a selected row. The replacements relabel the state field as IN or
+            // OUT in the detailed list.
+            MessageBox.Show(totaluri_geof(geofenceResultListView.SelectedItems[0].SubItems[4].Text) + "\r\nDETALIAT:\r\n"+geofenceResultListView.SelectedItems[0].SubItems[4].Text.Replace("\t1\t", "\tIN\t").Replace("\t0\t","\tOUT\t"));
+        }
+
+        /// <summary>
+        /// The inside, outside and undecided distance, time and count of a geofence report row's
+        /// detail (column 4), one line each.
+        /// </summary>
+        private string totaluri_geof(string detaliu)
+        {
             double totin1 = 0, totout1 = 0, totind1 = 0;
             double tin3 = 0, tout3 = 0, tind3 = 0;
             int input_c = 0, output_c = 0, indecis_c=0;
             // Column 4 holds paus_det[0]: newline-separated records of start, end, state and
             // distance. Every line needs at least three tab fields, so an empty trailing line
-            // throws. This handler needs a selected row.
-            string[] split01 = geofenceResultListView.SelectedItems[0].SubItems[4].Text.Split(new char[] { '\n' });
+            // throws.
+            string[] split01 = detaliu.Split(new char[] { '\n' });
             for (int i = 0; i < split01.Length; i++)
             {
                 string[] split02 = split01[i].Split(new char[] { '\t' });
@@ -567,9 +578,8 @@ namespace SELNODEX
                     indecis_c++;
                 }
             }
-            // Distances are shown in metres. The replacements relabel the state field as IN or OUT
-            // in the detailed list.
-            MessageBox.Show("Distanta IN=" + totin1.ToString() + "m, Durata IN=" + parinte.s_to_t(tin3) + ", Inauntru de " + input_c.ToString() + " ori\r\nDistanta OUT=" + totout1.ToString() + "m, Durata OUT=" + parinte.s_to_t(tout3) + ", In afara de " + output_c.ToString() + " ori\r\nDistanta IND=" + totind1.ToString() + "m, Durata IND=" + parinte.s_to_t(tind3) + ", Indecis de " + indecis_c.ToString() + " ori\r\nDETALIAT:\r\n"+geofenceResultListView.SelectedItems[0].SubItems[4].Text.Replace("\t1\t", "\tIN\t").Replace("\t0\t","\tOUT\t"));
+            // Distances are shown in metres.
+            return ("Distanta IN=" + totin1.ToString() + "m, Durata IN=" + parinte.s_to_t(tin3) + ", Inauntru de " + input_c.ToString() + " ori\r\nDistanta OUT=" + totout1.ToString() + "m, Durata OUT=" + parinte.s_to_t(tout3) + ", In afara de " + output_c.ToString() + " ori\r\nDistanta IND=" + totind1.ToString() + "m, Durata IND=" + parinte.s_to_t(tind3) + ", Indecis de " + indecis_c.ToString() + " ori");
         }
     }
 }

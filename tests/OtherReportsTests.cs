@@ -212,14 +212,7 @@ namespace SELNODEX.Tests
             {
                 Form1 form = StartTests.Start(dir, server);
                 MotorEvents(dir);
-                // One zone of map Bucharest, all black (inside), centred on the positions.
-                double[] xy = form.xy_from_latlon("Bucharest", form.ll_s("44260000"), form.ll_s("26060000"));
-                dir.Write("z;" + Math.Round(xy[0] / 256) + "," + Math.Round(xy[1] / 256) + ",100", "geofencing", "Bucharest", "depou.txt");
-                using (var black = new System.Drawing.Bitmap(1200, 1200))
-                {
-                    using (var g = System.Drawing.Graphics.FromImage(black)) g.Clear(System.Drawing.Color.Black);
-                    black.Save(dir.PathOf("geofencing", "Bucharest", "depou.tif"));
-                }
+                Depou(dir, form);
                 dir.WhenOpen<Form_ie>(ie => { });
                 dir.WhenOpen<Form_ie>(ie => { });
                 Open(dir, form, null, f =>
@@ -445,6 +438,168 @@ namespace SELNODEX.Tests
                     f.regim_to.Value = Monday.AddHours(12);
                     WorkDir.Click(f, "xpButton29_Click");
                     Assert.Matches("<tr><td>B-01-DEM</td><td>[0-9.]+</td><td>0</td><td>-[0-9.]+</td></tr>", Temp(dir, "consalim.html"));
+                });
+                form.Dispose();
+            }
+        }
+    
+        [Fact]
+        public void ActionsAreAddedAndRemovedInActiuniTxt()
+        {
+            using (var server = new ServerFixture())
+            using (var dir = new WorkDir())
+            {
+                Form1 form = StartTests.Start(dir, server);
+                Open(dir, form, "automateToolStripMenuItem", f =>
+                {
+                    foreach (var add in new[] { new[] { "Senzori", "x@y.example", "B-01-DEM" }, new[] { "Localitati", "z@y.example", "B-02-DEM" } })
+                    {
+                        C(f, "tip_raport").Text = add[0];
+                        C(f, "tip_actiune").Text = "Send e-mail";
+                        WorkDir.Field<TextBox>(f, "adresa_actiune").Text = add[1];
+                        C(f, "car_actiune").Text = add[2];
+                        WorkDir.Click(f, "xpButton11_Click");
+                    }
+                    f.lista_actiuni.Items[0].Checked = true;
+                    WorkDir.Click(f, "xpButton12_Click");
+                });
+                Assert.Equal(new[] { "Localitati\tSend e-mail\tz@y.example\tB-02-DEM" }, File.ReadAllLines(dir.PathOf("actiuni.txt")));
+                form.Dispose();
+            }
+        }
+
+        /// <summary>Zone depou of map Bucharest (geofencing\Bucharest\depou.tif/.txt), all inside, centred on position 44260000 26060000.</summary>
+        internal static void Depou(WorkDir dir, Form1 form)
+        {
+            double[] xy = form.xy_from_latlon("Bucharest", form.ll_s("44260000"), form.ll_s("26060000"));
+            dir.Write("z;" + Math.Round(xy[0] / 256) + "," + Math.Round(xy[1] / 256) + ",100", "geofencing", "Bucharest", "depou.txt");
+            using (var black = new System.Drawing.Bitmap(1200, 1200))
+            {
+                using (var g = System.Drawing.Graphics.FromImage(black)) g.Clear(System.Drawing.Color.Black);
+                black.Save(dir.PathOf("geofencing", "Bucharest", "depou.tif"));
+            }
+        }
+
+        [Fact]
+        public void TheCarsVersusZonesPageCarriesTheInsideAndOutsideTotals()
+        {
+            using (var server = new ServerFixture())
+            using (var dir = new WorkDir())
+            {
+                Form1 form = StartTests.Start(dir, server);
+                Depou(dir, form);
+                ThreeStops(dir);
+                dir.WhenOpen<Form_ie>(ie => { });
+                Open(dir, form, null, f =>
+                {
+                    Assert.Equal(new[] { new[] { "Bucharest", "depou", "Area" } }, Rows(f.geofs_group));
+                    OnlyFirstCar(f.geof_cars);
+                    f.geofs_group.Items[0].Checked = true;
+                    D(f, "geof_from").Value = Monday;
+                    D(f, "geof_to").Value = Monday.AddHours(12);
+                    WorkDir.Click(f, "xpButton16_Click");
+                    WorkDir.Click(f, "xpButton17_Click");
+                    Assert.Contains("<tr><td>B-01-DEM</td><td>depou</td><td>Bucharest</td><td>2025-06-02 00:00:00~2025-06-02 12:00:00</td><td>Distanta IN=", Temp(dir, "cvsg.html"));
+                });
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void PointsTourCountsOnlyStaysLongEnoughAndReportsTheLegsBetween()
+        {
+            using (var server = new ServerFixture())
+            using (var dir = new WorkDir())
+            {
+                Form1 form = StartTests.Start(dir, server);
+                ThreeStops(dir);
+                dir.Write("A\tBucharest\tB#a\t0\t0\t100\t300\t\tclient\t159960\t93960\r\nB\tBucharest\tB#b\t0\t0\t100\t200\t\tclient\t160020\t93960\r\nC\tBucharest\tB#c\t0\t0\t100\t300\t\tclient\t160080\t93960\r\n", "points", "Tur.txt");
+                dir.WhenOpen<Form_ie>(ie => { });
+                Open(dir, form, "traseeToolStripMenuItem", f =>
+                {
+                    C(f, "points_group3").Text = "Tur";
+                    Assert.Equal(new[] { "A", "Bucharest", "B#a", "0", "0", "100", "300", "159960", "93960", "0", "" }, Row(L(f, "punctele").Items[0]));
+                    K(f, "checkBox11").Checked = true;
+                    OnlyFirstCar(L(f, "points_car3"));
+                    D(f, "points_from3").Value = Monday;
+                    D(f, "points_to3").Value = Monday.AddHours(12);
+                    WorkDir.Click(f, "points_print_Click");
+                    Assert.Equal(new[] { "2025-06-02 08:00:00 A in", "2025-06-02 08:11:00 A out", "2025-06-02 08:30:00 C in", "2025-06-02 08:45:00 C out" }, Rows(L(f, "evlist")).Select(r => string.Join(" ", r)).ToArray());
+                    Assert.Equal(new[] { "1", "0", "1" }, Rows(L(f, "punctele")).Select(r => r[9]).ToArray());
+                    string[] leg = Row(L(f, "points_list3").Items[0]);
+                    Assert.Equal(new[] { "B-01-DEM", "2025-06-02 08:11:00", "2025-06-02 08:30:00", "159960;93960", "160080;93960", "A", "C" }, leg.Take(7).ToArray());
+                    Assert.Contains("<td>A</td><td>C</td>", Temp(dir, "puncte.html"));
+                });
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void SensorLogsCountTheInputChangesAndSpellTheStoredStates()
+        {
+            using (var server = new ServerFixture())
+            using (var dir = new WorkDir())
+            {
+                Form1 form = StartTests.Start(dir, server);
+                MotorEvents(dir);
+                dir.Write("1\t08:00:00\t44260000\t26060000\t0\t3~5~1\r\n2\t08:01:30\t44260000\t26060000\t0\t3\r\n3\t08:03:00\t44260000\t26060000\t0\t3~0~0\r\n", "date", "2025", "6", "2", "b02dem.txt");
+                Open(dir, form, "contoareToolStripMenuItem", f =>
+                {
+                    D(f, "ilog_from").Value = D(f, "ilog_to").Value = Monday;
+                    WorkDir.Click(f, "xpButton18_Click");
+                    Assert.Equal(new[] { new[] { "B-01-DEM", "2025-06-02", "Motor", "1", "1" } }, Rows(L(f, "ilogs")));
+                    D(f, "igps_from").Value = D(f, "igps_to").Value = Monday;
+                    WorkDir.Click(f, "xpButton30_Click");
+                    string[][] rows = Rows(L(f, "igpss"));
+                    Assert.Equal(new[] { "B-02-DEM", "2025-06-02", "08:00:00", "5", "1", "1", "0", "1", "0", "0", "0", "0", "0", "1", "0", "0", "0", "0", "0", "0", "0", "-" }, rows[0]);
+                    Assert.Equal(new[] { "08:03:00", "3" }, new[] { rows[1][2], rows[1][21] });
+                });
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void AnalogReportListsTheChannelsValuesAndSmoothsThem()
+        {
+            using (var server = new ServerFixture())
+            using (var dir = new WorkDir())
+            {
+                Form1 form = StartTests.Start(dir, server);
+                dir.Write("2025-06-02\tb01dem\t08:00:00\t0\t10\r\n2025-06-02\tb01dem\t08:01:00\t1\t99\r\n2025-06-02\tb01dem\t08:02:00\t0\t20\r\n2025-06-02\tb02dem\t08:02:00\t0\t50\r\n2025-06-02\tb01dem\t08:03:00\t0\t60\r\n",
+                    "conflicte", "zile", "2025", "6", "2", "temp", "raport_analog.txt");
+                Open(dir, form, "analogiciToolStripMenuItem", f =>
+                {
+                    C(f, "analogcar").Text = "B-01-DEM";
+                    C(f, "analogsenzor").Text = "0";
+                    D(f, "dela_analogday").Value = Monday;
+                    D(f, "panala_analogday").Value = Monday.AddHours(12);
+                    WorkDir.Click(f, "xpButton21_Click_1");
+                    Assert.Equal(new[] { new[] { "2025-06-02 08:00:00", "0", "10" }, new[] { "2025-06-02 08:02:00", "0", "20" }, new[] { "2025-06-02 08:03:00", "0", "60" } }, Rows(L(f, "analoglist")));
+                    WorkDir.Click(f, "xpButton22_Click");
+                    Assert.Equal(new[] { "15", "30", "40" }, Rows(L(f, "analoglist")).Select(r => r[2]).ToArray());
+                });
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void TheDispatcherConnectsWithTheServersLogin()
+        {
+            using (var server = new ServerFixture())
+            using (var dir = new WorkDir())
+            {
+                Form1 form = StartTests.Start(dir, server);
+                Open(dir, form, "dispeceratToolStripMenuItem", f =>
+                {
+                    WorkDir.Field<TextBox>(f, "user").Text = "test";
+                    WorkDir.Field<TextBox>(f, "pass").Text = "wrong";
+                    WorkDir.Click(f, "button1_Click");
+                    Assert.Equal("User-password incorrect", dir.Messages.Last());
+                    Assert.Equal("", WorkDir.Field<Label>(f, "label34").Text);
+                    WorkDir.Field<TextBox>(f, "pass").Text = "test";
+                    WorkDir.Click(f, "button1_Click");
+                    Assert.Equal("test", WorkDir.Field<Label>(f, "label34").Text);
+                    Assert.Equal("2", WorkDir.Field<RichTextBox>(f, "richTextBox1").Text);
                 });
                 form.Dispose();
             }
