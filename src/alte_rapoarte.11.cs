@@ -303,6 +303,87 @@ namespace SELNODEX
 		}
 
 		/// <summary>
+		/// For each day of dela..panala (shown in inter), writes conflicte\zile\Y\M\D\temp\raport_nume.txt
+		/// again as pozitii_nume.txt with the zone, point and street of each line's position (lat
+		/// and lon in fields ilat and ilat+1) added at its end; masini counts the lines per car.
+		/// </summary>
+		private void genereaza(string nume, int ilat, DateTimePicker dela, DateTimePicker panala, DateTimePicker inter, Label carcur_l, ListView masini)
+		{
+			masini.Items.Clear();
+			for(DateTime zi=dela.Value.Date;zi<=panala.Value.Date;zi=zi.AddDays(1))
+			{
+				inter.Value=zi;
+				inter.Refresh();
+				if(!File.Exists(fisier_zi(zi,"raport_"+nume+".txt")))
+					continue;
+				using(StreamWriter sw=File.CreateText(fisier_zi(zi,"pozitii_"+nume+".txt")))
+					foreach(string linie in File.ReadAllLines(fisier_zi(zi,"raport_"+nume+".txt")))
+					{
+						string[] x=linie.Split('\t');
+						if(x.Length<ilat+2)
+							continue;
+						carcur_l.Text=x[1];
+						carcur_l.Refresh();
+						string[] adr=parinte.getadresa(parinte.ll_s(x[ilat]),"N",parinte.ll_s(x[ilat+1]),"E");
+						sw.WriteLine(linie+"\t"+adr[0]+"\t"+adr[1]+"\t"+adr[2]);
+						numara(masini,x[1]);
+					}
+			}
+			carcur_l.Text="";
+		}
+
+		/// <summary>
+		/// The lines of the checked cars between dela and panala, day by day from pozitii_nume.txt
+		/// (Generate's, with the place) or else raport_nume.txt: day, car, time, the values up to
+		/// field ilat-2, speed, lat, lon. lista gets car, moment, the values, the place, speed, lat,
+		/// lon, by car; the page temp\fisier shows them a table per car.
+		/// </summary>
+		private void valori(string nume, int ilat, DateTimePicker dela, DateTimePicker panala, ListView masini, ListView lista, string fisier, string titlu)
+		{
+			List<string[]> rows=new List<string[]>();
+			for(DateTime zi=dela.Value.Date;zi<=panala.Value;zi=zi.AddDays(1))
+			{
+				bool loc=File.Exists(fisier_zi(zi,"pozitii_"+nume+".txt"));
+				if(!loc && !File.Exists(fisier_zi(zi,"raport_"+nume+".txt")))
+					continue;
+				foreach(string linie in File.ReadAllLines(fisier_zi(zi,(loc?"pozitii_":"raport_")+nume+".txt")))
+				{
+					string[] x=linie.Split('\t');
+					if(x.Length<ilat+2 || parinte.StringMySQLToDateTime(x[0]+" "+x[2])<dela.Value || parinte.StringMySQLToDateTime(x[0]+" "+x[2])>panala.Value)
+						continue;
+					for(int k=0;k<masini.CheckedItems.Count;k++)
+						if(masini.CheckedItems[k].SubItems[0].Text.Replace("-","").ToLower()==x[1].Replace("-","").ToLower())
+						{
+							List<string> r=new List<string>{masini.CheckedItems[k].SubItems[0].Text,x[0]+" "+x[2]};
+							for(int j=3;j<ilat-1;j++)
+								r.Add(x[j]);
+							r.Add(loc && x.Length>ilat+4?((x[ilat+2].Length>0?"Zona: "+x[ilat+2]:"")+"\n"+(x[ilat+3].Length>0?"PDI: "+x[ilat+3]:"")+"\n"+(x[ilat+4].Length>0?"Strada: "+x[ilat+4]:"")).Trim('\n'):"-");
+							r.AddRange(new string[]{x[ilat-1],x[ilat],x[ilat+1]});
+							rows.Add(r.ToArray());
+							break;
+						}
+				}
+			}
+			rows.Sort((a,b)=>a[0]!=b[0]?string.Compare(a[0],b[0],StringComparison.Ordinal):string.Compare(a[1],b[1],StringComparison.Ordinal));
+			lista.Items.Clear();
+			string pag="<html><body><center>"+titlu+"<br>"+parinte.DateTimeToStringMySQL(dela.Value)+"<-->"+parinte.DateTimeToStringMySQL(panala.Value)+"</center>",masina="";
+			foreach(string[] r in rows)
+			{
+				lista.Items.Add(new ListViewItem(r));
+				if(r[0]!=masina)
+				{
+					pag+=(masina.Length>0?"</table><br>":"")+"<B>"+r[0]+"</B><table border='1'><tr>";
+					for(int c=1;c<lista.Columns.Count;c++)
+						pag+="<th>"+lista.Columns[c].Text+"</th>";
+					pag+="</tr>";
+					masina=r[0];
+				}
+				pag+="<tr><td>"+string.Join("</td><td>",r,1,r.Length-1).Replace("\n","<br>")+"</td></tr>";
+			}
+			pagina(fisier,pag+(masina.Length>0?"</table>":"")+"</body></html>");
+		}
+
+		/// <summary>
 		/// Fills lista with the track of car over points_from..points_to, one position a minute:
 		/// minute (yyyy-MM-dd HH:mm), lat, lon (arcseconds), speed.
 		/// </summary>
@@ -1304,12 +1385,15 @@ namespace SELNODEX
 		}
 		private void xpButton37_Click(object sender, System.EventArgs e)
 		{
+			genereaza("me",7,pozmefrom,pozmeto,inter_me,carcur_me,me_cars);
 		}
 		private void xpButton38_Click(object sender, System.EventArgs e)
 		{
+			genereaza("tc",5,poztcfrom,poztcto,inter_tc,carcur_tc,tc_cars);
 		}
 		private void xpButton39_Click(object sender, System.EventArgs e)
 		{
+			valori("tc",5,dela_tc,panala_tc,carlist_tc,listev_tc,"raptc.html",setpagelang("Raport temperatura",index_limbaj));
 		}
 		private void xpButton41_Click(object sender, System.EventArgs e)
 		{
@@ -1334,15 +1418,69 @@ namespace SELNODEX
 		}
 		private void xpButton46_Click(object sender, System.EventArgs e)
 		{
+			genereaza("sonda",6,pozsondafrom,pozsondato,inter_sonda,carcur_sonda,sonda_cars);
 		}
 		private void xpButton47_Click(object sender, System.EventArgs e)
 		{
+			valori("sonda",6,dela_sonda,panala_sonda,carlist_sonda,listev_sonda,"rapsonda.html",setpagelang("Raport sonda",index_limbaj));
 		}
 		private void xpButton48_Click(object sender, System.EventArgs e)
 		{
+			// The tank level of the checked car from its rows of listev_sonda (Pozitii valori).
+			if(carlist_sonda.CheckedItems.Count!=1)
+			{
+				MessageBox.Show("Bifati o singura masina");
+				return;
+			}
+			List<ListViewItem> rows=new List<ListViewItem>();
+			foreach(ListViewItem r in listev_sonda.Items)
+				if(r.SubItems[0].Text==carlist_sonda.CheckedItems[0].SubItems[0].Text)
+					rows.Add(r);
+			if(rows.Count<2)
+			{
+				MessageBox.Show("Nu aveti nici o valoare");
+				return;
+			}
+			desen d1=new desen();
+			d1.datedesen=new double[2,rows.Count];
+			for(int i=0;i<rows.Count;i++)
+			{
+				d1.datedesen[0,i]=parinte.StringMySQLToDateTime(rows[i].SubItems[1].Text).Subtract(parinte.StringMySQLToDateTime(rows[0].SubItems[1].Text)).TotalSeconds;
+				d1.datedesen[1,i]=double.Parse(rows[i].SubItems[3].Text);
+			}
+			d1.minmax=new double[,]{{1000000,1000000},{-1000000,-1000000}};
+			d1.sursa="rezervor";
+			d1.start_time=rows[0].SubItems[1].Text;
+			GlacialComponents.Controls.GLItem glitem=new GlacialComponents.Controls.GLItem();
+			glitem.SubItems.AddRange(new GlacialComponents.Controls.GLSubItem[]{new GlacialComponents.Controls.GLSubItem()});
+			glitem.SubItems[0].Text="Nivel rezervor";
+			glitem.Text="Nivel rezervor";
+			d1.legenda.Items.AddRange(new GlacialComponents.Controls.GLItem[]{glitem});
+			d1.ShowDialog();
 		}
 		private void xpButton49_Click(object sender, System.EventArgs e)
 		{
+			// The rises of the level (refuelling) and its falls while the car stands (draining),
+			// each run of them one event, from the rows of listev_sonda (car, moment, temperature,
+			// volume, position, speed).
+			string rows="",tip="";
+			int st=0;
+			for(int i=1;i<=listev_sonda.Items.Count;i++)
+			{
+				string t="";
+				if(i<listev_sonda.Items.Count && listev_sonda.Items[i].SubItems[0].Text==listev_sonda.Items[i-1].SubItems[0].Text)
+				{
+					double dv=double.Parse(listev_sonda.Items[i].SubItems[3].Text)-double.Parse(listev_sonda.Items[i-1].SubItems[3].Text);
+					t=dv>0?"Alimentare":dv<0 && double.Parse(listev_sonda.Items[i].SubItems[5].Text)==0 && double.Parse(listev_sonda.Items[i-1].SubItems[5].Text)==0?"Scurgere":"";
+				}
+				if(t==tip)
+					continue;
+				if(tip.Length>0)
+					rows+="<tr><td>"+listev_sonda.Items[st].SubItems[0].Text+"</td><td>"+tip+"</td><td>"+listev_sonda.Items[st].SubItems[1].Text+"</td><td>"+listev_sonda.Items[i-1].SubItems[1].Text+"</td><td>"+listev_sonda.Items[st].SubItems[3].Text+"</td><td>"+listev_sonda.Items[i-1].SubItems[3].Text+"</td><td>"+Math.Round(double.Parse(listev_sonda.Items[i-1].SubItems[3].Text)-double.Parse(listev_sonda.Items[st].SubItems[3].Text),2).ToString()+"</td><td>"+listev_sonda.Items[i-1].SubItems[4].Text.Replace("\n","<br>")+"</td></tr>";
+				tip=t;
+				st=i-1;
+			}
+			pagina("rapsondaev.html","<html><body><p>"+setpagelang("Evenimente sonda",index_limbaj)+" "+parinte.DateTimeToStringMySQL(dela_sonda.Value)+"<->"+parinte.DateTimeToStringMySQL(panala_sonda.Value)+"</p><table border='1'><tr><th>"+setpagelang("Masina",index_limbaj)+"</th><th>"+setpagelang("Eveniment",index_limbaj)+"</th><th>"+setpagelang("De la",index_limbaj)+"</th><th>"+setpagelang("Pana la",index_limbaj)+"</th><th>"+setpagelang("Volum",index_limbaj)+"</th><th>"+setpagelang("Volum",index_limbaj)+"</th><th>"+setpagelang("Diferenta",index_limbaj)+"</th><th>"+setpagelang("Pozitie",index_limbaj)+"</th></tr>"+rows+"</table></body></html>");
 		}
 		private void xpButton50_Click(object sender, System.EventArgs e)
 		{

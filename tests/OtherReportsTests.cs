@@ -19,6 +19,8 @@ namespace SELNODEX.Tests
             dir.WhenOpen<alte_rapoarte>(act);
             object sender = item == null ? (object)form : typeof(Form1).GetField(item, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
             typeof(Form1).GetMethod("xpButton12_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new[] { sender, EventArgs.Empty });
+            // The pages the handlers showed (Show, not ShowDialog) are still open: close them.
+            foreach (Form page in Application.OpenForms.Cast<Form>().ToArray()) page.Dispose();
         }
 
         internal static ListView L(object f, string name) => WorkDir.Field<ListView>(f, name);
@@ -144,7 +146,6 @@ namespace SELNODEX.Tests
             {
                 Form1 form = StartTests.Start(dir, server);
                 MotorEvents(dir);
-                dir.WhenOpen<Form_ie>(ie => { });
                 Open(dir, form, "digitaliToolStripMenuItem", f =>
                 {
                     D(f, "pozsenzfrom").Value = D(f, "pozsenzto").Value = Monday;
@@ -170,7 +171,6 @@ namespace SELNODEX.Tests
             using (var dir = new WorkDir())
             {
                 Form1 form = StartTests.Start(dir, server);
-                dir.WhenOpen<Form_ie>(ie => { });
                 Open(dir, form, null, f =>
                 {
                     OnlyFirstCar(f.points_car_s);
@@ -191,7 +191,6 @@ namespace SELNODEX.Tests
             {
                 Form1 form = StartTests.Start(dir, server);
                 MotorEvents(dir);
-                dir.WhenOpen<Form_ie>(ie => { });
                 Open(dir, form, null, f =>
                 {
                     SensorsDay(f);
@@ -213,8 +212,6 @@ namespace SELNODEX.Tests
                 Form1 form = StartTests.Start(dir, server);
                 MotorEvents(dir);
                 Depou(dir, form);
-                dir.WhenOpen<Form_ie>(ie => { });
-                dir.WhenOpen<Form_ie>(ie => { });
                 Open(dir, form, null, f =>
                 {
                     SensorsDay(f);
@@ -283,7 +280,6 @@ namespace SELNODEX.Tests
             {
                 Form1 form = StartTests.Start(dir, server);
                 ThreeStops(dir);
-                dir.WhenOpen<Form_ie>(ie => { });
                 Open(dir, form, null, f =>
                 {
                     OnlyFirstCar(f.points_car2);
@@ -308,7 +304,6 @@ namespace SELNODEX.Tests
                 Form1 form = StartTests.Start(dir, server);
                 ThreeStops(dir);
                 Positions(dir, Monday, "b02dem", "08:00:30 0 44260010 26060000", "08:30:00 0 44300000 26060000");
-                dir.WhenOpen<Form_ie>(ie => { });
                 Open(dir, form, null, f =>
                 {
                     foreach (ListViewItem car in f.points_car2.Items) car.Checked = car.Index < 2;
@@ -424,8 +419,6 @@ namespace SELNODEX.Tests
             {
                 Form1 form = StartTests.Start(dir, server);
                 Positions(dir, Monday, "b01dem", "08:00:00 0", "08:00:05 15", "08:00:10 15", "08:00:12 5", "08:00:20 5");
-                dir.WhenOpen<help2>(h => { });
-                dir.WhenOpen<Form_ie>(h => { });
                 Open(dir, form, null, f =>
                 {
                     OnlyFirstCar(f.regim_cars);
@@ -489,7 +482,6 @@ namespace SELNODEX.Tests
                 Form1 form = StartTests.Start(dir, server);
                 Depou(dir, form);
                 ThreeStops(dir);
-                dir.WhenOpen<Form_ie>(ie => { });
                 Open(dir, form, null, f =>
                 {
                     Assert.Equal(new[] { new[] { "Bucharest", "depou", "Area" } }, Rows(f.geofs_group));
@@ -514,7 +506,6 @@ namespace SELNODEX.Tests
                 Form1 form = StartTests.Start(dir, server);
                 ThreeStops(dir);
                 dir.Write("A\tBucharest\tB#a\t0\t0\t100\t300\t\tclient\t159960\t93960\r\nB\tBucharest\tB#b\t0\t0\t100\t200\t\tclient\t160020\t93960\r\nC\tBucharest\tB#c\t0\t0\t100\t300\t\tclient\t160080\t93960\r\n", "points", "Tur.txt");
-                dir.WhenOpen<Form_ie>(ie => { });
                 Open(dir, form, "traseeToolStripMenuItem", f =>
                 {
                     C(f, "points_group3").Text = "Tur";
@@ -600,6 +591,99 @@ namespace SELNODEX.Tests
                     WorkDir.Click(f, "button1_Click");
                     Assert.Equal("test", WorkDir.Field<Label>(f, "label34").Text);
                     Assert.Equal("2", WorkDir.Field<RichTextBox>(f, "richTextBox1").Text);
+                });
+                form.Dispose();
+            }
+        }
+    
+        internal static void Report(WorkDir dir, string name, params string[] lines)
+        {
+            dir.Write(string.Concat(lines.Select(l => "2025-06-02\t" + l.Replace(" ", "\t") + "\r\n")), "conflicte", "zile", "2025", "6", "2", "temp", "raport_" + name + ".txt");
+        }
+
+        [Fact]
+        public void MobileyeGenerateAddsThePlacesThatGetReads()
+        {
+            using (var server = new ServerFixture())
+            using (var dir = new WorkDir())
+            {
+                Form1 form = StartTests.Start(dir, server);
+                Report(dir, "me", "b01dem 08:05:00 0 15 0 2 44260000 26060000 72", "b02dem 08:06:00 0 15 0 2 44260000 26060000 72");
+                dir.WhenOpen<Form_ie>(ie => { });
+                Open(dir, form, "mobilEyeToolStripMenuItem", f =>
+                {
+                    D(f, "pozmefrom").Value = D(f, "pozmeto").Value = Monday;
+                    WorkDir.Click(f, "xpButton37_Click");
+                    Assert.Equal(new[] { new[] { "b01dem", "1" }, new[] { "b02dem", "1" } }, Rows(L(f, "me_cars")));
+                    Assert.Equal(13, File.ReadAllLines(dir.PathOf("conflicte", "zile", "2025", "6", "2", "temp", "pozitii_me.txt"))[0].Split('\t').Length);
+                    OnlyFirstCar(f.carlist_me);
+                    K(f, "checkBox13").Checked = true;
+                    D(f, "dela_me").Value = Monday;
+                    D(f, "panala_me").Value = Monday.AddHours(12);
+                    WorkDir.Click(f, "xpButton31_Click");
+                    Assert.Equal(new[] { "B-01-DEM", "2025-06-02 08:05:00", "Avertizare masina", "", "72", "1.5", "30", "44260000", "26060000", "Avertizare ciocnire frontala" }, Row(f.listev_me.Items[0]));
+                    Assert.Single(f.listev_me.Items);
+                    Assert.Contains("Avertizare ciocnire frontala</font></td><td align='right' bgcolor='#FFEBCD'><font face='arial, verdana' color='#CD3700' size='1'>1", Temp(dir, "rapme.html"));
+                });
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void TemperatureGenerateThenGetListsTheCheckedCarsValues()
+        {
+            using (var server = new ServerFixture())
+            using (var dir = new WorkDir())
+            {
+                Form1 form = StartTests.Start(dir, server);
+                Report(dir, "tc", "b01dem 08:05:00 4.5 10 44260000 26060000", "b02dem 08:06:00 7 0 44260000 26060000", "b01dem 08:01:00 5 0 44260000 26060000");
+                Open(dir, form, "temperaturaToolStripMenuItem", f =>
+                {
+                    D(f, "poztcfrom").Value = D(f, "poztcto").Value = Monday;
+                    WorkDir.Click(f, "xpButton38_Click");
+                    Assert.Equal(new[] { new[] { "b01dem", "2" }, new[] { "b02dem", "1" } }, Rows(L(f, "tc_cars")));
+                    K(f, "cartcceck").Checked = true;
+                    L(f, "carlist_tc").Items[1].Checked = false;
+                    D(f, "dela_tc").Value = Monday;
+                    D(f, "panala_tc").Value = Monday.AddHours(12);
+                    WorkDir.Click(f, "xpButton39_Click");
+                    Assert.Equal(new[] { new[] { "B-01-DEM", "2025-06-02 08:01:00", "5", "", "0", "44260000", "26060000" }, new[] { "B-01-DEM", "2025-06-02 08:05:00", "4.5", "", "10", "44260000", "26060000" } }, Rows(L(f, "listev_tc")));
+                    Assert.Contains("<B>B-01-DEM</B><table border='1'><tr><th>Moment</th>", Temp(dir, "raptc.html"));
+                });
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void ProbeValuesShowRefuellingAndDrainingAndTheTankChart()
+        {
+            using (var server = new ServerFixture())
+            using (var dir = new WorkDir())
+            {
+                Form1 form = StartTests.Start(dir, server);
+                Report(dir, "sonda", "b01dem 08:00:00 20 50 0 44260000 26060000", "b01dem 08:10:00 20 50 10 44260000 26060000", "b01dem 08:20:00 20 48 10 44260000 26060000",
+                    "b01dem 08:30:00 20 48 0 44260000 26060000", "b01dem 08:31:00 20 80 0 44260000 26060000", "b01dem 08:32:00 20 90 0 44260000 26060000", "b01dem 08:40:00 20 85 0 44260000 26060000");
+                dir.WhenOpen<desen>(d =>
+                {
+                    Assert.Equal("rezervor", d.sursa);
+                    Assert.Equal("2025-06-02 08:00:00", d.start_time);
+                    Assert.Equal(new double[] { 2400, 85 }, new[] { d.datedesen[0, 6], d.datedesen[1, 6] });
+                });
+                Open(dir, form, "sondaCombustibilToolStripMenuItem", f =>
+                {
+                    D(f, "pozsondafrom").Value = D(f, "pozsondato").Value = Monday;
+                    WorkDir.Click(f, "xpButton46_Click");
+                    Assert.Equal(new[] { new[] { "b01dem", "7" } }, Rows(L(f, "sonda_cars")));
+                    OnlyFirstCar(L(f, "carlist_sonda"));
+                    D(f, "dela_sonda").Value = Monday;
+                    D(f, "panala_sonda").Value = Monday.AddHours(12);
+                    WorkDir.Click(f, "xpButton47_Click");
+                    Assert.Equal(new[] { "B-01-DEM", "2025-06-02 08:31:00", "20", "80", "", "0", "44260000", "26060000" }, Row(L(f, "listev_sonda").Items[4]));
+                    WorkDir.Click(f, "xpButton49_Click");
+                    string page = Temp(dir, "rapsondaev.html");
+                    Assert.Contains("<td>Alimentare</td><td>2025-06-02 08:30:00</td><td>2025-06-02 08:32:00</td><td>48</td><td>90</td><td>42</td>", page);
+                    Assert.Contains("<td>Scurgere</td><td>2025-06-02 08:32:00</td><td>2025-06-02 08:40:00</td><td>90</td><td>85</td><td>-5</td>", page);
+                    Assert.DoesNotContain("<td>50</td><td>48</td>", page);
                 });
                 form.Dispose();
             }
