@@ -359,9 +359,7 @@ namespace SELNODEX
       }
       string[] sir_inputuri = inputuri_nume();
 
-      // If the folder has no ev_ files, Split still returns one empty name, so the loop
-      // tries to open "ev_.txt".
-      string[] sir_fisiere_ev = fisiere_ev.Split('\t');
+      string[] sir_fisiere_ev = fisiere_ev.Split(new char[] { '\t' }, StringSplitOptions.RemoveEmptyEntries);
       using (StreamWriter outputFile = File.CreateText(fisier))
       {
         for (int i = 0; i < sir_fisiere_ev.Length; i++)

@@ -62,9 +62,9 @@ namespace SELNODEX
 						for(int i=0;i<georvec.Length;i++)
 						{
 							// Entries of 3 characters or fewer are skipped. The visible column is
-							// the text after the last backslash, and the second column keeps the
+							// the text after the last separator, and the second column keeps the
 							// full path.
-							if(georvec[i].Length>3) lst_geof.Items.Add (new ListViewItem(new string[] {georvec[i].Substring(georvec[i].LastIndexOf("\\")+1), georvec[i]}));
+							if(georvec[i].Length>3) lst_geof.Items.Add (new ListViewItem(new string[] {georvec[i].Substring(georvec[i].LastIndexOf(Path.DirectorySeparatorChar)+1), georvec[i]}));
 						}
 						// Every geofence starts unchecked after a reload.
 						for(int i=0;i<lst_geof.Items.Count;i++) lst_geof.Items[i].Checked = false;
@@ -273,7 +273,7 @@ namespace SELNODEX
 			{
 				for(int i=Alte_rapoarte.tabControl1.TabPages.Count-1;i>=0;i--)
 				{
-					if(Alte_rapoarte.tabControl1.TabPages[i].Name=="tabPageCG")// deschid tab-ul de raport
+					if(Alte_rapoarte.tabControl1.TabPages[i].Name=="tabPageCV")// deschid tab-ul de raport
 					{
 						Alte_rapoarte.tabControl1.SelectedTab =  Alte_rapoarte.tabControl1.TabPages[i];
 					}
@@ -743,6 +743,35 @@ namespace SELNODEX
 			catch
 			{
 			}
+		}
+
+		// The programs and route sheets window, opened on the tab the menu item names.
+		private void arata_fp(int tab)
+		{
+			FP f = new FP(this);
+			f.tabControl1.SelectedIndex = tab;
+			f.Show();
+		}
+
+		private void soferiToolStripMenuItem_Click(object sender, System.EventArgs e)
+		{
+			arata_fp(2);
+		}
+
+		private void grupuriDePuncteToolStripMenuItem_Click(object sender, System.EventArgs e)
+		{
+			arata_fp(1);
+		}
+
+		private void programeToolStripMenuItem_Click(object sender, System.EventArgs e)
+		{
+			arata_fp(0);
+		}
+
+		// The program report is started from the Programs tab (RapP).
+		private void activitatePeProgrameToolStripMenuItem_Click(object sender, System.EventArgs e)
+		{
+			arata_fp(0);
 		}
 	}
 }

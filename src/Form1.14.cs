@@ -237,6 +237,22 @@ namespace SELNODEX
 			return loggeofpuncte == "OK";
 		}
 
+		// Administrare -> Creare puncte -> Puncte: the points window, as Form_swf's Puncte button
+		// opens it, once logged in.
+		private void puncteToolStripMenuItem_Click(object sender, System.EventArgs e)
+		{
+			if (!autentificare_puncte())
+				return;
+			geofpuncte f = new geofpuncte();
+			try
+			{
+				f.firma = firma;
+				f.upsloggeofpuncte = upsloggeofpuncte;
+				f.Show();
+			}
+			catch { }
+		}
+
 		private void flashToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
 			System.Diagnostics.Process.Start("http://"+server+"/gps/harta.html");
@@ -428,12 +444,23 @@ namespace SELNODEX
 			despr.ShowDialog(this);
 		}
 
+		private void dateToolStripMenuItem_Click(object sender, System.EventArgs e)
+		{
+			Backup bk=new Backup(this);
+			bk.Show();
+		}
+
+		private void exitToolStripMenuItem_Click(object sender, System.EventArgs e)
+		{
+			Close();
+		}
+
 		private void culoriTrackingToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
 			coltrack colt=new coltrack(this);
 
 			string get_date=getPage("http://"+server+"/gps/trcarcol.php","user="+user+"&pass="+pass).Trim(';');
-			if(get_date.IndexOf(";")>0)
+			if(get_date.Length>0)
 			{
 				string[] p_int=get_date.Split(';');
 				for(int i=0;i<p_int.Length;i++)

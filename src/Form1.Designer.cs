@@ -234,6 +234,7 @@ namespace SELNODEX
 			// 
 			this.dateToolStripMenuItem.Name = "dateToolStripMenuItem";
 			this.dateToolStripMenuItem.Text = "Date";
+			this.dateToolStripMenuItem.Click += new System.EventHandler(this.dateToolStripMenuItem_Click);
 			// 
 			// conflicteToolStripMenuItem
 			// 
@@ -250,11 +251,13 @@ namespace SELNODEX
 			// 
 			this.grupuriToolStripMenuItem.Name = "grupuriToolStripMenuItem";
 			this.grupuriToolStripMenuItem.Text = "Grupuri";
+			this.grupuriToolStripMenuItem.Click += new System.EventHandler(this.button6_Click);
 			// 
 			// soferiToolStripMenuItem
 			// 
 			this.soferiToolStripMenuItem.Name = "soferiToolStripMenuItem";
 			this.soferiToolStripMenuItem.Text = "Soferi";
+			this.soferiToolStripMenuItem.Click += new System.EventHandler(this.soferiToolStripMenuItem_Click);
 			// 
 			// crearePuncteToolStripMenuItem
 			// 
@@ -271,26 +274,31 @@ namespace SELNODEX
 			// 
 			this.puncteToolStripMenuItem.Name = "puncteToolStripMenuItem";
 			this.puncteToolStripMenuItem.Text = "Puncte";
+			this.puncteToolStripMenuItem.Click += new System.EventHandler(this.puncteToolStripMenuItem_Click);
 			// 
 			// zoneToolStripMenuItem
 			// 
 			this.zoneToolStripMenuItem.Name = "zoneToolStripMenuItem";
 			this.zoneToolStripMenuItem.Text = "Zone";
+			this.zoneToolStripMenuItem.Click += new System.EventHandler(this.geofencing_Click);
 			// 
 			// grupuriDeZoneToolStripMenuItem
 			// 
 			this.grupuriDeZoneToolStripMenuItem.Name = "grupuriDeZoneToolStripMenuItem";
 			this.grupuriDeZoneToolStripMenuItem.Text = "Grupuri de zone";
+			this.grupuriDeZoneToolStripMenuItem.Click += new System.EventHandler(this.grupuriDeZoneToolStripMenuItem_Click);
 			// 
 			// grupuriDePuncteToolStripMenuItem
 			// 
 			this.grupuriDePuncteToolStripMenuItem.Name = "grupuriDePuncteToolStripMenuItem";
 			this.grupuriDePuncteToolStripMenuItem.Text = "Grupuri de puncte";
+			this.grupuriDePuncteToolStripMenuItem.Click += new System.EventHandler(this.grupuriDePuncteToolStripMenuItem_Click);
 			// 
 			// programeToolStripMenuItem
 			// 
 			this.programeToolStripMenuItem.Name = "programeToolStripMenuItem";
 			this.programeToolStripMenuItem.Text = "Programe";
+			this.programeToolStripMenuItem.Click += new System.EventHandler(this.programeToolStripMenuItem_Click);
 			// 
 			// evenimenteDeRaportatToolStripMenuItem
 			// 
@@ -301,6 +309,7 @@ namespace SELNODEX
 			// 
 			this.exitToolStripMenuItem.Name = "exitToolStripMenuItem";
 			this.exitToolStripMenuItem.Text = "Exit";
+			this.exitToolStripMenuItem.Click += new System.EventHandler(this.exitToolStripMenuItem_Click);
 			// 
 			// rapoarteToolStripMenuItem
 			// 
@@ -377,6 +386,7 @@ namespace SELNODEX
 			// 
 			this.activitatePeProgrameToolStripMenuItem.Name = "activitatePeProgrameToolStripMenuItem";
 			this.activitatePeProgrameToolStripMenuItem.Text = "Activitate pe programe";
+			this.activitatePeProgrameToolStripMenuItem.Click += new System.EventHandler(this.activitatePeProgrameToolStripMenuItem_Click);
 			// 
 			// traseeToolStripMenuItem
 			// 
@@ -545,6 +555,7 @@ namespace SELNODEX
 			// 
 			this.hartaGoogleToolStripMenuItem.Name = "hartaGoogleToolStripMenuItem";
 			this.hartaGoogleToolStripMenuItem.Text = "Harta Google";
+			this.hartaGoogleToolStripMenuItem.Click += new System.EventHandler(this.gmap_Click);
 			// 
 			// googleEarthToolStripMenuItem
 			// 
@@ -555,6 +566,7 @@ namespace SELNODEX
 			// 
 			this.ruteGoogleToolStripMenuItem.Name = "ruteGoogleToolStripMenuItem";
 			this.ruteGoogleToolStripMenuItem.Text = "Rute Google";
+			this.ruteGoogleToolStripMenuItem.Click += new System.EventHandler(this.rutare_Click);
 			// 
 			// obiecteToolStripMenuItem
 			// 
@@ -728,6 +740,7 @@ namespace SELNODEX
 			this.button6.Size = new System.Drawing.Size(75, 24);
 			this.button6.TabIndex = 1;
 			this.button6.Text = "Grupuri";
+			this.button6.Click += new System.EventHandler(this.button6_Click);
 			this.button6.Visible = false;
 			// 
 			// geofencing
@@ -737,6 +750,7 @@ namespace SELNODEX
 			this.geofencing.Size = new System.Drawing.Size(75, 24);
 			this.geofencing.TabIndex = 2;
 			this.geofencing.Text = "Geofencing";
+			this.geofencing.Click += new System.EventHandler(this.geofencing_Click);
 			this.geofencing.Visible = false;
 			// 
 			// button3
