@@ -36,6 +36,13 @@ namespace SELNODEX.Tests
             foreach (ListViewItem item in list.Items) item.Checked = item.Index == 0;
         }
 
+        /// <summary>A handler that shows its page with Process.Start, which throws where Mono has no desktop opener.</summary>
+        internal static void Opened(object f, string handler)
+        {
+            try { WorkDir.Click(f, handler); }
+            catch (TargetInvocationException e) when (e.InnerException is System.ComponentModel.Win32Exception) { }
+        }
+
         internal static string Temp(WorkDir dir, string file) => File.ReadAllText(dir.PathOf("temp", file));
 
         internal static string[] Row(ListViewItem item) => item.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray();
@@ -265,7 +272,7 @@ namespace SELNODEX.Tests
                     WorkDir.Field<NumericUpDown>(f, "durstat").Value = 700;
                     WorkDir.Click(f, "xpButton8_Click");
                     Assert.Equal(new[] { "2025-06-02 08:31:00" }, Rows(L(f, "points_list")).Select(r => r[1]).ToArray());
-                    Assert.Throws<TargetInvocationException>(() => WorkDir.Click(f, "xpButton55_Click"));
+                    Opened(f, "xpButton55_Click");
                     Assert.Contains("<td>Depozit</td>", Temp(dir, "printclienti.html"));
                 });
                 form.Dispose();
@@ -341,7 +348,7 @@ namespace SELNODEX.Tests
                 Open(dir, form, null, f =>
                 {
                     OnlyFirstCar(f.points_car2);
-                    Assert.Throws<TargetInvocationException>(() => WorkDir.Click(f, "xpButton52_Click"));
+                    Opened(f, "xpButton52_Click");
                     Assert.Contains("stationare\t0h 9m 0s\t", File.ReadAllText(dir.PathOf("temp", "fp_today_b01dem.txt")).Replace("</td><td>", "\t"));
                     string page = Temp(dir, "fp_ziuacurenta.html");
                     Assert.Contains("<tr><td>00:00:00</td><td>-</td><td align='right'>0</td>", page);
