@@ -73,6 +73,7 @@ namespace SELNODEX.Tests
                     Assert.Equal(new[] { "B-01-DEM", "B-02-DEM", "IF-03-DEM" }, C(f, "analogcar").Items.Cast<string>().ToArray());
                 });
                 Open(dir, form, "temperaturaToolStripMenuItem", f => Assert.Equal("tabPageTEMP", f.tabControl1.SelectedTab.Name));
+                Open(dir, form, "activitatePeZoneToolStripMenuItem", f => Assert.Equal("tabPageCV", f.tabControl1.SelectedTab.Name));
                 form.Dispose();
             }
         }
@@ -124,6 +125,9 @@ namespace SELNODEX.Tests
                     string[] total = Row(L(f, "listView3").Items[0]);
                     Assert.Equal("B-01-DEM", total[0]);
                     Assert.Equal(Math.Round(double.Parse(ranges[0][5]) + double.Parse(ranges[1][5])).ToString(), total[4]);
+                    D(f, "panalak").Value = Monday.AddHours(12);
+                    WorkDir.Click(f, "xpButton28_Click");
+                    Assert.Matches("^B-01-DEM: [1-9][0-9.]* Km\r\n$", dir.Messages.Last());
                 });
                 form.Dispose();
             }
