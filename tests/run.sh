@@ -12,7 +12,7 @@ bash stubs/central/db.sh "$central" || { echo "0 passed, 1 failed"; exit 1; }
 export SELNODEX_DB=$central/mysqld.sock
 out=$(mktemp)
 xvfb-run -a mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
-    tests/bin/Release/net48/SELNODEX.Tests.dll -noappdomain -parallel none 2>&1 | tee "$out"
+    tests/bin/Release/net48/SELNODEX.Tests.dll -noappdomain -parallel none -verbose 2>&1 | tee "$out"
 rc=${PIPESTATUS[0]}
 db=$(cat "$central/mysqld.pid")
 kill "$db" && tail --pid="$db" -f /dev/null
