@@ -674,8 +674,10 @@ namespace SELNODEX.Tests
                 Form1 form = StartTests.Start(dir, server);
                 Report(dir, "sonda", "b01dem 08:00:00 20 50 0 44260000 26060000", "b01dem 08:10:00 20 50 10 44260000 26060000", "b01dem 08:20:00 20 48 10 44260000 26060000",
                     "b01dem 08:30:00 20 48 0 44260000 26060000", "b01dem 08:31:00 20 80 0 44260000 26060000", "b01dem 08:32:00 20 90 0 44260000 26060000", "b01dem 08:40:00 20 85 0 44260000 26060000");
+                bool drawn = false;
                 dir.WhenOpen<desen>(d =>
                 {
+                    drawn = true;
                     Assert.Equal("rezervor", d.sursa);
                     Assert.Equal("2025-06-02 08:00:00", d.start_time);
                     Assert.Equal(new double[] { 2400, 85 }, new[] { d.datedesen[0, 6], d.datedesen[1, 6] });
@@ -690,12 +692,14 @@ namespace SELNODEX.Tests
                     D(f, "panala_sonda").Value = Monday.AddHours(12);
                     WorkDir.Click(f, "xpButton47_Click");
                     Assert.Equal(new[] { "B-01-DEM", "2025-06-02 08:31:00", "20", "80", "", "0", "44260000", "26060000" }, Row(L(f, "listev_sonda").Items[4]));
+                    WorkDir.Click(f, "xpButton48_Click");
                     WorkDir.Click(f, "xpButton49_Click");
                     string page = Temp(dir, "rapsondaev.html");
                     Assert.Contains("<td>Alimentare</td><td>2025-06-02 08:30:00</td><td>2025-06-02 08:32:00</td><td>48</td><td>90</td><td>42</td>", page);
                     Assert.Contains("<td>Scurgere</td><td>2025-06-02 08:32:00</td><td>2025-06-02 08:40:00</td><td>90</td><td>85</td><td>-5</td>", page);
                     Assert.DoesNotContain("<td>50</td><td>48</td>", page);
                 });
+                Assert.True(drawn);
                 form.Dispose();
             }
         }
