@@ -447,12 +447,14 @@ namespace SELNODEX
 		{
 			System.Collections.Generic.List<string> ev=new System.Collections.Generic.List<string>();
 			string[] nume=parinte.inputuri_nume();
-			if(File.Exists(fisier_zi(zi,"raport_io.txt")))
-				foreach(string linie in File.ReadAllLines(fisier_zi(zi,"raport_io.txt")))
+			string fisier=fisier_zi(zi,"raport_io.txt");
+			if(File.Exists(fisier))
+				foreach(string linie in File.ReadAllLines(fisier))
 				{
 					string[] x=linie.Split('\t');
-					if(x.Length>4 && x[1].Replace("-","").ToLower()==car && Array.IndexOf(nume,x[3])>=0 && Array.IndexOf(nume,x[3])<16 && (x[4]=="inchis" || x[4]=="deschis"))
-						ev.Add(x[2]+"\t"+(Array.IndexOf(nume,x[3])+1).ToString()+"\t"+(x[4]=="inchis"?"1":"0"));
+					int input=x.Length>4?Array.IndexOf(nume,x[3]):-1;
+					if(input>=0 && input<16 && x[1].Replace("-","").ToLower()==car && (x[4]=="inchis" || x[4]=="deschis"))
+						ev.Add(x[2]+"\t"+(input+1).ToString()+"\t"+(x[4]=="inchis"?"1":"0"));
 				}
 			return ev.ToArray();
 		}

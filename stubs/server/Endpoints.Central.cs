@@ -66,7 +66,7 @@ namespace StandIn
             string folder = Path.GetFileName(Get(q, "updir"));
             if (name == "" || folder == "") return Html("Eroare: lipseste numele fisierului sau directorul");
             int end = body.IndexOf("\r\n" + body.Substring(0, line), head + 4);
-            string dir = Path.Combine(dataDir, "central", "gps", "central", "upload", folder);
+            string dir = UploadDir(folder);
             Directory.CreateDirectory(dir);
             File.WriteAllBytes(Path.Combine(dir, name), bytes.GetBytes(body.Substring(head + 4, (end < 0 ? body.Length : end) - head - 4)));
             return Html("OK");
@@ -196,7 +196,7 @@ namespace StandIn
         private string DelGeozona(Dictionary<string, string> q)
         {
             if (Execute("delete from geozone where id=@p0", Get(q, "idz")) == 0) return "R:NU";
-            string dir = Path.Combine(dataDir, "central", "gps", "central", "upload", "geozone");
+            string dir = UploadDir("geozone");
             if (Directory.Exists(dir))
                 foreach (string file in Directory.GetFiles(dir, Path.GetFileName(Get(q, "idz")) + ".*")) File.Delete(file);
             return "R:DA";

@@ -45,9 +45,9 @@ namespace StandIn
             var late = new List<string>();
             foreach (string[] m in Monitored(Get(q, "idd")))
             {
-                string file = Path.Combine("flota", "pozitii", m[1].Replace("-", "").ToLowerInvariant() + ".txt");
-                if (!File.Exists(Path.Combine(dataDir, file))) continue;
-                DateTime last = Rows(file).Select(r => DateTime.ParseExact(r[1] + " " + r[2], "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture)).Max();
+                var moments = Positions(m[1].Replace("-", "").ToLowerInvariant()).Select(r => DateTime.ParseExact(r[1] + " " + r[2], "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture)).ToList();
+                if (moments.Count == 0) continue;
+                DateTime last = moments.Max();
                 long seconds = (long)(DateTime.Now - last).TotalSeconds;
                 if (seconds > 3600) late.Add(m[1] + "<>" + seconds + "<br>");
             }

@@ -218,9 +218,7 @@ namespace StandIn
         private long Metres(string car, string from, string to, out double moving)
         {
             moving = 0;
-            string file = Path.Combine("flota", "pozitii", car.Replace("-", "").ToLowerInvariant() + ".txt");
-            if (car == "" || !File.Exists(Path.Combine(dataDir, file))) return 0;
-            var points = Rows(file).Select(r => new { zi = r[1], moment = r[1].Replace("-", "") + r[2].Replace(":", ""), lat = Degrees(r[3]), lon = Degrees(r[4]), speed = double.Parse(r[5], CultureInfo.InvariantCulture) })
+            var points = Positions(car.Replace("-", "").ToLowerInvariant()).Select(r => new { zi = r[1], moment = r[1].Replace("-", "") + r[2].Replace(":", ""), lat = Arcsec(r[3]) / 3600, lon = Arcsec(r[4]) / 3600, speed = double.Parse(r[5], CultureInfo.InvariantCulture) })
                 .OrderBy(p => p.moment, StringComparer.Ordinal).ToList();
             long metres = 0;
             for (int i = 0; i + 1 < points.Count; i++)
@@ -235,13 +233,6 @@ namespace StandIn
                     moving += DateTime.ParseExact(b.moment, "yyyyMMddHHmmss", CultureInfo.InvariantCulture).Subtract(DateTime.ParseExact(a.moment, "yyyyMMddHHmmss", CultureInfo.InvariantCulture)).TotalSeconds;
             }
             return metres;
-        }
-
-        /// <summary>Degrees of a position's lat or lon, kept as degrees*10^6 + minutes*10^4.</summary>
-        private static double Degrees(string value)
-        {
-            double v = double.Parse(value, CultureInfo.InvariantCulture);
-            return Math.Floor(v / 1000000) + (v % 1000000) / 10000 / 60;
         }
     }
 }

@@ -34,7 +34,7 @@ namespace StandIn
         private string Delete(string table, string id)
         {
             if (Execute("delete from " + table + " where id=@p0", id) == 0) return "R:NU";
-            string file = Path.Combine(dataDir, "central", "gps", "central", "upload", table, Path.GetFileName(id) + ".txt");
+            string file = Path.Combine(UploadDir(table), Path.GetFileName(id) + ".txt");
             if (File.Exists(file)) File.Delete(file);
             return "R:DA";
         }
@@ -76,7 +76,7 @@ namespace StandIn
         [Page("central /gps/central/delfp.php")]
         private string DelFp(Dictionary<string, string> q)
         {
-            string file = Path.Combine(dataDir, "central", "gps", "central", "upload", "fp", Path.GetFileName(Get(q, "fp")) + ".txt");
+            string file = Path.Combine(UploadDir("fp"), Path.GetFileName(Get(q, "fp")) + ".txt");
             if (!File.Exists(file)) return "R:NU";
             File.Delete(file);
             return "R:DA";

@@ -22,9 +22,8 @@ namespace StandIn
         private string GetFpToday(Dictionary<string, string> q)
         {
             string table = Get(q, "tabel"), day = DateTime.Now.ToString("yyyy-MM-dd");
-            if (table == "" || !table.All(char.IsLetterOrDigit) || !File.Exists(Path.Combine(dataDir, "flota", "pozitii", table + ".txt"))) return "<table></table>";
             // time (s), lat, lon (arcseconds), speed (m/s), fix
-            var p = Rows(Path.Combine("flota", "pozitii", table + ".txt")).Where(r => r[1] == day)
+            var p = Positions(table).Where(r => r[1] == day)
                 .Select(r => new double[] { TimeSpan.Parse(r[2]).TotalSeconds, Arcsec(r[3]), Arcsec(r[4]), double.Parse(r[5]), double.Parse(r[6].Split('~')[0]) >= 3 ? 1 : 0 }).ToList();
             var records = new List<string>();
             int i = 0;
@@ -77,13 +76,6 @@ namespace StandIn
             if (!Flota("crm").Any(r => r[1] == host && r[2] == Get(q, "id"))) return "Eroare: id " + Get(q, "id") + " necunoscut";
             File.AppendAllText(Path.Combine(dataDir, "flota", "m2mkm.txt"), Get(q, "id") + "\t" + Get(q, "zi") + "\t" + Get(q, "km") + "\t" + Get(q, "consum") + "\n");
             return "~#";
-        }
-
-        // degrees*10^6 + minutes*10^4 to arcseconds
-        private static double Arcsec(string ll)
-        {
-            double v = double.Parse(ll), deg = Math.Floor(v / 1000000);
-            return deg * 3600 + (v - deg * 1000000) / 10000 * 60;
         }
 
         private static double Distance(double lat1, double lon1, double lat2, double lon2)

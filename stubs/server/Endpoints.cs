@@ -5,6 +5,7 @@
 // file of its own (Endpoints.<area>.cs), part of this class.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -141,8 +142,7 @@ namespace StandIn
         {
             string table = Get(q, "tabel");
             string day = Get(q, "zi") == "" ? DateTime.Now.ToString("yyyy-MM-dd") : Get(q, "zi");
-            if (table == "" || !table.All(char.IsLetterOrDigit) || !File.Exists(Path.Combine(dataDir, "flota", "pozitii", table + ".txt"))) return "";
-            return string.Concat(Rows(Path.Combine("flota", "pozitii", table + ".txt")).Where(r => r[1] == day)
+            return string.Concat(Positions(table).Where(r => r[1] == day)
                 .Select(r => r[0] + "\t" + string.Join("\t", r.Skip(2)) + "\r\n"));
         }
 
@@ -158,6 +158,28 @@ namespace StandIn
         private IEnumerable<string[]> Cars(string firm)
         {
             return Flota("masini").Where(c => c[1] == firm).Select(c => Pad(c, 4));
+        }
+
+        /// <summary>The positions of data/flota/pozitii/table.txt (id, day, hh:mm:ss, lat, lon,
+        /// speed m/s, state); none when table is no plain name or has no file.</summary>
+        private IEnumerable<string[]> Positions(string table)
+        {
+            string file = Path.Combine("flota", "pozitii", table + ".txt");
+            if (table == "" || !table.All(char.IsLetterOrDigit) || !File.Exists(Path.Combine(dataDir, file))) return Enumerable.Empty<string[]>();
+            return Rows(file);
+        }
+
+        /// <summary>Arcseconds of a lat or lon kept as degrees*10^6 + minutes*10^4.</summary>
+        private static double Arcsec(string ll)
+        {
+            double v = double.Parse(ll, CultureInfo.InvariantCulture), deg = Math.Floor(v / 1000000);
+            return deg * 3600 + (v - deg * 1000000) / 10000 * 60;
+        }
+
+        /// <summary>The folder of the central site where upload.php keeps the files of updir.</summary>
+        private string UploadDir(string updir)
+        {
+            return Path.Combine(dataDir, "central", "gps", "central", "upload", updir);
         }
 
         private IEnumerable<string[]> Flota(string table)
