@@ -450,6 +450,23 @@ namespace SELNODEX
 			bk.Show();
 		}
 
+		private void conflicteToolStripMenuItem_Click(object sender, System.EventArgs e)
+		{
+			// The conflicts of every backed-up day (date\Y\M\D), again from its positions.
+			string date=Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"date";
+			if(!Directory.Exists(date)) return;
+			System.Collections.Generic.List<DateTime> zile=new System.Collections.Generic.List<DateTime>();
+			foreach(string y in Directory.GetDirectories(date))
+				foreach(string m in Directory.GetDirectories(y))
+					foreach(string d in Directory.GetDirectories(m))
+						if(Directory.GetFiles(d,"*.txt").Length>0)
+							zile.Add(new DateTime(int.Parse(Path.GetFileName(y)),int.Parse(Path.GetFileName(m)),int.Parse(Path.GetFileName(d))));
+			zile.Sort();
+			foreach(DateTime zi in zile)
+				Backup.conflicte(this,zi);
+			if(zile.Count>0) lastconflict=DateToStringMySQL(zile[zile.Count-1]);
+		}
+
 		private void exitToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
 			Close();

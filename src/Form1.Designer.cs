@@ -240,6 +240,7 @@ namespace SELNODEX
 			// 
 			this.conflicteToolStripMenuItem.Name = "conflicteToolStripMenuItem";
 			this.conflicteToolStripMenuItem.Text = "Conflicte";
+			this.conflicteToolStripMenuItem.Click += new System.EventHandler(this.conflicteToolStripMenuItem_Click);
 			// 
 			// redenumireMasiniToolStripMenuItem
 			// 

@@ -817,13 +817,12 @@ namespace SELNODEX
 						
 						// A point counts as unvisited when its count is empty or "0". Its
 						// nearest-stop string then supplies the type, duration and interval. If no
-						// stops exist for the day, that string is empty and temppapp has only one
-						// element.
+						// stops exist for the day, that string is empty and the cell stays empty.
 						if(def_progs.Items[j].SubItems[9].Text == "" || def_progs.Items[j].SubItems[9].Text =="0")
 						{
 							string [] temppapp;
 							temppapp = def_progs.Items[j].SubItems[11].Text.Replace("<>","\u0009").Split('\u0009');
-							tabelvizite+="<tr><td>"+def_progs.Items[j].SubItems[0].Text+"</td><td>"+def_progs.Items[j].SubItems[2].Text+"</td><td>"+def_progs.Items[j].SubItems[8].Text+"</td><td>"+setpagelang("NEVIZITAT",index_limbaj)+"</td><td>"+setpagelang("Cea mai apropiata",index_limbaj)+":<br>"+temppapp[0]+": "+temppapp[1]+"sec("+temppapp[2]+" <-> "+temppapp[3]+") "+setpagelang("la",index_limbaj)+" "+def_progs.Items[j].SubItems[12].Text+" "+setpagelang("metri de punct",index_limbaj)+"</td></th>";
+							tabelvizite+="<tr><td>"+def_progs.Items[j].SubItems[0].Text+"</td><td>"+def_progs.Items[j].SubItems[2].Text+"</td><td>"+def_progs.Items[j].SubItems[8].Text+"</td><td>"+setpagelang("NEVIZITAT",index_limbaj)+"</td><td>"+(temppapp.Length<4?"":setpagelang("Cea mai apropiata",index_limbaj)+":<br>"+temppapp[0]+": "+temppapp[1]+"sec("+temppapp[2]+" <-> "+temppapp[3]+") "+setpagelang("la",index_limbaj)+" "+def_progs.Items[j].SubItems[12].Text+" "+setpagelang("metri de punct",index_limbaj))+"</td></th>";
 							nrpnevizitate++;
 						}
 						else

@@ -957,9 +957,10 @@ namespace SELNODEX
                         if (def_progs.Items[cont2].SubItems[9].Text == "" || def_progs.Items[cont2].SubItems[9].Text == "0")
                         {
                             // An unvisited point shows its nearest stop from column 11. Index 1 is
-                            // the duration, and indexes 2 and 3 are the start and end times.
+                            // the duration, and indexes 2 and 3 are the start and end times; with
+                            // no stop that day the cell stays empty.
                             string[] neviz = def_progs.Items[cont2].SubItems[11].Text.Replace("<>", "\t").Split('\t');
-                            iesp += "<tr><td>" + def_progs.Items[cont2].SubItems[0].Text + "</td><td>" + def_progs.Items[cont2].SubItems[2].Text + "</td><td>" + def_progs.Items[cont2].SubItems[8].Text + "</td><td>NEVIZITAT</td><td>Cea mai apropiata:<br>" + neviz[0] + ": " + neviz[1] + "sec(" + neviz[2] + " <-> " + neviz[3] + ") la " + def_progs.Items[cont2].SubItems[12].Text + " metri de punct</td></th>";
+                            iesp += "<tr><td>" + def_progs.Items[cont2].SubItems[0].Text + "</td><td>" + def_progs.Items[cont2].SubItems[2].Text + "</td><td>" + def_progs.Items[cont2].SubItems[8].Text + "</td><td>NEVIZITAT</td><td>" + (neviz.Length < 4 ? "" : "Cea mai apropiata:<br>" + neviz[0] + ": " + neviz[1] + "sec(" + neviz[2] + " <-> " + neviz[3] + ") la " + def_progs.Items[cont2].SubItems[12].Text + " metri de punct") + "</td></th>";
                             nevizitate++;
                         }
                         else

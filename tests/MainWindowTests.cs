@@ -69,7 +69,7 @@ namespace SELNODEX.Tests
         }
 
         [Fact]
-        public void BackupDateSavesEachCarsPositionsOfTheDay()
+        public void BackupDateSavesEachCarsPositionsOfTheDayAndItsConflicts()
         {
             using (var server = new ServerFixture())
             using (var dir = new WorkDir())
@@ -88,6 +88,22 @@ namespace SELNODEX.Tests
                 Assert.Equal("1\t08:00:00\t44285000\t26031800\t0\t3", rows[0]);
                 Assert.True(File.Exists(dir.PathOf("date", "2025", "6", "2", "if03dem.txt")));
                 Assert.Contains("back-up 2025-06-02 - 2025-06-02", File.ReadAllText(dir.PathOf("temp", "log.txt")));
+
+                // The day's conflicts come from those positions: B-01-DEM stands 08:00-08:10 and
+                // 08:21-08:50, driving between.
+                Assert.Equal("2025-06-02", form.lastconflict);
+                string[] stops = File.ReadAllLines(dir.PathOf("conflicte", "zile", "2025", "6", "2", "temp", "raport_stationari.txt"));
+                Assert.Contains("2025-06-02\tb01dem\t00:10:00\t08:00:00\t08:10:00\t160110\t93790.8\t600", stops);
+                string[] moves = File.ReadAllLines(dir.PathOf("conflicte", "zile", "2025", "6", "2", "temp", "raport_deplasare.txt"));
+                Assert.Contains("2025-06-02\tb01dem\tdeplasare\t00:11:00\t08:10:00\t08:21:00\t7105\t-\t660", moves);
+                Assert.Contains("2025-06-02\tb01dem\tDistanta totala parcursa\t", File.ReadAllText(dir.PathOf("conflicte", "zile", "2025", "6", "2", "temp", "raport_global.txt")));
+
+                // Backup›Conflicte makes them again from the positions alone.
+                File.Delete(dir.PathOf("conflicte", "zile", "2025", "6", "2", "temp", "raport_stationari.txt"));
+                form.lastconflict = "2000-01-01";
+                Menu(form, "conflicteToolStripMenuItem");
+                Assert.Equal(stops, File.ReadAllLines(dir.PathOf("conflicte", "zile", "2025", "6", "2", "temp", "raport_stationari.txt")));
+                Assert.Equal("2025-06-02", form.lastconflict);
                 form.Dispose();
             }
         }
