@@ -268,21 +268,17 @@ namespace SELNODEX.Tests
         }
 
         [Fact]
-        public void TheProgramReportCountsVisitsAndTheTimeInsideTheGeofence()
+        public void TheProgramReportFindsTheVisitsInTheBackedUpDay()
         {
             using (var server = new ServerFixture())
             using (var dir = new WorkDir())
             {
                 Form1 form = StartTests.Start(dir, server);
-                DateTime day = new DateTime(2024, 3, 7);
-                // A visited point, one where the stop is too short and one too far away.
-                dir.Write("A\tBucharest\ta\t159960\t93960\t100\t300\t\tclient\r\nB\tBucharest\tb\t159961\t93960\t100\t900\t\tclient\r\nC\tBucharest\tc\t160500\t93960\t100\t300\t\tclient\r\n", "points", "programe", "P.txt");
-                dir.Write("1\tB-01-DEM\toprire\t-\t08:10:00\t08:20:00\t159962\t93960\t600\r\n1\tB-02-DEM\toprire\t-\t08:10:00\t08:20:00\t160500\t93960\t600\r\n",
-                    "conflicte", "zile", "2024", "3", "7", "temp", "raport_deplasare.txt");
-                // The car's track, every minute from 08:00 to 09:00, and a black geofence around it.
-                string track = string.Concat(Enumerable.Range(0, 61).Select(m => "1\t" + day.AddHours(8).AddMinutes(m).ToString("HH:mm:ss") + "\t44260000\t26060000\r\n"));
-                dir.Write(track, "date", "2024", "3", "7", "b01dem.txt");
-                double[] xy = form.xy_from_latlon("Bucharest", form.ll_s("44260000"), form.ll_s("26060000"));
+                FuelTests.BackupJune(form);
+                // A point where B-01-DEM stands 08:21-08:50 and one far from its stops.
+                dir.Write("A\tBucharest\ta\t159936\t93969\t100\t300\t\tclient\r\nC\tBucharest\tc\t160500\t93960\t100\t300\t\tclient\r\n", "points", "programe", "P.txt");
+                // The user's geofence: a black one around the car's stop.
+                double[] xy = form.xy_from_latlon("Bucharest", form.ll_s("44256080"), form.ll_s("26061500"));
                 dir.Write("0,0;" + xy[0] / 256 + "," + xy[1] / 256 + ",100", "geofencing", "Bucharest", "Z.txt");
                 using (var tif = new Bitmap(1200, 1200))
                 {
@@ -293,15 +289,33 @@ namespace SELNODEX.Tests
                 fp.progs_group.SelectedItem = "P";
                 fp.cars_group.SelectedItem = "B-01-DEM";
                 fp.geofs_group.SelectedItem = "Bucharest~Z";
-                fp.day1.Value = day;
-                fp.h_from1.Value = day.AddHours(8);
-                fp.h_to1.Value = day.AddHours(9);
-                dir.WhenOpen<rapfp>(r => WorkDir.Click(r, "xpButton1_Click"));
-                WorkDir.Click(fp, "rapp_Click");
-                Application.OpenForms.OfType<help>().Single().Dispose();
-                string page = File.ReadAllText(dir.PathOf("temp", "raport_programe.html"));
-                Assert.Contains("<tr><td>1</td><td>2</td><td>3</td></tr>", page);
-                Assert.Contains("<td>3600(s)</td><td>0(s)</td><td>0(s)</td>", page);
+                foreach (DateTime day in new[] { new DateTime(2025, 6, 2), new DateTime(2025, 6, 4) })
+                {
+                    fp.day1.Value = day;
+                    fp.h_from1.Value = day.AddHours(8);
+                    fp.h_to1.Value = day.AddHours(9);
+                    dir.WhenOpen<rapfp>(r =>
+                    {
+                        WorkDir.Field<CheckBox>(r, "detaliate").Checked = true;
+                        WorkDir.Click(r, "xpButton1_Click");
+                    });
+                    WorkDir.Click(fp, "rapp_Click");
+                    Application.OpenForms.OfType<help>().Single().Dispose();
+                    string page = File.ReadAllText(dir.PathOf("temp", "raport_programe.html"));
+                    if (day.Day == 2)
+                    {
+                        Assert.Contains("<tr><td>1</td><td>1</td><td>2</td></tr>", page);
+                        Assert.Contains("<td>3600(s)</td><td>0(s)</td><td>0(s)</td>", page);
+                        Assert.Contains("stationare: 1740sec(08:21:00 <-> 08:50:00) la 15 metri de punct", page);
+                        Assert.Contains("<td>NEVIZITAT</td><td>Cea mai apropiata:<br>stationare: 600sec(08:00:00 <-> 08:10:00) la ", page);
+                    }
+                    else
+                    {
+                        // No positions that day: both points unvisited, with no nearest stop.
+                        Assert.Contains("<tr><td>0</td><td>2</td><td>2</td></tr>", page);
+                        Assert.Contains("<td>NEVIZITAT</td><td></td>", page);
+                    }
+                }
                 fp.Dispose();
                 form.Dispose();
             }

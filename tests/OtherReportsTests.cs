@@ -711,20 +711,20 @@ namespace SELNODEX.Tests
             using (var dir = new WorkDir())
             {
                 Form1 form = StartTests.Start(dir, server);
-                dir.Write("2025-06-02\tb01dem\tDistanta totala parcursa\t12345\r\n2025-06-02\tb01dem\tConsum estimat\t9.5\r\n2025-06-02\tb02dem\tDistanta totala parcursa\t800\r\n", "conflicte", "zile", "2025", "6", "2", "temp", "raport_global.txt");
+                FuelTests.BackupJune(form);
                 Open(dir, form, "sintezeToolStripMenuItem", f =>
                 {
                     foreach (ListViewItem car in L(f, "masini_sinteze").Items) car.Checked = car.Index < 2;
                     D(f, "dela_sinteze").Value = D(f, "panala_sinteze").Value = Monday;
                     WorkDir.Click(f, "xpButton34_Click");
-                    Assert.Equal(new[] { "B-01-DEM", "2025-06-02", "-", "-", "-", "12345", "-", "-", "9.5" }, Row(L(f, "lista_sinteze").Items[0]));
+                    Assert.Equal(new[] { "B-01-DEM", "2025-06-02", "00:27:00", "09:13:00", "14:20:00", "20231", "45", "54", "1.85" }, Row(L(f, "lista_sinteze").Items[0]));
                     K(f, "checkBox12").Checked = true;
                     K(f, "km_sinteze").Checked = K(f, "consum_sinteze").Checked = true;
                     WorkDir.Click(f, "xpButton35_Click");
                     Assert.Empty(dir.Messages.Where(m => m.StartsWith("Eroare")));
                 });
                 string data = (string)typeof(ServerFixture).GetField("data", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(server);
-                Assert.Equal(new[] { "501\t2025-06-02\t12345\t9.5", "502\t2025-06-02\t800\t" }, File.ReadAllLines(Path.Combine(data, "flota", "m2mkm.txt")).Skip(1).ToArray());
+                Assert.Equal(new[] { "501\t2025-06-02\t20231\t1.85", "502\t2025-06-02\t7520\t0.53" }, File.ReadAllLines(Path.Combine(data, "flota", "m2mkm.txt")).Skip(1).ToArray());
                 form.Dispose();
             }
         }

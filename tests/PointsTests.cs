@@ -478,63 +478,69 @@ namespace SELNODEX.Tests
         }
 
         /// <summary>
-        /// From the Import window on a visit list of B-01-DEM for 2024-05-06 (Client 1 from 10:00 to
-        /// 10:30, Client 2 from 15:00 to 15:10), the button opens the matching window T on the day's
-        /// report: GET matches Client 1 only, in Bucharest; SAVE is refused until SET settles its
-        /// map; then SAVE appends it to clienti.txt and the points list.
+        /// From the Import window on a visit list of B-01-DEM for day (Client 1 at visit, Client 2
+        /// from 15:00 to 15:10), the button opens the matching window T on the day's report, which
+        /// report lays out first: GET matches Client 1 only, at lat and lon in Bucharest; SAVE is
+        /// refused until SET settles its map; then SAVE appends it to clienti.txt and the points list.
         /// </summary>
-        private static void MatchVisits<T>(string report, string file, string button) where T : Form
+        private static void MatchVisits<T>(string day, string visit, Action<WorkDir> report, double lat, double lon, string button) where T : Form
         {
             using (var dir = new WorkDir())
-            using (var points = Points(dir, "127.0.0.1:1"))
             {
-                dir.Write("B-01-DEM\r\n", "masini.txt");
-                dir.Write("Client 1\tStr.~Lunga~1~\tclient\t10:00:00~10:30:00\tetaj 2\r\nClient 2\tStr.~Scurta~2~\tdepozit\t15:00:00~15:10:00\t\r\n",
-                    "import", "B-01-DEM~Ion~2024-05-06.txt");
-                dir.Write(report, "conflicte", "zile", "2024", "5", "6", "temp", file);
-                dir.WhenOpen<Import>(import =>
+                report(dir);
+                using (var points = Points(dir, "127.0.0.1:1"))
                 {
-                    dir.WhenOpen<T>(run =>
+                    dir.Write("B-01-DEM\r\n", "masini.txt");
+                    dir.Write("Client 1\tStr.~Lunga~1~\tclient\t" + visit + "\tetaj 2\r\nClient 2\tStr.~Scurta~2~\tdepozit\t15:00:00~15:10:00\t\r\n",
+                        "import", "B-01-DEM~Ion~" + day + ".txt");
+                    dir.WhenOpen<Import>(import =>
                     {
-                        WorkDir.Field<ComboBox>(run, "fise").SelectedIndex = 0;
-                        WorkDir.Click(run, "xpButton6_Click");
-                        var found = WorkDir.Field<ListView>(run, "lista_clienti").Items.Cast<ListViewItem>().Single();
-                        Assert.Equal("Romania;Bucharest;Europa;L-35-125", found.SubItems[1].Text);
-                        WorkDir.Click(run, "xpButton2_Click");
-                        Assert.Equal("La punctul 1 nu i s-a lamurit inca harta!", dir.Messages.Last());
-                        Assert.Equal("", File.ReadAllText(dir.PathOf("clienti.txt")));
+                        dir.WhenOpen<T>(run =>
+                        {
+                            WorkDir.Field<ComboBox>(run, "fise").SelectedIndex = 0;
+                            WorkDir.Click(run, "xpButton6_Click");
+                            var found = WorkDir.Field<ListView>(run, "lista_clienti").Items.Cast<ListViewItem>().Single();
+                            Assert.Equal("Romania;Bucharest;Europa;L-35-125", found.SubItems[1].Text);
+                            WorkDir.Click(run, "xpButton2_Click");
+                            Assert.Equal("La punctul 1 nu i s-a lamurit inca harta!", dir.Messages.Last());
+                            Assert.Equal("", File.ReadAllText(dir.PathOf("clienti.txt")));
 
-                        WorkDir.Field<ComboBox>(run, "harti").Text = "Bucharest";
-                        WorkDir.Click(run, "getm_Click");
-                        WorkDir.Click(run, "xpButton6_Click_1");
-                        WorkDir.Click(run, "xpButton2_Click");
-                        Assert.Equal("Punctele au fost adaugate la fisierul clienti.txt", dir.Messages.Last());
+                            WorkDir.Field<ComboBox>(run, "harti").Text = "Bucharest";
+                            WorkDir.Click(run, "getm_Click");
+                            WorkDir.Click(run, "xpButton6_Click_1");
+                            WorkDir.Click(run, "xpButton2_Click");
+                            Assert.Equal("Punctele au fost adaugate la fisierul clienti.txt", dir.Messages.Last());
+                        });
+                        WorkDir.Click(import, button);
                     });
-                    WorkDir.Click(import, button);
-                });
-                WorkDir.Click(points, "xpButton4_Click");
+                    WorkDir.Click(points, "xpButton4_Click");
 
-                double[] xy = points.xy_from_latlon("Bucharest", Lat, Lon);
-                Assert.Equal(new[] { string.Join("\t", "Client 1", "Bucharest", "Bucuresti#Str. Lunga 1", Math.Round(xy[0]), Math.Round(xy[1]), "50", "120", "etaj 2", "client", Lat, Lon) + new string('\t', 10) },
-                    File.ReadAllLines(dir.PathOf("clienti.txt")));
-                Assert.Equal("Client 1", points.listView1.Items.Cast<ListViewItem>().Single().Text);
+                    double[] xy = points.xy_from_latlon("Bucharest", lat, lon);
+                    Assert.Equal(new[] { string.Join("\t", "Client 1", "Bucharest", "Bucuresti#Str. Lunga 1", Math.Round(xy[0]), Math.Round(xy[1]), "50", "120", "etaj 2", "client", lat, lon) + new string('\t', 10) },
+                        File.ReadAllLines(dir.PathOf("clienti.txt")));
+                    Assert.Equal("Client 1", points.listView1.Items.Cast<ListViewItem>().Single().Text);
+                }
             }
         }
 
         [Fact]
         public void VisitsAreMatchedToTheStopTheyOverlapMost()
         {
-            MatchVisits<RunImp>("2024-05-06\tb01dem\t09:50:00\t09:50:00\t10:20:00\t" + Lat + "\t" + Lon + "\t1800\r\n" +
-                "2024-05-06\tb01dem\t10:25:00\t10:25:00\t11:00:00\t161000\t84000\t2100\r\n" +
-                "2024-05-06\tb02dem\t10:00:00\t10:00:00\t10:30:00\t161000\t84000\t1800\r\n", "raport_stationari.txt", "xpButton8_Click");
+            // The stops are those that Backup generates: B-01-DEM stands 08:00-08:10 and 08:21-08:50.
+            MatchVisits<RunImp>("2025-06-02", "08:05:00~08:30:00", dir =>
+            {
+                using (var server = new ServerFixture())
+                using (Form1 form = StartTests.Start(dir, server))
+                    FuelTests.BackupJune(form);
+            }, 159936.48, 93969, "xpButton8_Click");
         }
 
         [Fact]
         public void VisitsAreMatchedToTheSensorEventNearestTheirMiddle()
         {
-            MatchVisits<RunImpSz>("2024-05-06\tb01dem\t10:01:00\tusa\tdeschis\t44g43m0s\t23g20m0s\r\n" +
+            MatchVisits<RunImpSz>("2024-05-06", "10:00:00~10:30:00", dir => dir.Write("2024-05-06\tb01dem\t10:01:00\tusa\tdeschis\t44g43m0s\t23g20m0s\r\n" +
                 "2024-05-06\tb01dem\t10:14:00\tusa\tdeschis\t44g25m48s\t26g6m0s\r\n" +
-                "2024-05-06\tb01dem\t12:00:00\tusa\tdeschis\t44g43m0s\t23g20m0s\r\n", "raport_io.txt", "xpButton9_Click");
+                "2024-05-06\tb01dem\t12:00:00\tusa\tdeschis\t44g43m0s\t23g20m0s\r\n", "conflicte", "zile", "2024", "5", "6", "temp", "raport_io.txt"), Lat, Lon, "xpButton9_Click");
         }
 
         [Fact]

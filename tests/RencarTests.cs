@@ -65,5 +65,22 @@ namespace SELNODEX.Tests
                 Assert.Equal("Nu exista nici o masina cu numarul ZZ-99-ZZZ in backup", dir.Messages[2]);
             }
         }
+
+        [Fact]
+        public void RenamesACarAfterABackup()
+        {
+            using (var server = new ServerFixture())
+            using (var dir = new WorkDir())
+            using (Form1 main = StartTests.Start(dir, server))
+            {
+                FuelTests.BackupJune(main);
+                rencar form = Open(dir);
+                form.oldnumber.Text = "B-01-DEM";
+                form.newnumber.SelectedIndex = 0;
+                WorkDir.Click(form, "xpButton6_Click");
+                Assert.True(File.Exists(dir.PathOf("date", "2025", "6", "3", "b01new.txt")));
+                Assert.Contains("Numele masinii a fost schimbat in 2 zile.", dir.Messages);
+            }
+        }
     }
 }
