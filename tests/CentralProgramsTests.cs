@@ -1,4 +1,6 @@
 using System;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -34,6 +36,22 @@ namespace SELNODEX.Tests
             FP fp = Application.OpenForms.OfType<FP>().Last();
             WorkDir.Click(fp, button);
             return Application.OpenForms.OfType<T>().Last();
+        }
+
+        /// <summary>
+        /// Administrare›Backup›Date for 2-3 June 2025 from the window's main window, then Depozit
+        /// moved in the store onto B-01-DEM's stop of 2025-06-02 08:21:00-08:50:00 (lat 159936.48,
+        /// lon 93969, and x, y on the map Bucharest) and the window opened again with it; Magazin
+        /// stays far from every stop.
+        /// </summary>
+        internal static T AtTheStop<T>(T window, string button) where T : Form
+        {
+            Form1 form = Application.OpenForms.OfType<FP>().Last().parinte;
+            FuelTests.BackupJune(form);
+            double[] xy = form.xy_from_latlon("Bucharest", 159936.48, 93969);
+            Endpoints.Execute("update clienti set x=@p0,y=@p1,lat='159936.48',lon='93969' where denumire='Depozit'", xy[0].ToString(), xy[1].ToString());
+            window.Dispose();
+            return Again<T>(button);
         }
 
         internal static string Uploaded(string path) => new WebClient().DownloadString("http://203.0.113.10/gps/central/upload/" + path);
@@ -218,33 +236,30 @@ namespace SELNODEX.Tests
             using (var server = new ServerFixture())
             using (var dir = new WorkDir())
             {
-                point_groups_centrale groups = Groups(dir, server);
+                point_groups_centrale groups = AtTheStop(Groups(dir, server), "grupuri_centrale_Click");
                 SaveGroup(groups, "G5", "Depozit", "Magazin");
-                double[] depozit = groups.parinte.latlon_from_xy(10, 20, "Bucharest");
-                DateTime day = DateTime.Today.AddDays(-1);
-                // A 10 minute stop at Depozit and one far from both points.
-                dir.Write("oprire\tB-01-DEM\tStr. A 1\t08:00:00\t08:10:00\t" + depozit[0] + "\t" + depozit[1] + "\t600\r\n"
-                    + "oprire\tB-01-DEM\tCamp\t09:00:00\t09:10:00\t" + (depozit[0] + 100) + "\t" + depozit[1] + "\t600\r\n",
-                    "conflicte", "zile", day.Year.ToString(), day.Month.ToString(), day.Day.ToString(), "temp", "raport_stationari.txt");
+                DateTime day = new DateTime(2025, 6, 2);
                 groups.points_group.SelectedItem = "G5";
                 groups.points_car.Items[0].Checked = true;
                 groups.points_from.Value = day;
                 groups.points_to.Value = day.AddHours(23);
                 WorkDir.Click(groups, "points_get_Click");
-                Assert.Equal(new[] { "Depozit|Bucharest|Str. A 1|1|B-01-DEM: oprire([08:00:00...08:10:00]Str. A 1)", "Magazin|Romania|Str. B 2|NEVIZITAT|-" }, Rows(groups.points_list));
+                Assert.Equal(new[] { "Depozit|Bucharest|Str. A 1|1|B-01-DEM: 2025-06-02([08:21:00...08:50:00]00:29:00)", "Magazin|Romania|Str. B 2|NEVIZITAT|-" }, Rows(groups.points_list));
                 WorkDir.Click(groups, "xpButton44_Click");
-                Assert.Equal(2, groups.points_list.Items.Count);
-                Assert.StartsWith("Depozit|Bucharest|Str. A 1|1|B-01-DEM: oprire", Rows(groups.points_list)[0]);
-                Assert.EndsWith("(Depozit)|-|-|-", string.Join("|", FpTests.Row(groups.points_list.Items[1]).Take(4)));
+                // Each stop of the car in the day: a visit, or the distance to the nearest point.
+                Assert.Equal(new[] { "6640(Depozit)|-|-|-", "Depozit|Bucharest|Str. A 1|1", "4058(Depozit)|-|-|-", "6640(Depozit)|-|-|-" }, Rows(groups.points_list).Select(r => r.Substring(0, r.LastIndexOf('|'))));
+                Assert.Equal("B-01-DEM: 2025-06-02([2025-06-02 08:21:00...2025-06-02 08:50:00]=00:29:00{159936.48,93969})", groups.points_list.Items[1].SubItems[4].Text);
+                Assert.Contains("<tr><td>Depozit</td><td>00:29:00{159936.48,93969}</td><td>0</td><td>0</td><td>-</td></tr></table>", File.ReadAllText(dir.PathOf("temp", "raportare.html")));
+                Assert.DoesNotContain(dir.Messages, m => m.Contains("nu aveti generate conflictele"));
                 groups.Dispose();
             }
         }
 
-        /// <summary>Central programs as the Programs tab's Central button opens it, with the central geofence Bucharest~Z.</summary>
+        /// <summary>Central programs as the Programs tab's Central button opens it, with the central geofence Bucharest~Z (its image all black: all inside).</summary>
         internal static Programe_centrale Programs(WorkDir dir, ServerFixture server)
         {
             dir.Write("0,0;100,100,100", "geofencing_centrale", "Bucharest", "Z.txt");
-            dir.Write("", "geofencing_centrale", "Bucharest", "Z.tif");
+            using (var tif = new Bitmap(1200, 1200)) tif.Save(dir.PathOf("geofencing_centrale", "Bucharest", "Z.tif"), ImageFormat.Tiff);
             return Open<Programe_centrale>(dir, server, "programeToolStripMenuItem_Click", "programe_centrale_Click");
         }
 
@@ -384,10 +399,10 @@ namespace SELNODEX.Tests
             using (var server = new ServerFixture())
             using (var dir = new WorkDir())
             {
-                Programe_centrale programs = Programs(dir, server);
+                Programe_centrale programs = AtTheStop(Programs(dir, server), "programe_centrale_Click");
                 SaveProgram(programs, "P1", "Depozit");
-                DateTime day = new DateTime(2024, 3, 7);
-                string sheet = "fp/2024-03-07.txt";
+                DateTime day = new DateTime(2025, 6, 2);
+                string sheet = "fp/2025-06-02.txt";
                 Picker(programs, "date_fp").Value = day;
                 WorkDir.Click(programs, "xpButton65_Click");
                 Pick(programs, "P1");
@@ -398,7 +413,7 @@ namespace SELNODEX.Tests
                 Assert.Equal("P1\tB-01-DEM\tBucharest~Z\t08:00:00\t12:00:00\n", Uploaded(sheet));
 
                 WorkDir.Click(programs, "xpButton65_Click");
-                File.Delete(dir.PathOf("points", "fp_centrale", "2024-03-07.txt"));
+                File.Delete(dir.PathOf("points", "fp_centrale", "2025-06-02.txt"));
                 Picker(programs, "date_fp").Value = day;
                 WorkDir.Click(programs, "xpButton65_Click");
                 Assert.Equal(new[] { "P1|B-01-DEM|Bucharest~Z|08:00:00|12:00:00" }, Rows(List(programs, "def_fp")));
@@ -406,15 +421,14 @@ namespace SELNODEX.Tests
                 Picker(programs, "date_genfp").Value = day;
                 WorkDir.Click(programs, "xpButton71_Click");
                 Assert.Contains("Depozit", File.ReadAllText(dir.PathOf("temp", "programare_programe.html")));
-                dir.Write("1\tB-01-DEM\toprire\t-\t08:10:00\t08:20:00\t159960\t93960\t600\r\n", "conflicte", "zile", "2024", "3", "7", "temp", "raport_deplasare.txt");
                 dir.WhenOpen<rapfp_centrale>(r => WorkDir.Click(r, "xpButton1_Click"));
                 WorkDir.Click(programs, "xpButton69_Click");
-                Assert.Contains("Program:P1 din 7/Mar/2024</p>Masina: B-01-DEM<br>Geofencing: Bucharest~Z<br>Interval orar: 08:00:00 <-> 12:00:00<br><br>Raport cumulat<br><table border='1'><tr><td rowspan='2'>Program</td><td>Vizitate</td><td>Nevizitate</td><td>TOTAL</td></tr><tr><td>1</td><td>0</td><td>1</td></tr>",
+                Assert.Contains("Program:P1 din 2/Iun/2025</p>Masina: B-01-DEM<br>Geofencing: Bucharest~Z<br>Interval orar: 08:00:00 <-> 12:00:00<br><br>Raport cumulat<br><table border='1'><tr><td rowspan='2'>Program</td><td>Vizitate</td><td>Nevizitate</td><td>TOTAL</td></tr><tr><td>1</td><td>0</td><td>1</td></tr>",
                     File.ReadAllText(dir.PathOf("temp", "raport_programe.html")));
 
                 WorkDir.Click(programs, "xpButton64_Click");
                 Assert.False(IsUploaded(sheet));
-                Assert.False(File.Exists(dir.PathOf("points", "fp_centrale", "2024-03-07.txt")));
+                Assert.False(File.Exists(dir.PathOf("points", "fp_centrale", "2025-06-02.txt")));
                 foreach (help page in Application.OpenForms.OfType<help>().ToList()) page.Dispose();
                 programs.Dispose();
             }
@@ -426,10 +440,9 @@ namespace SELNODEX.Tests
             using (var server = new ServerFixture())
             using (var dir = new WorkDir())
             {
-                Programe_centrale programs = Programs(dir, server);
+                Programe_centrale programs = AtTheStop(Programs(dir, server), "programe_centrale_Click");
                 SaveProgram(programs, "P1", "Depozit", "Magazin");
-                DateTime day = new DateTime(2024, 3, 7);
-                dir.Write("1\tB-01-DEM\toprire\t-\t08:10:00\t08:20:00\t159960\t93960\t600\r\n", "conflicte", "zile", "2024", "3", "7", "temp", "raport_deplasare.txt");
+                DateTime day = new DateTime(2025, 6, 2);
                 Pick(programs, "P1");
                 Picker(programs, "day1").Value = day;
                 Picker(programs, "h_from1").Value = day.AddHours(8).AddMinutes(15);
@@ -439,6 +452,9 @@ namespace SELNODEX.Tests
                 string page = File.ReadAllText(dir.PathOf("temp", "raport_programe.html"));
                 Assert.Contains("Interval orar: 08:15:00 <-> 09:00:00", page);
                 Assert.Contains("<tr><td>1</td><td>1</td><td>2</td></tr>", page);
+                // The stops of 08:21 (at Depozit) and 08:56; the whole interval inside the geofence.
+                Assert.Contains("<td>Total stationari</td></tr><tr><td>1</td><td>1</td><td>2</td></tr>", page);
+                Assert.Contains("<td>Timp blind zone</td></tr><tr><td>2700sec</td><td>0sec</td><td>0sec</td></tr>", page);
                 foreach (help report in Application.OpenForms.OfType<help>().ToList()) report.Dispose();
                 programs.Dispose();
             }
