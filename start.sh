@@ -3,7 +3,8 @@
 # the program against it (on the display if there is one, else inside xvfb-run), logged in as the
 # stand-in's user demo; the server stops when the program exits. PORT overrides the port 8123.
 # The central store (MariaDB, stubs/central/db.sh) keeps its data in /tmp/selnodex-central, or in
-# SELNODEX_CENTRAL; it is stopped when the program exits too.
+# SELNODEX_CENTRAL; it is stopped when the program exits too, as is the cupsd that
+# stubs/printer.sh starts for the printer when none runs.
 set -u
 cd "$(dirname "$0")"
 port=${PORT:-8123}
@@ -16,7 +17,8 @@ export SELNODEX_DB=$central/mysqld.sock
 server=stubs/server/bin/Debug/net48
 mono "$server/server.exe" "$port" "$server/data" &
 server_pid=$!
-trap 'kill $server_pid "$(cat "$central/mysqld.pid")" 2>/dev/null' EXIT
+cupsd=$(bash stubs/printer.sh)
+trap 'kill $server_pid "$(cat "$central/mysqld.pid")" $cupsd 2>/dev/null' EXIT
 for _ in $(seq 50); do
     (exec 3<>"/dev/tcp/127.0.0.1/$port") 2>/dev/null && break
     sleep 0.2
