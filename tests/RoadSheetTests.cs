@@ -1,5 +1,4 @@
 using System;
-using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -49,22 +48,23 @@ namespace SELNODEX.Tests
                     Assert.Equal(new[] { "125030", "40" }, rows[0].Skip(5));
                     Assert.Equal(new[] { "", "" }, rows[1].Skip(5));
 
-                    // Without a printer, the print window's Load fails on the paper sizes (the
-                    // program shows that, then the window).
-                    Exception load = null;
-                    ThreadExceptionEventHandler loading = (s, e) => load = e.Exception;
-                    Application.ThreadException += loading;
-                    FrmDateTiparire print = null;
+                    // The print window lists the printer, the PDF queue of stubs/printer.sh, and
+                    // Print sends the sheets to it: cups-pdf writes them to ~/PDF of the user.
+                    var pdfs = new DirectoryInfo(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF"));
+                    Func<FileInfo[]> printed = () => { pdfs.Refresh(); return pdfs.Exists ? pdfs.GetFiles("*.pdf") : new FileInfo[0]; };
+                    DateTime[] before = printed().Select(p => p.LastWriteTimeUtc).ToArray();
                     dir.WhenOpen<FrmDateTiparire>(t =>
                     {
-                        print = t;
                         Assert.Same(WorkDir.Field<ListView>(f, "lst_rez"), t.ListaInregistrari);
                         Assert.Equal("Foi fiscale 2025-06-02 - 2025-06-04", t.titlu);
+                        Assert.Contains("PDF", WorkDir.Field<ComboBox>(t, "cbxImprimante").Items.Cast<string>());
+                        WorkDir.Click(t, "btnTipareste_Click");
                     });
                     WorkDir.Click(f, "xpButton2_Click");
-                    Application.ThreadException -= loading;
-                    Assert.NotNull(print);
-                    Assert.True(load == null || load is InvalidPrinterException);
+                    FileInfo pdf = null;
+                    for (int i = 0; i < 300 && pdf == null; i++, Thread.Sleep(100))
+                        pdf = printed().FirstOrDefault(p => p.Length > 0 && !before.Contains(p.LastWriteTimeUtc));
+                    Assert.NotNull(pdf);
                 });
                 Assert.Empty(dir.Messages);
                 form.Dispose();
