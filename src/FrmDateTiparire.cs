@@ -701,6 +701,8 @@ namespace SELNODEX
 			frm.printPreviewControl.Document.DefaultPageSettings.PaperSize = printDocument.PrinterSettings.PaperSizes[cbxDimensiuniPagina.SelectedIndex];
 			frm.printPreviewControl.Document.DefaultPageSettings.Landscape = cbxOrientare.Text.ToLower() == "orizontala";
 			frm.ShowDialog(this);
+			// Mono's preview leaves its own controller on the document: Print would preview again.
+			printDocument.PrintController = new StandardPrintController();
 		}
 
 		private void btnTipareste_Click(object sender, System.EventArgs e)

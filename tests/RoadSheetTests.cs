@@ -58,6 +58,8 @@ namespace SELNODEX.Tests
                         Assert.Same(WorkDir.Field<ListView>(f, "lst_rez"), t.ListaInregistrari);
                         Assert.Equal("Foi fiscale 2025-06-02 - 2025-06-04", t.titlu);
                         Assert.Contains("PDF", WorkDir.Field<ComboBox>(t, "cbxImprimante").Items.Cast<string>());
+                        dir.WhenOpen<FrmVizualizareTiparire>(v => Application.DoEvents());
+                        WorkDir.Click(t, "btnVizualizare_Click");
                         WorkDir.Click(t, "btnTipareste_Click");
                     });
                     WorkDir.Click(f, "xpButton2_Click");
