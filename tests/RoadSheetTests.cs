@@ -67,6 +67,7 @@ namespace SELNODEX.Tests
                     for (int i = 0; i < 300 && pdf == null; i++, Thread.Sleep(100))
                         pdf = printed().FirstOrDefault(p => p.Length > 0 && !before.Contains(p.LastWriteTimeUtc));
                     Assert.NotNull(pdf);
+                    pdf.Delete();
                 });
                 Assert.Empty(dir.Messages);
                 form.Dispose();
