@@ -166,8 +166,8 @@ namespace SELNODEX
 		/// raport_stationari.txt: day, car, duration, start, end, lat, lon, seconds (stationare only);
 		/// raport_deplasare.txt: day, car, type, duration, start, end, lat, lon, seconds (a
 		/// deplasare has metres and "-" in place of lat and lon);
-		/// raport_global.txt: day, car, label, value (m/s, then Km/h for the speeds), from
-		/// Form1.activitate over the whole day.
+		/// raport_global.txt: day, car, label, value (durations as "1h 2m 5s", m/s, then Km/h for the
+		/// speeds), from Form1.activitate over the whole day.
 		/// </summary>
 		internal static void conflicte(Form1 parinte, DateTime zi)
 		{
@@ -218,7 +218,7 @@ namespace SELNODEX
 					}
 					// driving s, stopped s, no data s, metres, average and top Km/h, litres
 					double[] act = parinte.activitate(car, ziua, "00:00:00", "24:00:00");
-					foreach (string rand in new string[] { "Deplasare totala\t" + parinte.SecondsToTime((int)act[0]), "Stationare totala\t" + parinte.SecondsToTime((int)act[1]), "Indisponibil total\t" + parinte.SecondsToTime((int)act[2]), "Distanta totala parcursa\t" + Math.Round(act[3]).ToString(),
+					foreach (string rand in new string[] { "Deplasare totala\t" + parinte.SecondsToHMS((int)act[0]), "Stationare totala\t" + parinte.SecondsToHMS((int)act[1]), "Indisponibil total\t" + parinte.SecondsToHMS((int)act[2]), "Distanta totala parcursa\t" + Math.Round(act[3]).ToString(),
 						"Viteza totala medie\t" + Math.Round(act[4] / 3.6, 1).ToString() + "\t" + act[4].ToString(), "Viteza totala maxima\t" + Math.Round(act[5] / 3.6, 1).ToString() + "\t" + act[5].ToString(), "Consum estimat\t" + act[6].ToString() })
 						global.WriteLine(ziua + "\t" + car + "\t" + rand);
 				}

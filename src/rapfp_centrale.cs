@@ -690,7 +690,7 @@ namespace SELNODEX
                                     if ((parinte.parinte.TimeToSeconds(bud[1]) - parinte.parinte.TimeToSeconds(pre_t)) > 300)
                                     {
                                         if (dupala_che != "") inret += "\n" + dupala_che + "\t" + pre_t + "\t0\t" + Math.Round(dis_izo_che).ToString();
-                                        inret += "\n" + pre_t + "\t" + bud[1] + "\t-1\t" + Math.Round(parinte.parinte.dis_2p(parinte.parinte.ll_s(bud[2]), parinte.parinte.ll_s(bud[3]), parinte.parinte.ll_s(lat_pre), parinte.parinte.ll_s(lon_pre))).ToString();
+                                        inret += "\n" + pre_t + "\t" + bud[1] + "\t-1\t" + (lat_pre != "" ? Math.Round(parinte.parinte.dis_2p(parinte.parinte.ll_s(bud[2]), parinte.parinte.ll_s(bud[3]), parinte.parinte.ll_s(lat_pre), parinte.parinte.ll_s(lon_pre))).ToString() : "0");
                                         dela_che = bud[1];
                                     }
                                     else
@@ -735,7 +735,7 @@ namespace SELNODEX
                                     if ((parinte.parinte.TimeToSeconds(bud[1]) - parinte.parinte.TimeToSeconds(pre_t)) > 300)
                                     {
                                         if (dela_che != "") inret += "\n" + dela_che + "\t" + pre_t + "\t1\t" + Math.Round(dist_der_che).ToString();
-                                        inret += "\n" + pre_t + "\t" + bud[1] + "\t-1\t" + Math.Round(parinte.parinte.dis_2p(parinte.parinte.ll_s(bud[2]), parinte.parinte.ll_s(bud[3]), parinte.parinte.ll_s(lat_pre), parinte.parinte.ll_s(lon_pre))).ToString();
+                                        inret += "\n" + pre_t + "\t" + bud[1] + "\t-1\t" + (lat_pre != "" ? Math.Round(parinte.parinte.dis_2p(parinte.parinte.ll_s(bud[2]), parinte.parinte.ll_s(bud[3]), parinte.parinte.ll_s(lat_pre), parinte.parinte.ll_s(lon_pre))).ToString() : "0");
                                         dupala_che = bud[1];
                                     }
                                     else
@@ -769,7 +769,7 @@ namespace SELNODEX
                                 if ((parinte.parinte.TimeToSeconds(bud[1]) - parinte.parinte.TimeToSeconds(pre_t)) > 300)
                                 {
                                     if (dela_che != "") inret += "\n" + dela_che + "\t" + pre_t + "\t1\t" + Math.Round(dist_der_che).ToString();
-                                    inret += "\n" + pre_t + "\t" + bud[1] + "\t-1\t" + Math.Round(parinte.parinte.dis_2p(parinte.parinte.ll_s(bud[2]), parinte.parinte.ll_s(bud[3]), parinte.parinte.ll_s(lat_pre), parinte.parinte.ll_s(lon_pre))).ToString();
+                                    inret += "\n" + pre_t + "\t" + bud[1] + "\t-1\t" + (lat_pre != "" ? Math.Round(parinte.parinte.dis_2p(parinte.parinte.ll_s(bud[2]), parinte.parinte.ll_s(bud[3]), parinte.parinte.ll_s(lat_pre), parinte.parinte.ll_s(lon_pre))).ToString() : "0");
                                     dupala_che = bud[1];
                                 }
                                 else
@@ -974,7 +974,7 @@ namespace SELNODEX
                                 string[] neviz2 = neviz[mister].Replace("<>", "\t").Split('\t');
                                 inf += (inf.Length > 0 ? "<br>" : "") + neviz2[0] + ": " + neviz2[1] + "sec(" + neviz2[2] + " <-> " + neviz2[3] + ") la " + neviz2[6] + " metri de punct";
                             }
-                            iesp += "<tr><td>" + def_progs.Items[cont2].SubItems[0].Text + "</td><td>" + def_progs.Items[cont2].SubItems[2].Text + "</td><td>" + def_progs.Items[cont2].SubItems[8].Text + "</td>" + def_progs.Items[cont2].SubItems[9].Text + "</td><td>" + def_progs.Items[cont2].SubItems[10].Text.Replace("<>", "<br>") + "</td></th>";
+                            iesp += "<tr><td>" + def_progs.Items[cont2].SubItems[0].Text + "</td><td>" + def_progs.Items[cont2].SubItems[2].Text + "</td><td>" + def_progs.Items[cont2].SubItems[8].Text + "</td><td>" + def_progs.Items[cont2].SubItems[9].Text + "</td><td>" + inf + "</td></th>";
                             vizitate++;
                         }
                     }

@@ -445,16 +445,20 @@ namespace SELNODEX.Tests
                 DateTime day = new DateTime(2025, 6, 2);
                 Pick(programs, "P1");
                 Picker(programs, "day1").Value = day;
-                Picker(programs, "h_from1").Value = day.AddHours(8).AddMinutes(15);
+                Picker(programs, "h_from1").Value = day.AddHours(7);
                 Picker(programs, "h_to1").Value = day.AddHours(9);
-                dir.WhenOpen<rapfp_centrale>(r => WorkDir.Click(r, "xpButton1_Click"));
+                dir.WhenOpen<rapfp_centrale>(r => { WorkDir.Field<CheckBox>(r, "detaliate").Checked = true; WorkDir.Click(r, "xpButton1_Click"); });
                 WorkDir.Click(programs, "xpButton70_Click");
                 string page = File.ReadAllText(dir.PathOf("temp", "raport_programe.html"));
-                Assert.Contains("Interval orar: 08:15:00 <-> 09:00:00", page);
+                Assert.Contains("Interval orar: 07:00:00 <-> 09:00:00", page);
                 Assert.Contains("<tr><td>1</td><td>1</td><td>2</td></tr>", page);
-                // The stops of 08:21 (at Depozit) and 08:56; the whole interval inside the geofence.
-                Assert.Contains("<td>Total stationari</td></tr><tr><td>1</td><td>1</td><td>2</td></tr>", page);
-                Assert.Contains("<td>Timp blind zone</td></tr><tr><td>2700sec</td><td>0sec</td><td>0sec</td></tr>", page);
+                Assert.Contains("<tr><td>Depozit</td><td>Str. A 1</td><td>client</td><td>1</td><td>stationare: 1740sec(08:21:00 <-> 08:50:00) la 0 metri de punct</td>", page);
+                // The stops of 08:00, 08:21 (at Depozit) and 08:56; inside the geofence from the
+                // first position at 08:00, blind zone before it, with no distance and no error box.
+                Assert.Contains("<td>Total stationari</td></tr><tr><td>1</td><td>2</td><td>3</td></tr>", page);
+                Assert.Contains("<td>Timp blind zone</td></tr><tr><td>3600sec</td><td>0sec</td><td>3600sec</td></tr>", page);
+                Assert.Contains("<td>Distanta blind zone</td></tr><tr><td>10698 metri</td><td>0 metri</td><td>0 metri</td></tr>", page);
+                Assert.DoesNotContain(dir.Messages, m => m.StartsWith("Eroare"));
                 foreach (help report in Application.OpenForms.OfType<help>().ToList()) report.Dispose();
                 programs.Dispose();
             }

@@ -717,11 +717,13 @@ namespace SELNODEX.Tests
                     foreach (ListViewItem car in L(f, "masini_sinteze").Items) car.Checked = car.Index < 2;
                     D(f, "dela_sinteze").Value = D(f, "panala_sinteze").Value = Monday;
                     WorkDir.Click(f, "xpButton34_Click");
-                    Assert.Equal(new[] { "B-01-DEM", "2025-06-02", "00:27:00", "09:13:00", "14:20:00", "20231", "45", "54", "1.85" }, Row(L(f, "lista_sinteze").Items[0]));
+                    Assert.Equal(new[] { "B-01-DEM", "2025-06-02", "0h 27m 0s", "9h 13m 0s", "14h 20m 0s", "20231", "45", "54", "1.85" }, Row(L(f, "lista_sinteze").Items[0]));
                     K(f, "checkBox12").Checked = true;
                     K(f, "km_sinteze").Checked = K(f, "consum_sinteze").Checked = true;
                     WorkDir.Click(f, "xpButton35_Click");
                     Assert.Empty(dir.Messages.Where(m => m.StartsWith("Eroare")));
+                    WorkDir.Click(f, "xpButton53_Click");
+                    Assert.Contains("<td>B-01-DEM</td><td align='right'>0h 27m 0s</td><td align='right'>9h 13m 0s</td><td align='right'>14h 20m 0s</td><td align='right'>20231</td><td align='right'>45</td>", Temp(dir, "ar_sinteza.html"));
                 });
                 string data = (string)typeof(ServerFixture).GetField("data", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(server);
                 Assert.Equal(new[] { "501\t2025-06-02\t20231\t1.85", "502\t2025-06-02\t7520\t0.53" }, File.ReadAllLines(Path.Combine(data, "flota", "m2mkm.txt")).Skip(1).ToArray());
