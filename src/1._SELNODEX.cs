@@ -340,6 +340,7 @@ icapturat=Int32 .Parse (iii[0].Substring (1));
 			{
 				MessageBox.Show("The judete.txt file was moved, removed or renamed unauthorised!");
 				this.Close();
+				return;
 			}
 			// This requires at least one county; with an empty list, setting index 0 throws
 			// ArgumentOutOfRangeException.
