@@ -562,7 +562,7 @@ namespace SELNODEX
 									while ((fl=fm.ReadLine())!=null)
 									{
 										DBString=fl.Split(new Char [] {'\t'});
-										ProcessControls((Control)this,DBString[3],DBString[index_limbaj+3]);
+										if (DBString.Length>index_limbaj+3) ProcessControls((Control)this,DBString[3],DBString[index_limbaj+3]);
 									}
 									fm.Close();
 								}
@@ -599,7 +599,7 @@ namespace SELNODEX
 							while ((fl2=fm2.ReadLine())!=null)
 							{
 								DBString2=fl2.Split(new Char [] {'\t'});
-                                ProcessControls((Control)this, DBString2[oldLi + 3], DBString2[newLi + 3]);
+                                if (DBString2.Length > Math.Max(oldLi, newLi) + 3) ProcessControls((Control)this, DBString2[oldLi + 3], DBString2[newLi + 3]);
 							}
 							fm2.Close();
 						}
