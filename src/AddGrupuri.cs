@@ -263,7 +263,8 @@ namespace SELNODEX
 									while ((sm = sw.ReadLine()) != null)
 									{
 										mes = sm.Split('\t');
-										ProcessControls(this, mes[3], mes[index_limbaj+3]);
+										if(mes.Length > index_limbaj+3)
+											ProcessControls(this, mes[3], mes[index_limbaj+3]);
 									}
 									sw.Close();
 								}
@@ -313,7 +314,8 @@ namespace SELNODEX
 							while ((sm = sw.ReadLine()) != null)
 							{
 								mes = sm.Split('\t');
-								ProcessControls(this, mes[old_index+3], mes[new_index+3]);
+								if(mes.Length > Math.Max(old_index, new_index)+3)
+									ProcessControls(this, mes[old_index+3], mes[new_index+3]);
 							}
 							sw.Close();
 						}
@@ -355,7 +357,15 @@ namespace SELNODEX
 					string[] servak=parinte.servere.Split('\t');
 					WebClient wb = new WebClient();
 
-					wb.DownloadFile("http://"+servak[parinte.server.SelectedIndex] +"/gps/update_g_sg.php?usss="+Uri.EscapeDataString(parinte.user.Text)+"&tip=adg&grup="+Uri.EscapeDataString(DenumireText.Text)+"&idf="+Uri.EscapeDataString(idf),Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"temp"+Path.DirectorySeparatorChar+"updates.txt");
+					try
+					{
+						wb.DownloadFile("http://"+servak[parinte.server.SelectedIndex] +"/gps/update_g_sg.php?usss="+Uri.EscapeDataString(parinte.user.Text)+"&tip=adg&grup="+Uri.EscapeDataString(DenumireText.Text)+"&idf="+Uri.EscapeDataString(idf),Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"temp"+Path.DirectorySeparatorChar+"updates.txt");
+					}
+					catch(WebException ex)
+					{
+						MessageBox.Show(ex.Message);
+						return;
+					}
 					parinte.container.LoadFile(Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"temp"+Path.DirectorySeparatorChar+"updates.txt",RichTextBoxStreamType.PlainText);
 					string rsps=parinte.container.Text;
 
