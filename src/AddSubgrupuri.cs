@@ -278,10 +278,14 @@ namespace SELNODEX
             {
                 return;
             }
-            string[] servere = parinte.servere.Split('\t');
-            WebClient webClient = new WebClient();
-            webClient.DownloadFile(string.Concat("http://", servere[parinte.server.SelectedIndex], "/gps/update_g_sg.php?usss=", Uri.EscapeDataString(parinte.user.Text), "&tip=adsg&subgrup=", Uri.EscapeDataString(DenumireText.Text), "&descriere=", Uri.EscapeDataString(Descriere.Text)), Directory.GetCurrentDirectory() + Path.DirectorySeparatorChar + "temp" + Path.DirectorySeparatorChar + "updates.txt");
-            parinte.container.LoadFile(Directory.GetCurrentDirectory() + Path.DirectorySeparatorChar + "temp" + Path.DirectorySeparatorChar + "updates.txt", RichTextBoxStreamType.PlainText);
+            try
+            {
+                string[] servere = parinte.servere.Split('\t');
+                WebClient webClient = new WebClient();
+                webClient.DownloadFile(string.Concat("http://", servere[parinte.server.SelectedIndex], "/gps/update_g_sg.php?usss=", Uri.EscapeDataString(parinte.user.Text), "&tip=adsg&subgrup=", Uri.EscapeDataString(DenumireText.Text), "&descriere=", Uri.EscapeDataString(Descriere.Text)), Directory.GetCurrentDirectory() + Path.DirectorySeparatorChar + "temp" + Path.DirectorySeparatorChar + "updates.txt");
+                parinte.container.LoadFile(Directory.GetCurrentDirectory() + Path.DirectorySeparatorChar + "temp" + Path.DirectorySeparatorChar + "updates.txt", RichTextBoxStreamType.PlainText);
+            }
+            catch (Exception ex) { MessageBox.Show(ex.Message, "SaveGrup_Click", MessageBoxButtons.OK, MessageBoxIcon.Error); return; }
             string raspuns = parinte.container.Text;
 
             if (!parinte.container.Text.StartsWith("<html><body>OK", StringComparison.Ordinal))
