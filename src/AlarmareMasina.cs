@@ -401,7 +401,7 @@ namespace SELNODEX
 					MessageBox.Show(rasp);
 				else MessageBox.Show("Masina a fost alarmata");
 			}
-			catch{}
+			catch(Exception er){MessageBox.Show("Server sau pagina indisponibila\n  Eroare:\r\n\r\n"+er.Message);}
 		}
 	}
 }
