@@ -410,7 +410,7 @@ namespace SELNODEX
 					cln.DownloadFile("http://"+server+"/gps/bipmobil.php?car="+nume.Text+"&telcom=0700000000&semnif=100&tip=0&"+
 						             "ippro=192.168.1.35&client="+detmobil[4]+"&datella="+detmobil[1]+"&ran_dom="+DateTime.Now.Millisecond,
 						             Directory.GetCurrentDirectory()+@"\temp\"+@"pentru_protel.txt");
-					cln.DownloadFile("http://"+server+"/gps/alpoints.php?user="+upslog[0]+"&pass="+upslog[1]+"&numep="+nume.Text+"&cod="+cod.Text,Directory.GetCurrentDirectory()+@"\temp\"+@"alp.txt");
+					cln.DownloadFile("http://"+server+"/gps/alpoints.php?user="+upslog[0]+"&pass="+upslog[1]+"&numep="+Uri.EscapeDataString(nume.Text)+"&cod="+Uri.EscapeDataString(cod.Text),Directory.GetCurrentDirectory()+@"\temp\"+@"alp.txt");
 
 					if(parinte.cineeparinte==1)
 						parinte.parinte1.getPage("http://"+parinte.parinte1.server+"/gps/actiune_dispecerat.php","user="+parinte.parinte1.user+"&pass="+parinte.parinte1.pass+"&idd="+parinte.parinte1.iddisp+"&tip=10&nume="+nume.Text+"&cod="+cod.Text+"&random="+DateTime.Now.Millisecond+"&altedetalii=");
