@@ -587,7 +587,7 @@ namespace SELNODEX
                         }
                         else if (format_ver == "petrom" && line.ToLower().IndexOf("nr auto: ") >= 0)
                         {
-                            nrmasina = line.Trim().Trim(new[] { '\t' }).Substring(line.IndexOf(": ") + 2);
+                            nrmasina = line.Trim().Trim(new[] { '\t' }).Substring(line.Trim().Trim(new[] { '\t' }).IndexOf(": ") + 2);
                         }
                         //citesc randurile de reupere semnificative
                         if (format_ver == "rompetrol" && dfc.Length > 10 && dfc[0].IndexOf("/") > 0 && dfc[1].IndexOf(":") > 0 && dfc[2].ToLower().IndexOf("rompetrol") >= 0)
@@ -792,7 +792,7 @@ namespace SELNODEX
                                     this.listView1.Items.Add(new ListViewItem(new[]
                                     {
                                         patipanDatetoMysql(dfc[0] + " " + dfc[1]), carat, dfc[7],
-                                        "", dfc[4].Replace("\"", "").Replace(",", ""), "1",
+                                        "-", dfc[4].Replace("\"", "").Replace(",", ""), "1",
                                         "Patipan["+dfc[2]+" ~ "+dfc[3]+"~"+dfc[6]+"]"
                                     }));
                                 }
@@ -856,7 +856,7 @@ namespace SELNODEX
                         }
                         else if (format_ver == "petrom" && line.ToLower().IndexOf("nr auto: ") >= 0)
                         {
-                            nrmasina = line.Trim().Trim(new[] { '\t' }).Substring(line.IndexOf(": ") + 2);
+                            nrmasina = line.Trim().Trim(new[] { '\t' }).Substring(line.Trim().Trim(new[] { '\t' }).IndexOf(": ") + 2);
                         }
                     }
                 }
