@@ -394,8 +394,9 @@ namespace SELNODEX
 										// Each line of meniu.txt is tab separated; column 3 holds
 										// the default text and column index_limbaj+3 holds the
 										// same text in the chosen language. A line with fewer
-										// columns throws here.
-										ProcessControls(this,line_p[3], line_p[this.index_limbaj+3]);
+										// columns is skipped.
+										if(line_p.Length > this.index_limbaj+3)
+											ProcessControls(this,line_p[3], line_p[this.index_limbaj+3]);
 									}
 									sl.Close();
 								}
@@ -467,6 +468,8 @@ namespace SELNODEX
 				if(Directory.Exists(System.IO.Directory.GetCurrentDirectory()+System.IO.Path.DirectorySeparatorChar+"geofencing"+System.IO.Path.DirectorySeparatorChar+this.cbx_harta.Text)==true)
 				{
 					this.lst_geof.Items.Clear();
+					this.lst_geofsel.Items.Clear();
+					this.pictureBox2.Image = null;
 					string[] d = System.IO.Directory.GetFiles(System.IO.Directory.GetCurrentDirectory()+System.IO.Path.DirectorySeparatorChar+"geofencing"+System.IO.Path.DirectorySeparatorChar+this.cbx_harta.Text);
 					for(int i=0;i<d.Length;i++)
 					{
@@ -569,7 +572,7 @@ namespace SELNODEX
 						System.Drawing.Image imge = this.pictureBox2.Image;
 						imge.Save(System.IO.Directory.GetCurrentDirectory()+System.IO.Path.DirectorySeparatorChar+"geofencing"+System.IO.Path.DirectorySeparatorChar+this.cbx_harta.Text+System.IO.Path.DirectorySeparatorChar+this.geofname.Text+".tif");
 
-						System.IO.File.CreateText(System.IO.Directory.GetCurrentDirectory()+System.IO.Path.DirectorySeparatorChar+"geofencing"+System.IO.Path.DirectorySeparatorChar+this.cbx_harta.Text+System.IO.Path.DirectorySeparatorChar+this.geofname.Text+".mas");
+						System.IO.File.CreateText(System.IO.Directory.GetCurrentDirectory()+System.IO.Path.DirectorySeparatorChar+"geofencing"+System.IO.Path.DirectorySeparatorChar+this.cbx_harta.Text+System.IO.Path.DirectorySeparatorChar+this.geofname.Text+".mas").Close();
 						using (StreamWriter w = System.IO.File.CreateText(System.IO.Directory.GetCurrentDirectory()+System.IO.Path.DirectorySeparatorChar+"geofencing"+System.IO.Path.DirectorySeparatorChar+this.cbx_harta.Text+System.IO.Path.DirectorySeparatorChar+this.geofname.Text+".txt"))
 						{
 							w.Write(this.harta+";;;0,0,100");
@@ -604,6 +607,7 @@ namespace SELNODEX
 					// rebuilt from scratch: a blank 1200 by 1200 canvas, then every remaining zone
 					// file ORed in, in list order.
 					Bitmap bmp1 = new Bitmap(1200,1200);
+					using (Graphics g = Graphics.FromImage(bmp1)) g.Clear(Color.White);
 					Bitmap bmp2;
 					Color p;
 					for(int i=0;i<this.lst_geofsel.Items.Count;i++)

@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -36,19 +37,23 @@ namespace SELNODEX.Tests
                 dir.Write("Romania\n", "harti.txt");
                 Piece(dir, "nord", new Rectangle(10, 10, 20, 20));
                 Piece(dir, "sud", new Rectangle(1000, 1000, 20, 20));
+                Piece(dir, "est", new Rectangle(1000, 10, 20, 20));
                 var form = new Concatenate();
                 form.Show();
                 var map = WorkDir.Field<ComboBox>(form, "cbx_harta");
                 var pieces = WorkDir.Field<ListView>(form, "lst_geof");
                 map.SelectedIndex = 0;
                 WorkDir.Click(form, "cbx_harta_SelectedIndexChanged");
-                Assert.Equal(2, pieces.Items.Count);
+                Assert.Equal(3, pieces.Items.Count);
 
-                for (int i = 0; i < 2; i++)
+                for (int i = 0; i < 3; i++)
                 {
                     Pick(pieces, form, i, "lst_geof_SelectedIndexChanged");
                     WorkDir.Click(form, "ADD_Click");
                 }
+                // Taking a piece out again rebuilds the union from the pieces left.
+                var chosen = WorkDir.Field<ListView>(form, "lst_geofsel");
+                Pick(chosen, form, chosen.Items.Cast<ListViewItem>().ToList().FindIndex(i => i.Text == "est"), "DEL_Click");
                 WorkDir.Field<TextBox>(form, "geofname").Text = "nord";
                 WorkDir.Click(form, "xpButton1_Click");
                 WorkDir.Field<TextBox>(form, "geofname").Text = " nordsud ";
@@ -63,6 +68,7 @@ namespace SELNODEX.Tests
                     Assert.Equal(0, joined.GetPixel(15, 15).R);
                     Assert.Equal(0, joined.GetPixel(1010, 1010).R);
                     Assert.Equal(255, joined.GetPixel(600, 600).R);
+                    Assert.Equal(255, joined.GetPixel(1010, 15).R);
                 }
             }
         }
