@@ -100,7 +100,8 @@ namespace SELNODEX
 						cd=ls.Split('\t');
 						if (textul.ToLower()==cd[0].ToLower())
 						{
-							restextul=cd[indlim];
+							if (cd.Length>indlim)
+								restextul=cd[indlim];
 							break;
 						}
 					}
@@ -435,6 +436,8 @@ namespace SELNODEX
 				RichTextBoxStreamType.PlainText);
 			
 			wc=new WebClient();
+			try
+			{
 			// Line breaks become ";" so the whole file fits in one query parameter, e.g.
 			// "0~40~7.5;40~90~6;Ralanti=0.8;...". The closing newline adds a trailing ";".
 			wc.DownloadFile(
@@ -443,6 +446,12 @@ namespace SELNODEX
 				Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar.ToString()+
 				"temp"+Path.DirectorySeparatorChar.ToString()+
 				"upcons_"+masina.Text+".txt");				
+			
+			}
+			catch (WebException ex)
+			{
+				MessageBox.Show(ex.Message, "update_cons", MessageBoxButtons.OK, MessageBoxIcon.Hand );
+			}
 			
 			MessageBox.Show("Consumption was saved in the consumuri/"+masina.Text.Replace("-","").ToLower()+".txt file");
 		}
