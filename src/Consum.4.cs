@@ -350,7 +350,7 @@ namespace SELNODEX
                         // previous good line. Example: speed 20, then 30 five seconds later, gives
                         // 2. Lines that fail to parse are skipped, so the next difference spans
                         // the gap.
-                        toata+=";"+parinte.TimeToSeconds(tok1[1]).ToString()+","+tok1[4]+","+((double.Parse(tok1[4])-v0)/(parinte.TimeToSeconds(tok1[1])-t1)).ToString();
+                        toata+=";"+parinte.TimeToSeconds(tok1[1]).ToString(System.Globalization.CultureInfo.InvariantCulture)+","+tok1[4]+","+((double.Parse(tok1[4])-v0)/(parinte.TimeToSeconds(tok1[1])-t1)).ToString(System.Globalization.CultureInfo.InvariantCulture);
                         t1=parinte.TimeToSeconds(tok1[1]);
                         v0=double.Parse(tok1[4]);
                     }
@@ -361,16 +361,17 @@ namespace SELNODEX
             file1.Close();
             // Points are separated by ';', and the time, speed and acceleration within a point by
             // ','.
-            string[] a1 = toata.Split(new char[]{';',});
+            string[] a1 = toata.Split(new char[]{';',}, StringSplitOptions.RemoveEmptyEntries);
+            if (a1.Length==0) return;
             desen d1 = new desen();
             d1.datedesen = new double[3,a1.Length];
             d1.minmax = new double[,]{{1000000,1000000,1000000},{-1000000,-1000000,-1000000}};
             for (int j1=0;j1<a1.Length;j1++)
             {
                 string[] a2 = a1[j1].Split(new char[]{','});
-                d1.datedesen[0,j1]=double.Parse(a2[0]);
-                d1.datedesen[1,j1]=double.Parse(a2[1]);
-                d1.datedesen[2,j1]=double.Parse(a2[2]);
+                d1.datedesen[0,j1]=double.Parse(a2[0],System.Globalization.CultureInfo.InvariantCulture);
+                d1.datedesen[1,j1]=double.Parse(a2[1],System.Globalization.CultureInfo.InvariantCulture);
+                d1.datedesen[2,j1]=double.Parse(a2[2],System.Globalization.CultureInfo.InvariantCulture);
             }
             d1.sursa="diagrama";
             GLItem glitem = new GLItem();
