@@ -159,6 +159,7 @@ namespace SELNODEX
 							}
 						}
 					}
+					sr.Close();
 				}
 				else
 				{
@@ -396,6 +397,7 @@ namespace SELNODEX
 								}
 							}
 						}
+						sr.Close();
 					}
 					else
 					{
