@@ -3,6 +3,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
+using System.Globalization;
 
 namespace SELNODEX
 {
@@ -37,11 +38,11 @@ namespace SELNODEX
 					{
 						try
 						{
-							vechiul=parinte.TimeToSeconds(vect[1]);
-							vechial=double.Parse(vect[4]);
 							// Multiplying by 3.6 turns m/s into km/h, e.g. 10 m/s gives 36. The
 							// first sample has no earlier reading, so its acceleration is 0.
 							strgph=MyTmp+" "+vect[1]+","+Math.Round(double.Parse(vect[4])*3.6).ToString()+",0";
+							vechial=double.Parse(vect[4]);
+							vechiul=parinte.TimeToSeconds(vect[1]);
 						}
 						catch{} // s-a gasit un fisier corupt. 
 					}
@@ -51,7 +52,7 @@ namespace SELNODEX
 						{
 							// Acceleration uses the raw m/s speeds and the time gap in seconds,
 							// e.g. 10 to 12 m/s over 4 s gives 0.5 m/s2.
-							strgph=strgph+";"+MyTmp+" "+vect[1]+","+Math.Round(double.Parse(vect[4])*3.6).ToString()+","+Math.Round((double.Parse(vect[4])-vechial)/(parinte.TimeToSeconds(vect[1])-vechiul),2).ToString();
+							strgph=strgph+";"+MyTmp+" "+vect[1]+","+Math.Round(double.Parse(vect[4])*3.6).ToString(CultureInfo.InvariantCulture)+","+Math.Round((double.Parse(vect[4])-vechial)/(parinte.TimeToSeconds(vect[1])-vechiul),2).ToString(CultureInfo.InvariantCulture);
 							// The baseline moves only after the row is appended, so a corrupt line
 							// is skipped and the next interval spans from the last good row.
 							vechiul=parinte.TimeToSeconds(vect[1]);vechial=double.Parse(vect[4]);
@@ -59,6 +60,12 @@ namespace SELNODEX
 						catch{} // s-a gasit un fisier corupt. 
 					}
 				}				
+				w.Close();
+				if(strgph.Length==0)
+				{
+					MessageBox.Show("Nu aveti date la masina "+this.carlist.CheckedItems[0].SubItems[0].Text+" pentru ziua "+this.parinte.DateToString(this.dela.Value));
+					return;
+				}
 				// Each element is "date time,speed,acceleration", one per parsed line.
 				string[] strw=strgph.Split(new Char[]{';'});
 				string daypre="", hourpre="", statepre="";
@@ -172,7 +179,7 @@ namespace SELNODEX
 							// Each element is "lat,lon,date time,speed,acceleration"; the ll_s
 							// results are divided by 3600 and rounded to 5 decimals. Speed stays
 							// in m/s here, with no 3.6 factor.
-							strgph=Math.Round(parinte.ll_s(vect[2])/3600,5).ToString()+","+Math.Round(parinte.ll_s(vect[3])/3600,5).ToString()+","+MyTmp+" "+vect[1]+","+vect[4]+",0";
+							strgph=Math.Round(parinte.ll_s(vect[2])/3600,5).ToString(CultureInfo.InvariantCulture)+","+Math.Round(parinte.ll_s(vect[3])/3600,5).ToString(CultureInfo.InvariantCulture)+","+MyTmp+" "+vect[1]+","+vect[4]+",0";
 						}
 						catch{} // s-a gasit un fisier corupt.
 					}
@@ -180,12 +187,13 @@ namespace SELNODEX
 					{
 						try
 						{
-							strgph=strgph+";"+Math.Round(parinte.ll_s(vect[2])/3600,5).ToString()+","+Math.Round(parinte.ll_s(vect[3])/3600,5).ToString()+","+MyTmp+" "+vect[1]+","+vect[4]+","+Math.Round((double.Parse(vect[4])-vechial)/(parinte.TimeToSeconds(vect[1])-vechiul),2).ToString();
+							strgph=strgph+";"+Math.Round(parinte.ll_s(vect[2])/3600,5).ToString(CultureInfo.InvariantCulture)+","+Math.Round(parinte.ll_s(vect[3])/3600,5).ToString(CultureInfo.InvariantCulture)+","+MyTmp+" "+vect[1]+","+vect[4]+","+Math.Round((double.Parse(vect[4])-vechial)/(parinte.TimeToSeconds(vect[1])-vechiul),2).ToString(CultureInfo.InvariantCulture);
 							vechiul=parinte.TimeToSeconds(vect[1]);vechial=double.Parse(vect[4]);
 						}
 						catch{} // s-a gasit un fisier corupt. 
 					}
 				}				
+				w.Close();
 				string[] strw=strgph.Split(new Char[]{';'});
 				string daypre="", statepre="", hourpre="";
 				int contor=0;
