@@ -157,6 +157,7 @@ namespace SELNODEX
 											}
 										}
 									}
+									file_in.Close();
 								}
 								else
 								{
@@ -275,7 +276,7 @@ namespace SELNODEX
 							double min=Math.Floor(double.Parse(aux[0])*6);
 							if(Math.Floor(min/2)*2==min)
 								min--;
-							double max=Math.Ceiling(double.Parse(aux2[0])*6);
+							double max=Math.Floor(double.Parse(aux2[0])*6)+1;
 							if(Math.Ceiling(max/2)*2==max)
 								max++;
 							regac.Items.Clear();
