@@ -226,9 +226,10 @@ namespace SELNODEX
 										elems = line.Split('\t');
 										// Each meniu.txt line is tab-separated; column 3 holds the
 										// default text and column index_limbaj + 3 holds the same
-										// text in the chosen language, so a line with too few
-										// columns throws here.
-										this.ProcessControls(this, elems[3], elems[index_limbaj + 3]);
+										// text in the chosen language; a line with too few
+										// columns is skipped.
+										if(elems.Length > index_limbaj + 3)
+											this.ProcessControls(this, elems[3], elems[index_limbaj + 3]);
 									}									
 									reader1.Close();
 								}
@@ -273,7 +274,8 @@ namespace SELNODEX
 								// Translating between two non-default languages replaces texts
 								// from the old language's column with the new one's, so controls
 								// must still show the old texts.
-								this.ProcessControls(this, elems[index_oldLimba + 3], elems[index_newLimba + 3]);
+								if(elems.Length > Math.Max(index_oldLimba, index_newLimba) + 3)
+									this.ProcessControls(this, elems[index_oldLimba + 3], elems[index_newLimba + 3]);
 							}									
 							reader1.Close();
 						}
