@@ -244,7 +244,9 @@ namespace SELNODEX {
                                         // Column 3 must equal the text the control currently
                                         // shows. For example, with index_limbaj 2, a control
                                         // showing column 3's text gets column 5's text.
-                                        ProcessControls(this,linebits[3],linebits[index_limbaj+3]);
+                                        if(linebits.Length>index_limbaj+3) {
+                                            ProcessControls(this,linebits[3],linebits[index_limbaj+3]);
+                                        }
                                     }
 
                                     objReader2.Close();
@@ -287,7 +289,9 @@ namespace SELNODEX {
                                 linebits=sLine1.Split('\t');
                                 // Translating from oldL to newL, column oldL+3 holds the current
                                 // text and column newL+3 the replacement.
-                                ProcessControls(this,linebits[index1+3],linebits[index2+3]);
+                                if(linebits.Length>Math.Max(index1,index2)+3) {
+                                    ProcessControls(this,linebits[index1+3],linebits[index2+3]);
+                                }
                             }
 
                             objReader1.Close();
@@ -306,10 +310,16 @@ namespace SELNODEX {
             // parinte.servere is a tab-separated list in the same order as the server selector, so
             // SelectedIndex picks the matching host.
             String[] servere=parinte.servere.Split('\t');
-            System.Net.WebClient wc=new System.Net.WebClient();
-            // The server's reply is saved to temp/updates.txt and then read back through
-            // parinte.container.
-            wc.DownloadFile("http://"+servere[parinte.server.SelectedIndex]+"/gps/update_detcar.php?car="+CarText.Text+"&descriere="+Descriere.Text,Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"temp"+Path.DirectorySeparatorChar+"updates.txt");
+            using(System.Net.WebClient wc=new System.Net.WebClient()) {
+                // The server's reply is saved to temp/updates.txt and then read back through
+                // parinte.container.
+                try {
+                    wc.DownloadFile("http://"+servere[parinte.server.SelectedIndex]+"/gps/update_detcar.php?car="+CarText.Text+"&descriere="+Descriere.Text,Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"temp"+Path.DirectorySeparatorChar+"updates.txt");
+                } catch( System.Net.WebException ex ) {
+                    MessageBox.Show(ex.Message,"Save",MessageBoxButtons.OK,MessageBoxIcon.Error);
+                    return;
+                }
+            }
 
             parinte.container.LoadFile(Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"temp"+Path.DirectorySeparatorChar+"updates.txt",RichTextBoxStreamType.PlainText);
             String ggh=parinte.container.Text;
