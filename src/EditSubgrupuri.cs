@@ -224,7 +224,10 @@ namespace SELNODEX
 									{
 										temp1=line1.Split('\t');
 										
-										ProcessControls(this,temp1[3],temp1[index_limbaj+3]);
+										if (temp1.Length>index_limbaj+3)
+										{
+											ProcessControls(this,temp1[3],temp1[index_limbaj+3]);
+										}
 									}
 									reader1.Close();    		
 								}
@@ -270,7 +273,10 @@ namespace SELNODEX
 						{
 							temp2=line2.Split('\t');
 							
-							ProcessControls(this,temp2[old2+3],temp2[new2+3]);
+							if (temp2.Length>old2+3 && temp2.Length>new2+3)
+							{
+								ProcessControls(this,temp2[old2+3],temp2[new2+3]);
+							}
 						}
 						reader2.Close();    		
 					}
@@ -298,7 +304,15 @@ namespace SELNODEX
 
 			string[] temp = parinte.servere.Split('\t');
 			System.Net.WebClient a = new System.Net.WebClient();
-			a.DownloadFile("http://"+temp[parinte.server.SelectedIndex] + "/gps/update_g_sg.php?usss="+Uri.EscapeDataString(parinte.user.Text)+"&tip=upsg&id_subgrup="+Uri.EscapeDataString(index)+"&subgrup="+Uri.EscapeDataString(SubgrupText.Text)+"&descriere="+Uri.EscapeDataString(Descriere.Text),System.IO.Directory.GetCurrentDirectory()+System.IO.Path.DirectorySeparatorChar+"temp"+System.IO.Path.DirectorySeparatorChar+"updates.txt");
+			try
+			{
+				a.DownloadFile("http://"+temp[parinte.server.SelectedIndex] + "/gps/update_g_sg.php?usss="+Uri.EscapeDataString(parinte.user.Text)+"&tip=upsg&id_subgrup="+Uri.EscapeDataString(index)+"&subgrup="+Uri.EscapeDataString(SubgrupText.Text)+"&descriere="+Uri.EscapeDataString(Descriere.Text),System.IO.Directory.GetCurrentDirectory()+System.IO.Path.DirectorySeparatorChar+"temp"+System.IO.Path.DirectorySeparatorChar+"updates.txt");
+			}
+			catch(System.Net.WebException e1)
+			{
+				MessageBox.Show(e1.Message,"SaveButton_Click",MessageBoxButtons.OK,MessageBoxIcon.Error);
+				return;
+			}
 			parinte.container.LoadFile(System.IO.Directory.GetCurrentDirectory()+System.IO.Path.DirectorySeparatorChar+"temp"+System.IO.Path.DirectorySeparatorChar+"updates.txt",RichTextBoxStreamType.PlainText);
 
 			string strContent=parinte.container.Text;
