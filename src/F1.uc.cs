@@ -633,7 +633,9 @@ namespace SELNODEX
                 }
                 catch (Exception exc)
                 {
-                    string exc2 = exc.ToString().Remove(exc.ToString().LastIndexOf(" in ") + 4, exc.ToString().LastIndexOf("\\") - exc.ToString().LastIndexOf(" in ") - 3);
+                    string exc2 = exc.ToString();
+                    if (exc2.LastIndexOf(" in ") >= 0 && exc2.LastIndexOf("\\") >= exc2.LastIndexOf(" in ") + 3)
+                        exc2 = exc2.Remove(exc2.LastIndexOf(" in ") + 4, exc2.LastIndexOf("\\") - exc2.LastIndexOf(" in ") - 3);
                     MessageBox.Show(exc2);
                 }
             }
@@ -764,6 +766,7 @@ namespace SELNODEX
                         wh.Flush();
                         for (int masini = 0; masini < whatIdidday.Length - 1; masini++)
                         {
+                            vb_op_length = 0;
                             if (System.IO.File.Exists(System.IO.Directory.GetCurrentDirectory() + System.IO.Path.DirectorySeparatorChar + "masini_io.txt"))
                             {
                                 System.IO.StreamReader srx = System.IO.File.OpenText(System.IO.Directory.GetCurrentDirectory() + System.IO.Path.DirectorySeparatorChar + "masini_io.txt");
@@ -1424,7 +1427,7 @@ namespace SELNODEX
                                                                     if (isbusy)
                                                                     {
                                                                         int counter = 0;
-                                                                        while (counter < v1_array1.Length && (t8 + len) / 2.0 > double.Parse(v1_array1[counter])) counter++;
+                                                                        while (counter < v1_array2.Length && (t8 + len) / 2.0 > double.Parse(v1_array1[counter])) counter++;
                                                                         if ((t6 - timestart) < 240 && t8 < 60 && len < 60 && (t6 - timestart) > 0)
                                                                         {
                                                                             toterg1 += (((t8 + len) / 2.0) * (t6 - timestart) * double.Parse(v1_array2[counter - 1]) / 100000) + ((Math.Exp((t8 - len) / (t6 - timestart)) - 1) * 0.0002);
@@ -1485,7 +1488,7 @@ namespace SELNODEX
                                                                     if (isbusy)
                                                                     {
                                                                         int counter = 0;
-                                                                        while (counter < v1_array1.Length && (t8 + len) / 2.0 > double.Parse(v1_array1[counter])) counter++;
+                                                                        while (counter < v1_array2.Length && (t8 + len) / 2.0 > double.Parse(v1_array1[counter])) counter++;
                                                                         if ((t6 - timestart) < 240 && t8 < 60 && len < 60 && (t6 - timestart) > 0)
                                                                         {
                                                                             toterg1 += (((t8 + len) / 2.0) * (t6 - timestart) * double.Parse(v1_array2[counter - 1]) / 100000) + ((Math.Exp((t8 - len) / (t6 - timestart)) - 1) * 0.0002);
