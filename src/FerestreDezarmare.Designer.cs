@@ -146,7 +146,8 @@ namespace SELNODEX
                                     while ((sm = tsrm.ReadLine()) != null)
                                     {
                                         spm = sm.Split(new char[] { '\t' });
-                                        ProcessControls(this,spm[3], spm[index_limbaj + 3]);
+                                        if (spm.Length > index_limbaj + 3)
+                                            ProcessControls(this,spm[3], spm[index_limbaj + 3]);
                                     }
                                     tsrm.Close();
                                 }
@@ -190,7 +191,8 @@ namespace SELNODEX
                             while ((sm = tsrm.ReadLine()) != null)
                             {
                                 spm = sm.Split(new char[] { '\t' });
-                                ProcessControls(this,spm[index_oldL + 3], spm[index_newL + 3]);
+                                if (spm.Length > index_oldL + 3 && spm.Length > index_newL + 3)
+                                    ProcessControls(this,spm[index_oldL + 3], spm[index_newL + 3]);
                             }
                             tsrm.Close();
                         }
