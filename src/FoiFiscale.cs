@@ -378,8 +378,8 @@ namespace SELNODEX
                 MessageBox.Show("Nu ati bifat nici o masina pentru raport!");
                 return;
             }
-            // Equal dates pass this check but then produce no rows, because the day loop below
-            // excludes the end date.
+            // Equal dates pass this check and produce one row per car, because the day loop below
+            // includes the end date.
             if (dateTime > dateTime3)
             {
                 MessageBox.Show("Data initiala nu poate fi mai mare decat data finala!");
@@ -390,9 +390,9 @@ namespace SELNODEX
             // by car, then by date.
             for (int i = 0; i < this.points_car2.CheckedItems.Count; i++)
             {
-                // The end date is exclusive. From the 1st to the 4th gives rows for the 1st, 2nd
-                // and 3rd.
-                for (dateTime2 = dateTime; dateTime2 < dateTime3; dateTime2 = dateTime2.AddDays(1.0))
+                // The end date is inclusive. From the 1st to the 4th gives rows for the 1st, 2nd,
+                // 3rd and 4th.
+                for (dateTime2 = dateTime; dateTime2 <= dateTime3; dateTime2 = dateTime2.AddDays(1.0))
                 {
                     this.lst_rez.Items.Add(new ListViewItem(new string[]
                     {

@@ -34,7 +34,7 @@ namespace SELNODEX.Tests
                 {
                     Check(f.points_car2, "B-01-DEM", "IF-03-DEM");
                     f.pozstatfrom.Value = new DateTime(2025, 6, 2);
-                    f.pozstatto.Value = new DateTime(2025, 6, 4);
+                    f.pozstatto.Value = new DateTime(2025, 6, 3);
                     WorkDir.Click(f, "xpButton1_Click");
                     var rows = WorkDir.Field<ListView>(f, "lst_rez").Items.Cast<ListViewItem>().Select(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray()).ToArray();
                     Assert.Equal(new[] { "B-01-DEM 2025-06-02", "B-01-DEM 2025-06-03", "IF-03-DEM 2025-06-02", "IF-03-DEM 2025-06-03" }, rows.Select(r => r[0] + " " + r[1]));
@@ -56,7 +56,7 @@ namespace SELNODEX.Tests
                     dir.WhenOpen<FrmDateTiparire>(t =>
                     {
                         Assert.Same(WorkDir.Field<ListView>(f, "lst_rez"), t.ListaInregistrari);
-                        Assert.Equal("Foi fiscale 2025-06-02 - 2025-06-04", t.titlu);
+                        Assert.Equal("Foi fiscale 2025-06-02 - 2025-06-03", t.titlu);
                         Assert.Contains("PDF", WorkDir.Field<ComboBox>(t, "cbxImprimante").Items.Cast<string>());
                         dir.WhenOpen<FrmVizualizareTiparire>(v => Application.DoEvents());
                         WorkDir.Click(t, "btnVizualizare_Click");
