@@ -225,6 +225,8 @@ namespace SELNODEX
             return vector;
         }
 
+        private bool latecar_activ = false;
+
         public void getlatecar()
         {
             // serv.txt acts as a cache of the server list; it is downloaded only once, and
@@ -327,8 +329,9 @@ namespace SELNODEX
         {
             // The counter runs once per timer tick, so getlatecar runs every 60th tick, about once
             // a minute for a one-second interval; getdezarm runs on every tick after it.
+            // latecar_activ keeps a second late-cars box from opening over one still shown.
             contoar_timer++;
-            if (contoar_timer > 59) { contoar_timer = 0; getlatecar(); }
+            if (contoar_timer > 59 && !latecar_activ) { contoar_timer = 0; latecar_activ = true; try { getlatecar(); } finally { latecar_activ = false; } }
             getdezarm();
         }
     }
