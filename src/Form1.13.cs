@@ -621,7 +621,7 @@ namespace SELNODEX
 								posms[0]=0;
 								posms[1]=0;
 								// mai intai trimit la latlon
-								if(row[9].Length>0 && row[10].Length>0)
+								if(row.Length>10 && row[9].Length>0 && row[10].Length>0)
 								{
 									// Columns 9 and 10 are read as lat/lon and take precedence
 									// over the zone X/Y in columns 3 and 4.
