@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Net.Security;
@@ -162,7 +163,7 @@ namespace SELNODEX
         {
           try
           {
-            factor_distanta=double.Parse(line);
+            factor_distanta=double.Parse(line, CultureInfo.InvariantCulture);
           }
           catch
           {
@@ -305,6 +306,7 @@ namespace SELNODEX
       {
         MessageBox.Show("The puncte_definite.txt file was unauthorised moved, removed or renamed");
         this.Close();
+        return;
       }
       for(int i=0; i<lst_tip.Items.Count; i++) lst_tip.Items[i].Checked=false;
 
