@@ -29,8 +29,9 @@ namespace SELNODEX
                     dezarm.Visible = false;
                     container.LoadFile(Directory.GetCurrentDirectory() + Path.DirectorySeparatorChar.ToString() + "temp" + Path.DirectorySeparatorChar.ToString()+ "dezarm.txt", RichTextBoxStreamType.PlainText);
                     // The +6 skips the six characters of the body start tag. If the tag is absent,
-                    // IndexOf returns -1 and the text is taken from index 5.
-                    var escape = container.Text.Substring(container.Text.IndexOf("<body>")+ 6).Replace("</body></html>", "").Replace("<br>", "\n").Replace("<>", "\t");
+                    // no text is taken.
+                    var bodyStart = container.Text.IndexOf("<body>");
+                    var escape = bodyStart < 0 ? "" : container.Text.Substring(bodyStart + 6).Replace("</body></html>", "").Replace("<br>", "\n").Replace("<>", "\t");
                     if (escape.Length > 0)
                     {
                         var splt = escape.Split('\n');
@@ -89,8 +90,9 @@ namespace SELNODEX
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                return;
             }
-            // If initialization failed, CoreWebView2 may be null here.
+            // Initialization succeeded, so CoreWebView2 is available here.
             webView21.CoreWebView2.WebMessageReceived += receptiemesaj;
         }
 
