@@ -102,6 +102,7 @@ namespace SELNODEX
                                                 // newlines that are trimmed at return.
                                                 rez += "\n" + datai + "\t" + DateToStringMySQL(zi) + " " + GetDataFromString[1] + "\t-1\t" + (latin != "" ? Math.Round(dis_2p(ll_s(GetDataFromString[2]), ll_s(GetDataFromString[3]), ll_s(latin), ll_s(latout))).ToString() : "0");
                                                 xout = DateToStringMySQL(zi) + " " + GetDataFromString[1];
+                                                xoutt = 0;
                                             }
                                             else
                                             {
@@ -146,6 +147,7 @@ namespace SELNODEX
                                                 if (xout != "") rez += "\n" + xout + "\t" + datai + "\t1\t" + Math.Round(xoutt);
                                                 rez += "\n" + datai + "\t" + DateToStringMySQL(zi) + " " + GetDataFromString[1] + "\t-1\t" + (latin != "" ? Math.Round(dis_2p(ll_s(GetDataFromString[2]), ll_s(GetDataFromString[3]), ll_s(latin), ll_s(latout))).ToString() : "0");
                                                 xin = DateToStringMySQL(zi) + " " + GetDataFromString[1];
+                                                xint = 0;
                                             }
                                             else
                                             {
@@ -180,6 +182,7 @@ namespace SELNODEX
                                             if (xout != "") rez += "\n" + xout + "\t" + datai + "\t1\t" + Math.Round(xoutt);
                                             rez += "\n" + datai + "\t" + DateToStringMySQL(zi) + " " + GetDataFromString[1] + "\t-1\t" + (latin != "" ? Math.Round(dis_2p(ll_s(GetDataFromString[2]), ll_s(GetDataFromString[3]), ll_s(latin), ll_s(latout))).ToString() : "0");
                                             xin = DateToStringMySQL(zi) + " " + GetDataFromString[1];
+                                            xint = 0;
                                         }
                                         else
                                         {
@@ -350,6 +353,7 @@ namespace SELNODEX
                                         if (xin != "") rez += "\n" + xin + "\t" + datai + "\t0\t" + Math.Round(xint);
                                         rez += "\n" + datai + "\t" + GetDataFromString[1] + "\t-1\t" + (latin != "" ? Math.Round(dis_2p(ll_s(GetDataFromString[2]), ll_s(GetDataFromString[3]), ll_s(latin), ll_s(latout))).ToString() : "0");
                                         xout = GetDataFromString[1];
+                                        xoutt = 0;
                                     }
                                     else
                                     {
@@ -384,6 +388,7 @@ namespace SELNODEX
                                         if (xout != "") rez += "\n" + xout + "\t" + datai + "\t1\t" + Math.Round(xoutt);
                                         rez += "\n" + datai + "\t" + GetDataFromString[1] + "\t-1\t" + (latin != "" ? Math.Round(dis_2p(ll_s(GetDataFromString[2]), ll_s(GetDataFromString[3]), ll_s(latin), ll_s(latout))).ToString() : "0");
                                         xin = GetDataFromString[1];
+                                        xint = 0;
                                     }
                                     else
                                     {
@@ -416,6 +421,7 @@ namespace SELNODEX
                                     if (xout != "") rez += "\n" + xout + "\t" + datai + "\t1\t" + Math.Round(xoutt);
                                     rez += "\n" + datai + "\t" + GetDataFromString[1] + "\t-1\t" + (latin != "" ? Math.Round(dis_2p(ll_s(GetDataFromString[2]), ll_s(GetDataFromString[3]), ll_s(latin), ll_s(latout))).ToString() : "0");
                                     xin = GetDataFromString[1];
+                                    xint = 0;
                                 }
                                 else
                                 {
