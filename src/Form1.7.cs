@@ -162,11 +162,10 @@ namespace SELNODEX
                                     if (tdist > 0) { d += dist_opr; dmax += tdist_opr; if (vmax < vmaxn) { vmax = vmaxn; } }
                                     vinc += dt;
                                     dism1s = ll_s(x[2]); dist1s = ll_s(x[3]);
-                                    // After a data gap, the new point is parsed with int.Parse,
-                                    // unlike the double.Parse used elsewhere. A speed or state
-                                    // with a fractional part throws here.
-                                    ttdis = x[1]; dism = TimeToSeconds(x[1]); dfarurn = int.Parse(x[4]);
-                                    dist = x[5].IndexOf("~") > 0 ? int.Parse(x[5].Substring(0, x[5].IndexOf("~"))) : int.Parse(x[5]);
+                                    // After a data gap, the new point is parsed the same way as
+                                    // the first point of the period.
+                                    ttdis = x[1]; dism = TimeToSeconds(x[1]); dfarurn = double.Parse(x[4]);
+                                    dist = x[5].IndexOf("~") > 0 ? double.Parse(x[5].Substring(0, x[5].IndexOf("~"))) : double.Parse(x[5]);
                                     tdis = 0; tdist = 0; dist_opr = 0; tdist_opr = 0; vmaxn = dfarurn;
                                     if (dfarurn == 0)
                                     {
@@ -203,7 +202,7 @@ namespace SELNODEX
                                             if (CVR)
                                             {
                                                 int k = 0;
-                                                while (k < litri.Length && (viteza2 + dfarurn) / 2 > double.Parse(litri[k])) k++;
+                                                while (k < ticke.Length && (viteza2 + dfarurn) / 2 > double.Parse(litri[k])) k++;
                                                 if (dt < 240 && viteza2 < 65 && dfarurn < 65 && dt > 0)
                                                 {
                                                     // Rolling fuel is mean speed times time times the
@@ -254,7 +253,7 @@ namespace SELNODEX
                                             if (CVR)
                                             {
                                                 int k = 0;
-                                                while (k < litri.Length && (viteza2 + dfarurn) / 2 > double.Parse(litri[k])) k++;
+                                                while (k < ticke.Length && (viteza2 + dfarurn) / 2 > double.Parse(litri[k])) k++;
                                                 if (dt < 240 && viteza2 < 65 && dfarurn < 65 && dt > 0)
                                                 {
                                                     az = az + (viteza2 + dfarurn) / 2 * dt * double.Parse(ticke[k - 1]) / 100000 + (Math.Exp((viteza2 - dfarurn) / dt) - 1) * 0.0002;
@@ -496,8 +495,8 @@ namespace SELNODEX
                                         tborta += dt;
 
                                         dism1s = ll_s(x[2]); dist1s = ll_s(x[3]);
-                                        ttdis = x[1]; dism = StringMySQLToDateTime(DateToStringMySQL(pts) + " " + x[1]).Subtract(d_hdel).TotalSeconds; dfarurn = int.Parse(x[4]);
-                                        dist = x[5].IndexOf("~") > 0 ? int.Parse(x[5].Substring(0, x[5].IndexOf("~"))) : int.Parse(x[5]);
+                                        ttdis = x[1]; dism = StringMySQLToDateTime(DateToStringMySQL(pts) + " " + x[1]).Subtract(d_hdel).TotalSeconds; dfarurn = double.Parse(x[4]);
+                                        dist = x[5].IndexOf("~") > 0 ? double.Parse(x[5].Substring(0, x[5].IndexOf("~"))) : double.Parse(x[5]);
                                         tdis = 0; tdist = 0; dist_opr = 0; tdist_opr = 0; vmaxn = dfarurn;
                                         if (dfarurn == 0)
                                         {
