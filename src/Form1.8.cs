@@ -351,7 +351,7 @@ namespace SELNODEX
                                         }
                                     }
                                 }
-                                else { tb[0, 0] = ""; tb[0, 1] = ""; }
+                                else { tb[i, 0] = ""; tb[i, 1] = ""; }
                             }
                             int ie = 0;
                             while (ie < cn)
@@ -456,7 +456,7 @@ namespace SELNODEX
                                         }
                                     }
                                 }
-                                else { tb[0, 0] = ""; tb[0, 1] = ""; }
+                                else { tb[i, 0] = ""; tb[i, 1] = ""; }
                             }
                             int ie = 0;
                             while (ie < cn)
