@@ -72,6 +72,7 @@ namespace SELNODEX
                 // or below.
                 if (bitmap.GetPixel((int)Math.Floor((numArray[0] - num1) * 1200.0 / (num2 - num1)), (int)Math.Floor((numArray[1] - num3) * 1200.0 / (num4 - num3))).R == (byte)0 && bitmap.GetPixel((int)Math.Floor((numArray[0] - num1) * 1200.0 / (num2 - num1)), (int)Math.Floor((numArray[1] - num3) * 1200.0 / (num4 - num3))).G == (byte)0 && bitmap.GetPixel((int)Math.Floor((numArray[0] - num1) * 1200.0 / (num2 - num1)), (int)Math.Floor((numArray[1] - num3) * 1200.0 / (num4 - num3))).B == (byte)0)
                     flag = true;
+                bitmap.Dispose();
                 bitmap = (Bitmap)null;
             }
             return flag;
@@ -100,7 +101,7 @@ namespace SELNODEX
                     {
                         // Entries already collected are skipped, so a zone listed for several
                         // vehicles is tested only once.
-                        if (str1.IndexOf(str6) < 0)
+                        if (("\t" + str1 + "\t").IndexOf("\t" + str6 + "\t") < 0)
                             str1 = str1 + (str1.Length > 0 ? "\t" : "") + str6;
                     }
                 }
@@ -137,6 +138,7 @@ namespace SELNODEX
                         bitmap = new Bitmap(str9);
                         if (bitmap.GetPixel((int)Math.Floor((numArray[0] - num1) * 1200.0 / (num2 - num1)), (int)Math.Floor((numArray[1] - num3) * 1200.0 / (num4 - num3))).R == (byte)0 && bitmap.GetPixel((int)Math.Floor((numArray[0] - num1) * 1200.0 / (num2 - num1)), (int)Math.Floor((numArray[1] - num3) * 1200.0 / (num4 - num3))).G == (byte)0 && bitmap.GetPixel((int)Math.Floor((numArray[0] - num1) * 1200.0 / (num2 - num1)), (int)Math.Floor((numArray[1] - num3) * 1200.0 / (num4 - num3))).B == (byte)0)
                             str2 = str2 + (str2.Length > 0 ? "\t" : "") + strArray[index];
+                        bitmap.Dispose();
                         bitmap = (Bitmap)null;
                     }
                 }
@@ -163,7 +165,7 @@ namespace SELNODEX
                     string[] separator = new string[1] { ";" };
                     foreach (string str6 in strArray[1].Split(separator, StringSplitOptions.RemoveEmptyEntries))
                     {
-                        if (str1.IndexOf(str6) < 0)
+                        if (("\t" + str1 + "\t").IndexOf("\t" + str6 + "\t") < 0)
                             str1 = str1 + (str1.Length > 0 ? "\t" : "") + str6;
                     }
                 }
@@ -198,6 +200,7 @@ namespace SELNODEX
                         bitmap = new Bitmap(str9);
                         if (bitmap.GetPixel((int)Math.Floor((numArray[0] - num1) * 1200.0 / (num2 - num1)), (int)Math.Floor((numArray[1] - num3) * 1200.0 / (num4 - num3))).R == (byte)0 && bitmap.GetPixel((int)Math.Floor((numArray[0] - num1) * 1200.0 / (num2 - num1)), (int)Math.Floor((numArray[1] - num3) * 1200.0 / (num4 - num3))).G == (byte)0 && bitmap.GetPixel((int)Math.Floor((numArray[0] - num1) * 1200.0 / (num2 - num1)), (int)Math.Floor((numArray[1] - num3) * 1200.0 / (num4 - num3))).B == (byte)0)
                             str2 = str2 + (str2.Length > 0 ? "\t" : "") + strArray[index];
+                        bitmap.Dispose();
                         bitmap = (Bitmap)null;
                     }
                 }
@@ -228,7 +231,7 @@ namespace SELNODEX
                         string[] separator = new string[1] { ";" };
                         foreach (string str6 in strArray[1].Split(separator, StringSplitOptions.RemoveEmptyEntries))
                         {
-                            if (str1.IndexOf(str6) < 0)
+                            if (("\t" + str1 + "\t").IndexOf("\t" + str6 + "\t") < 0)
                                 str1 = str1 + (str1.Length > 0 ? "\t" : "") + str6;
                         }
                     }
@@ -264,6 +267,7 @@ namespace SELNODEX
                         bitmap = new Bitmap(str9);
                         if (bitmap.GetPixel((int)Math.Floor((numArray[0] - num1) * 1200.0 / (num2 - num1)), (int)Math.Floor((numArray[1] - num3) * 1200.0 / (num4 - num3))).R == (byte)0 && bitmap.GetPixel((int)Math.Floor((numArray[0] - num1) * 1200.0 / (num2 - num1)), (int)Math.Floor((numArray[1] - num3) * 1200.0 / (num4 - num3))).G == (byte)0 && bitmap.GetPixel((int)Math.Floor((numArray[0] - num1) * 1200.0 / (num2 - num1)), (int)Math.Floor((numArray[1] - num3) * 1200.0 / (num4 - num3))).B == (byte)0)
                             str2 = str2 + (str2.Length > 0 ? "\n" : "") + index.ToString() + "\t" + strArray[index];
+                        bitmap.Dispose();
                         bitmap = (Bitmap)null;
                     }
                 }
