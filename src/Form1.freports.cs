@@ -96,6 +96,7 @@ namespace SELNODEX
                                                 ret1 += "\n" + inceputOut + "\t" + lastTime + "\t0\t" + Math.Round(timpOut);
                                             ret1 += "\n" + lastTime + "\t" + DateToStringMySQL(d) + " " + parts[1] + "\t-1\t" + ((statiLat != "") ? Math.Round(dis_2p(ll_s(parts[2]), ll_s(parts[3]), ll_s(statiLat), ll_s(statiLong))).ToString() : "0");
                                             inceputIn = DateToStringMySQL(d) + " " + parts[1];
+                                            timpIn = 0;
                                         }
                                         else
                                         {
@@ -106,7 +107,7 @@ namespace SELNODEX
                                                 // at 10:00:00 and 10:02:00 give a crossing at
                                                 // 10:01:00, and the leg distance is split half and
                                                 // half between the two intervals.
-                                                inceputIn = DateTimeToStringMySQL(StringMySQLToDateTime(DateToStringMySQL(d) + " " + parts[1]).AddSeconds((unixtimestamp(DateToStringMySQL(d) + " " + parts[1]) - unixtimestamp(lastTime)) / 2));
+                                                inceputIn = DateTimeToStringMySQL(StringMySQLToDateTime(lastTime).AddSeconds((unixtimestamp(DateToStringMySQL(d) + " " + parts[1]) - unixtimestamp(lastTime)) / 2));
                                                 timpIn = 0.5 * dis_2p(ll_s(parts[2]), ll_s(parts[3]), ll_s(statiLat), ll_s(statiLong));
                                                 ret1 += "\n" + inceputOut + "\t" + inceputIn + "\t0\t" + Math.Round(timpOut + 0.5 * dis_2p(ll_s(parts[2]), ll_s(parts[3]), ll_s(statiLat), ll_s(statiLong)));
                                             }
@@ -139,12 +140,13 @@ namespace SELNODEX
                                                 ret1 += "\n" + inceputIn + "\t" + lastTime + "\t1\t" + Math.Round(timpIn);
                                             ret1 += "\n" + lastTime + "\t" + DateToStringMySQL(d) + " " + parts[1] + "\t-1\t" + ((statiLat != "") ? Math.Round(dis_2p(ll_s(parts[2]), ll_s(parts[3]), ll_s(statiLat), ll_s(statiLong))).ToString() : "0");
                                             inceputOut = DateToStringMySQL(d) + " " + parts[1];
+                                            timpOut = 0;
                                         }
                                         else
                                         {
                                             if (inceputIn != "")
                                             {
-                                                inceputOut = DateTimeToStringMySQL(StringMySQLToDateTime(DateToStringMySQL(d) + " " + parts[1]).AddSeconds((unixtimestamp(DateToStringMySQL(d) + " " + parts[1]) - unixtimestamp(lastTime)) / 2));
+                                                inceputOut = DateTimeToStringMySQL(StringMySQLToDateTime(lastTime).AddSeconds((unixtimestamp(DateToStringMySQL(d) + " " + parts[1]) - unixtimestamp(lastTime)) / 2));
                                                 timpOut = 0.5 * dis_2p(ll_s(parts[2]), ll_s(parts[3]), ll_s(statiLat), ll_s(statiLong));
                                                 ret1 += "\n" + inceputIn + "\t" + inceputOut + "\t1\t" + Math.Round(timpIn + 0.5 * dis_2p(ll_s(parts[2]), ll_s(parts[3]), ll_s(statiLat), ll_s(statiLong)));
                                             }
@@ -202,6 +204,7 @@ namespace SELNODEX
                                     maxst += double.Parse(parts[7]);
                             }
                         }
+                        file2.Close();
                     }
                 }
                 // Closes the last open interval. If the final sample is more than 300 seconds
