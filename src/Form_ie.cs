@@ -233,6 +233,7 @@ namespace SELNODEX
             catch (Exception exception)
             {
                 MessageBox.Show(exception.Message);
+                return;
             } 
 			// This handler is attached only after the awaited initialisation, because CoreWebView2
 			// exists only from then on.
@@ -811,8 +812,8 @@ namespace SELNODEX
 
 							// Dividing by 3600 gives the degree value that KML coordinates take.
 							// For example, 162000 becomes 45.
-							lat=(System.Math.Round(double.Parse(y[7])/3600,12)).ToString();
-							lon=(System.Math.Round(double.Parse(y[8])/3600,12)).ToString();
+							lat=(System.Math.Round(double.Parse(y[7])/3600,12)).ToString(System.Globalization.CultureInfo.InvariantCulture);
+							lon=(System.Math.Round(double.Parse(y[8])/3600,12)).ToString(System.Globalization.CultureInfo.InvariantCulture);
 
 							g.Write("<Placemark>\n"+
 								"<name>S"+(pp+1).ToString()+"</name>\n"+
@@ -841,7 +842,7 @@ namespace SELNODEX
 				try
 				{
 					p.StartInfo.FileName="C:\\Program Files\\Google\\Google Earth\\client\\googleearth.exe";
-					p.StartInfo.Arguments=System.IO.Directory.GetCurrentDirectory()+System.IO.Path.DirectorySeparatorChar+"goog"+System.IO.Path.DirectorySeparatorChar+"stationari.kml";
+					p.StartInfo.Arguments="\""+System.IO.Directory.GetCurrentDirectory()+System.IO.Path.DirectorySeparatorChar+"goog"+System.IO.Path.DirectorySeparatorChar+"stationari.kml"+"\"";
 					p.Start();
 				}
 				catch
@@ -849,7 +850,7 @@ namespace SELNODEX
 					try
 					{
 						p.StartInfo.FileName="C:\\Program Files\\Google\\Google Earth\\GoogleEarth.exe";
-						p.StartInfo.Arguments=System.IO.Directory.GetCurrentDirectory()+System.IO.Path.DirectorySeparatorChar+"goog"+System.IO.Path.DirectorySeparatorChar+"stationari.kml";
+						p.StartInfo.Arguments="\""+System.IO.Directory.GetCurrentDirectory()+System.IO.Path.DirectorySeparatorChar+"goog"+System.IO.Path.DirectorySeparatorChar+"stationari.kml"+"\"";
 						p.Start();
 
 					}
