@@ -184,7 +184,7 @@ namespace SELNODEX {
 					string[] spart = sline.Split(new char[] { '\t' });
 					string[] parts2 = spart[1].Split(new char[] { ';' });
 					for (int g = 0; g < parts2.Length; g++)
-						if (inainte.IndexOf(parts2[g]) < 0) {
+						if (("\t" + inainte + "\t").IndexOf("\t" + parts2[g] + "\t") < 0) {
 							inainte += (inainte.Length > 0 ? "\t" : "") + parts2[g];
 						}
 				}
@@ -227,6 +227,7 @@ namespace SELNODEX {
 						// all 0) counts as inside the zone.
 						if (tifMap.GetPixel((int)Math.Floor((punct[0] - xmin) * 1200 / (xmax - xmin)), (int)Math.Floor((punct[1] - ymin) * 1200 / (ymax - ymin))).R == 0 && tifMap.GetPixel((int)Math.Floor((punct[0] - xmin) * 1200 / (xmax - xmin)), (int)Math.Floor((punct[1] - ymin) * 1200 / (ymax - ymin))).G == 0 && tifMap.GetPixel((int)Math.Floor((punct[0] - xmin) * 1200 / (xmax - xmin)), (int)Math.Floor((punct[1] - ymin) * 1200 / (ymax - ymin))).B == 0)
 							rezultat = rezultat + (rezultat.Length > 0 ? ";" : "") + inainteparts[d];
+						tifMap.Dispose();
 						tifMap = null;
 					}
 				}
@@ -248,7 +249,7 @@ namespace SELNODEX {
 					string[] spart = sline.Split(new char[] { '\t' });
 					string[] parts2 = spart[1].Split(new char[] { ';' });
 					for (int g = 0; g < parts2.Length; g++)
-						if (inainte.IndexOf(parts2[g]) < 0) {
+						if (("\t" + inainte + "\t").IndexOf("\t" + parts2[g] + "\t") < 0) {
 							inainte += (inainte.Length > 0 ? "\t" : "") + parts2[g];
 						}
 				}
@@ -298,7 +299,7 @@ namespace SELNODEX {
 					if (spart[0].ToLower() == car.ToLower()) {
 						string[] parts2 = spart[1].Split(new char[] { ';' });
 						for (int g = 0; g < parts2.Length; g++)
-							if (inainte.IndexOf(parts2[g]) < 0) {
+							if (("\t" + inainte + "\t").IndexOf("\t" + parts2[g] + "\t") < 0) {
 								inainte += (inainte.Length > 0 ? "\t" : "") + parts2[g];
 							}
 					}
@@ -329,6 +330,7 @@ namespace SELNODEX {
 						tifMap = new System.Drawing.Bitmap(System.IO.Directory.GetCurrentDirectory() + System.IO.Path.DirectorySeparatorChar.ToString() + "geofencing" + System.IO.Path.DirectorySeparatorChar.ToString() + harta[1] + System.IO.Path.DirectorySeparatorChar.ToString() + harta[0] + ".tif");
 						if (tifMap.GetPixel((int)Math.Floor((punct[0] - xmin) * 1200 / (xmax - xmin)), (int)Math.Floor((punct[1] - ymin) * 1200 / (ymax - ymin))).R == 0 && tifMap.GetPixel((int)Math.Floor((punct[0] - xmin) * 1200 / (xmax - xmin)), (int)Math.Floor((punct[1] - ymin) * 1200 / (ymax - ymin))).G == 0 && tifMap.GetPixel((int)Math.Floor((punct[0] - xmin) * 1200 / (xmax - xmin)), (int)Math.Floor((punct[1] - ymin) * 1200 / (ymax - ymin))).B == 0)
 							rezultat = rezultat + (rezultat.Length > 0 ? "\n" : "") + d.ToString() + "\t" + inainteparts[d];
+						tifMap.Dispose();
 						tifMap = null;
 					}
 				}
