@@ -28,7 +28,7 @@ namespace SELNODEX
             // Replace changes every "/" + localitatea + "/" segment. For example,
             // ".../orase/A/hartag.swf" with harti "B" becomes ".../orase/B/hartag.swf". A new
             // window is opened, and this one stays open.
-            Form_swf f_swf = new Form_swf(address.Replace("/" + localitatea + "/", "/" + harti.Text + "/"));//reincareaca  pagina cu harta pentru ca trebuie sa ii asiguram puncte potrivite zonei selectate 
+            Form_swf f_swf = new Form_swf(pentru);//reincareaca  pagina cu harta pentru ca trebuie sa ii asiguram puncte potrivite zonei selectate 
             f_swf.Show();
         }
 
