@@ -661,6 +661,7 @@ namespace SELNODEX
 				cbxImprimante.Items.Add(sPrinter);
 			cbxImprimante.Text = printDocument.PrinterSettings.PrinterName;
 
+			cbxDimensiuniPagina.Items.Clear();
 			foreach (PaperSize sPaperSize in printDocument.PrinterSettings.PaperSizes)
 				cbxDimensiuniPagina.Items.Add(sPaperSize.PaperName);
 			cbxDimensiuniPagina.Text = printDocument.DefaultPageSettings.PaperSize.PaperName;
@@ -698,7 +699,8 @@ namespace SELNODEX
 			frm.printPreviewControl.Document.DefaultPageSettings.PrinterSettings.PrinterName = cbxImprimante.Text;
 			// Indexes the paper list by the combo position, which relies on the list having been
 			// filled from this printer's PaperSizes.
-			frm.printPreviewControl.Document.DefaultPageSettings.PaperSize = printDocument.PrinterSettings.PaperSizes[cbxDimensiuniPagina.SelectedIndex];
+			if (cbxDimensiuniPagina.SelectedIndex >= 0)
+				frm.printPreviewControl.Document.DefaultPageSettings.PaperSize = printDocument.PrinterSettings.PaperSizes[cbxDimensiuniPagina.SelectedIndex];
 			frm.printPreviewControl.Document.DefaultPageSettings.Landscape = cbxOrientare.Text.ToLower() == "orizontala";
 			frm.ShowDialog(this);
 			// Mono's preview leaves its own controller on the document: Print would preview again.
@@ -950,8 +952,8 @@ namespace SELNODEX
 			e.Graphics.DrawLine(penNegru, pozitie.X, pozitie.Y + lblFontCapTabel.Font.Height + r * (h * lblFontCelule.Font.Height),
 				pozitie.X + distante[lstInregistrari.Columns.Count], pozitie.Y + lblFontCapTabel.Font.Height + r * (h * lblFontCelule.Font.Height));
 
-			e.Graphics.DrawLine(penNegru, pozitie.X, pozitie.Y + lblFontCapTabel.Font.Height + lstInregistrari.Items.Count * (h * lblFontCelule.Font.Height),
-				pozitie.X + distante[lstInregistrari.Columns.Count], pozitie.Y + lblFontCapTabel.Font.Height + lstInregistrari.Items.Count * (h * lblFontCelule.Font.Height));
+			e.Graphics.DrawLine(penNegru, pozitie.X, pozitie.Y + lblFontCapTabel.Font.Height + r * (h * lblFontCelule.Font.Height),
+				pozitie.X + distante[lstInregistrari.Columns.Count], pozitie.Y + lblFontCapTabel.Font.Height + r * (h * lblFontCelule.Font.Height));
 
 			e.Graphics.DrawString("Pagina " + (pagina + 1).ToString(), lblFontSubsol.Font, brsGri,
 				new RectangleF(printDocument.DefaultPageSettings.Margins.Left, inaltimePagina - printDocument.DefaultPageSettings.Margins.Bottom - lblFontSubsol.Font.Height,
