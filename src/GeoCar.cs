@@ -631,14 +631,13 @@ namespace SELNODEX
 				gecar.Items.Clear();
 	
 				// Collects distinct zone names from all rows into one tab-separated string. A name
-				// is added only if it does not already appear somewhere in the text collected so
-				// far.
+				// is added only if it is not already one of the names collected so far.
 				string strgeofname="";
 				for(int i=0;i<parinte.lst_ourcars.Items.Count;i++)
 				{
 					string[] parts=parinte.lst_ourcars.Items[i].SubItems[1].Text.Split(new char[]{';'});
 					for(int j=0;j<parts.Length;j++)
-						if(strgeofname.IndexOf(parts[j])<0)
+						if(("\t"+strgeofname+"\t").IndexOf("\t"+parts[j]+"\t")<0)
 						{
 							strgeofname+=(strgeofname.Length>0?"\t":"")+parts[j];
 						}
@@ -659,7 +658,7 @@ namespace SELNODEX
 							if(parinte.lst_ourcars.Items[j].SubItems[1].Text.IndexOf(partsgeofname[i])>=0)
 							{
 								string[] parts=parinte.lst_ourcars.Items[j].SubItems[1].Text.Split(new char[]{';'});
-								for(int k=0;k<parts.Length;k++)
+								for(int k=0;k<parts.Length && k+1<gecar.Items[gecar.Items.Count-1].SubItems.Count;k++)
 								{
 									if(parts[k]==partsgeofname[i])
 									{
@@ -697,7 +696,7 @@ namespace SELNODEX
 				{
 					string[] parts=parinte.lstdisp.Items[i].SubItems[3].Text.Split(new char[]{';'});
 					for(int j=0;j<parts.Length;j++)
-						if(strgeofname.IndexOf(parts[j])<0)
+						if(("\t"+strgeofname+"\t").IndexOf("\t"+parts[j]+"\t")<0)
 						{
 							strgeofname+=(strgeofname.Length>0?"\t":"")+parts[j];
 						}
@@ -714,7 +713,7 @@ namespace SELNODEX
 							if(parinte.lstdisp.Items[j].SubItems[3].Text.IndexOf(partsgeofname[i])>=0)
 							{
 								string[] parts=parinte.lstdisp.Items[j].SubItems[3].Text.Split(new char[]{';'});
-								for(int k=0;k<parts.Length;k++)
+								for(int k=0;k<parts.Length && k+1<gecar.Items[gecar.Items.Count-1].SubItems.Count;k++)
 								{
 									if(parts[k]==partsgeofname[i])
 									{
