@@ -326,7 +326,8 @@ namespace SELNODEX
 										// column index_limbaj+3 holds the translation. For
 										// example, index 2 reads column 5, so every line needs at
 										// least index_limbaj+4 tab-separated fields.
-										ProcessControls(this,items[3],items[index_limbaj+3]);
+										if(items.Length>index_limbaj+3)
+											ProcessControls(this,items[3],items[index_limbaj+3]);
 									}
 									SR1.Close();
 								}
@@ -367,7 +368,8 @@ namespace SELNODEX
 						while ((lines=SR.ReadLine())!=null)
 						{
 							items1=lines.Split('\t');
-							ProcessControls(this,items1[old+3],items1[newl+3]);
+							if(items1.Length>Math.Max(old,newl)+3)
+								ProcessControls(this,items1[old+3],items1[newl+3]);
 						}
 						SR.Close();
 					}
