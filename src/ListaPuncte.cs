@@ -44,10 +44,9 @@ namespace SELNODEX
 			{
 				x+= (x.Length>0 ? "\t" : "")  + f.Name;
 			}
-			// Joining names with tabs and splitting again gives one empty entry when the folder
-			// holds no GIFs. nrpoze is then 1, and the loop below tries to load a file with an
-			// empty name.
-			string[] images=x.Split('\t');
+			// Joining names with tabs and splitting again drops empty entries, so nrpoze is 0
+			// when the folder holds no GIFs.
+			string[] images=x.Split(new char[]{'\t'}, StringSplitOptions.RemoveEmptyEntries);
 			nrpoze=images.Length;
 			pozele=new PozaPunct[nrpoze];
 
@@ -63,9 +62,8 @@ namespace SELNODEX
 				pozele[i].Name = "poza" + (i+1).ToString();
 				pozele[i].Size = new System.Drawing.Size(100,140);
 				pozele[i].imagine.Image=Image.FromFile(Directory.GetCurrentDirectory() + Path.DirectorySeparatorChar + "image" + Path.DirectorySeparatorChar + "GIF" + Path.DirectorySeparatorChar + images[i]);
-				// Replace removes every ".gif" in the name, not only the extension, and it is
-				// case-sensitive. A file named "A1.GIF" keeps its extension in the code.
-				pozele[i].cod.Text= images[i].Replace(".gif","");
+				// The code is the file name without its extension, whatever the extension's case.
+				pozele[i].cod.Text= Path.GetFileNameWithoutExtension(images[i]);
 				this.panel1.Controls.Add(pozele[i]);
 			}
 			panel1.ResumeLayout();
@@ -280,8 +278,8 @@ namespace SELNODEX
 							d2a=s2a.Split('\t');
 							// meniu.txt holds the Romanian text in column 3 and language N in
 							// column N+3. For example, index 2 reads column 5. A line with fewer
-							// columns throws here.
-							ProcessControls(this,d2a[3], d2a[index_limbaj+3]);
+							// columns is skipped.
+							if (d2a.Length>index_limbaj+3) ProcessControls(this,d2a[3], d2a[index_limbaj+3]);
 						}
 						sr2a.Close();
 					}
@@ -330,7 +328,7 @@ namespace SELNODEX
 			d2=s2.Split('\t');
 			// This swaps the texts from column oldL_index+3 to column newL_index+3. Controls whose
 			// text does not match the old language exactly are left unchanged.
-			ProcessControls(this,d2[oldL_index+3], d2[newL_index+3]);
+			if (d2.Length>Math.Max(oldL_index,newL_index)+3) ProcessControls(this,d2[oldL_index+3], d2[newL_index+3]);
 		}
 		sr2.Close();
 		}
@@ -371,8 +369,7 @@ namespace SELNODEX
 			// This branch runs only when exactly one picture is checked, so caiimg holds a single
 			// code and no separator.
 			parinte.CodeLabel.Text=caiimg;
-			// The file name is rebuilt from the code, so it matches the file only when the code
-			// came from a lowercase ".gif" name.
+			// The file name is rebuilt from the code, which is the file name without its extension.
 			parinte.imagine.Image=Image.FromFile(Directory.GetCurrentDirectory() + Path.DirectorySeparatorChar + "image" + Path.DirectorySeparatorChar + "GIF" + Path.DirectorySeparatorChar + caiimg + ".gif");
 			this.Close();
 			}
