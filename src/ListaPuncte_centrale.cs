@@ -32,11 +32,11 @@ namespace SELNODEX
 			
 			System.IO.DirectoryInfo dir=new System.IO.DirectoryInfo(System.IO.Directory.GetCurrentDirectory()+System.IO.Path.DirectorySeparatorChar+"image"+System.IO.Path.DirectorySeparatorChar+"GIF");
 			string nume_fisiere="";
-			// The file names are joined with tabs and split again. With no GIF files, the split
-			// yields one empty name, so nrpoze is 1, not 0.
+			// The file names are joined with tabs and split again. Empty entries are dropped, so
+			// with no GIF files nrpoze is 0.
 			foreach(System.IO.FileInfo x in dir.GetFiles("*.gif"))
 				nume_fisiere+=(nume_fisiere.Length>0?"\t":"")+x.Name;
-			String[] poze=nume_fisiere.Split('\t');
+			String[] poze=nume_fisiere.Split(new char[]{'\t'},StringSplitOptions.RemoveEmptyEntries);
 			nrpoze=poze.Length;
 			this.pozele=new PozaPunct_centrale[this.nrpoze];
 			this.panel1.SuspendLayout();
@@ -49,9 +49,8 @@ namespace SELNODEX
 				this.pozele[i].Name="poza"+(i+1).ToString();
 				this.pozele[i].Size=new System.Drawing.Size(100, 140);
 				this.pozele[i].imagine.Image=System.Drawing.Image.FromFile(System.IO.Directory.GetCurrentDirectory()+System.IO.Path.DirectorySeparatorChar+"image"+System.IO.Path.DirectorySeparatorChar+"GIF"+System.IO.Path.DirectorySeparatorChar+poze[i]);
-				// The code is the file name without ".gif". Replace strips every occurrence and is
-				// case-sensitive, so "A.GIF" keeps its extension.
-				this.pozele[i].cod.Text=poze[i].Replace(".gif","");
+				// The code is the file name without its extension, whatever the extension's case.
+				this.pozele[i].cod.Text=System.IO.Path.GetFileNameWithoutExtension(poze[i]);
 				this.panel1.Controls.Add(this.pozele[i]);
 			}
 			this.panel1.ResumeLayout();
