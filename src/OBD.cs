@@ -581,7 +581,7 @@ namespace SELNODEX
                                     // Coordinates are stored as a count that ll_s reads. Dividing
                                     // by 3600 gives degrees, for example 162000 -> 45. The raw
                                     // info field tok[5] is kept in column 4.
-                                    lst_rez.Items.Add(new ListViewItem(new string[]{points_car2.CheckedItems[k].SubItems[0].Text,parinte.DateToStringMySQL(datas)+" "+tok[1],Math.Round(parinte.ll_s(tok[2])/3600.0,6).ToString(),Math.Round(parinte.ll_s(tok[3])/3600.0,6).ToString(),tok[5]}));
+                                    lst_rez.Items.Add(new ListViewItem(new string[]{points_car2.CheckedItems[k].SubItems[0].Text,parinte.DateToStringMySQL(datas)+" "+tok[1],Math.Round(parinte.ll_s(tok[2])/3600.0,6).ToString(System.Globalization.CultureInfo.InvariantCulture),Math.Round(parinte.ll_s(tok[3])/3600.0,6).ToString(System.Globalization.CultureInfo.InvariantCulture),tok[5]}));
 
                                 }
                             }
@@ -674,12 +674,14 @@ namespace SELNODEX
                                     sttt = stt[y].Split('=');
                                     if (sttt.Length == 3)
                                     {
+                                        bool gasit = false;
                                         for (int z = 0; z < coduri.Items.Count; z++)
                                         {
-                                            // Values are written only for codes found in coduri,
-                                            // by matching the column title to the code's label.
+                                            // Values for codes found in coduri are written by
+                                            // matching the column title to the code's label.
                                             if (sttt[1] == coduri.Items[z].SubItems[0].Text)
                                             {
+                                                gasit = true;
                                                 for (int s = 5; s < lst_rez.Columns.Count; s++)
                                                 {
                                                     if (lst_rez.Columns[s].Text == coduri.Items[z].SubItems[1].Text)
@@ -692,6 +694,17 @@ namespace SELNODEX
                                                 break;
                                             }
 
+                                        }
+                                        if (!gasit)
+                                        {
+                                            for (int s = 5; s < lst_rez.Columns.Count; s++)
+                                            {
+                                                if (lst_rez.Columns[s].Text == sttt[1])
+                                                {
+                                                    linie[s] = sttt[2];
+                                                    break;
+                                                }
+                                            }
                                         }
                                     }
 
