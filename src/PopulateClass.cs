@@ -87,8 +87,8 @@ namespace SELNODEX
 									MessageBox.Show("The judete.txt file was moved, removed or renamed unauthorised!");
 								}
 								// Index 0 needs at least one line in judete.txt; an empty or
-								// missing file leaves the list empty and this assignment throws.
-								xx.judet.SelectedIndex = 0;
+								// missing file leaves the list empty and no county is preselected.
+								if (xx.judet.Items.Count > 0) xx.judet.SelectedIndex = 0;
 								xx.label9.Text = myOwner.parinte.zonazoster;
 								// The coordinates are projected with the parent's zonazoster, the
 								// same zone shown in label9, and rounded to whole units.
@@ -163,7 +163,7 @@ namespace SELNODEX
 							else {
 								MessageBox.Show("The judete.txt file was moved, removed or renamed unauthorised!");
 							}
-							xx.judet.SelectedIndex = 0;
+							if (xx.judet.Items.Count > 0) xx.judet.SelectedIndex = 0;
 							xx.label9.Text = myOwner.parinte.zonazoster;
 							double[] afaux = myOwner.parinte.xy_from_latlon(myOwner.parinte.zonazoster, double.Parse(linn[0]), double.Parse(linn[1]));
 							xx.x.Text = Math.Round(afaux[0], 0).ToString();
