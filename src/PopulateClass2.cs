@@ -810,7 +810,7 @@ namespace SELNODEX
 																	if (aexista==true)
 																	{
 																		int aici=0;
-																		while ((spn+spp)/2>Double.Parse(suma_debitata[aici]) && aici<suma_debitata.Length){aici++;}
+																		while (aici<suma_debitata.Length-1 && (spn+spp)/2>Double.Parse(suma_debitata[aici])){aici++;}
 																		if (secpn-secp<240 && spn<60 && spp<60 && secpn-secp>0){consum_litri=consum_litri+(spn+spp)/2*(secpn-secp)*Double.Parse(suma_consumata[aici-1])/100000+(Math.Exp((spn-spp)/(secpn-secp))-1)*0.0002;}
 																	}
 																	distanta_parcursa=distanta_parcursa+distanta_parcursa_vehicul;
@@ -857,7 +857,7 @@ namespace SELNODEX
 																	if (aexista==true)
 																	{
 																		int aici=0;
-																		while ((spn+spp)/2>Double.Parse(suma_debitata[aici]) && aici<suma_debitata.Length){aici++;}
+																		while (aici<suma_debitata.Length-1 && (spn+spp)/2>Double.Parse(suma_debitata[aici])){aici++;}
 																		if (secpn-secp<240 && spn<60 && spp<60 && secpn-secp>0){consum_litri=consum_litri+(spn+spp)/2*(secpn-secp)*Double.Parse(suma_consumata[aici-1])/100000+(Math.Exp((spn-spp)/(secpn-secp))-1)*0.0002;}
 																	}
 																	if (viteza_max_vehicul<spn){viteza_max_vehicul=spn;}
