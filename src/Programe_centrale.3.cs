@@ -419,7 +419,7 @@ namespace SELNODEX
                     // Takes the text between the first "(" and the first ")" as the id. With the
                     // reply "ok(42)" the id is "42". The check that ")" comes after "(" prevents a
                     // negative Substring length.
-                    if (rezultat.IndexOf("(") >= 0 && rezultat.IndexOf(")") > rezultat.IndexOf("("))
+                    if (rezultat.IndexOf("Eroare de transmisie") < 0 && rezultat.IndexOf("(") >= 0 && rezultat.IndexOf(")") > rezultat.IndexOf("("))
                     {
                         idprog[0] = rezultat.Substring(rezultat.IndexOf("(") + 1, rezultat.IndexOf(")") - rezultat.IndexOf("(") - 1);
                         idprog[1] = "1";
@@ -436,7 +436,7 @@ namespace SELNODEX
                     idprog[1] = "-1";
                 }
                 rezultat = postPage(server_selnodex + "/central/getidprog.php", "nume=" + denprog + "&firma=" + firma);
-                if (rezultat.IndexOf("(") >= 0 && rezultat.IndexOf(")") > rezultat.IndexOf("("))
+                if (rezultat.IndexOf("Eroare de transmisie") < 0 && rezultat.IndexOf("(") >= 0 && rezultat.IndexOf(")") > rezultat.IndexOf("("))
                 {
                     idprog[2] = rezultat.Substring(rezultat.IndexOf("(") + 1, rezultat.IndexOf(")") - rezultat.IndexOf("(") - 1);
                     idprog[3] = "1";
@@ -469,7 +469,7 @@ namespace SELNODEX
                 if (pb[1].Length > 0)
                 {
                     rezultat = postPage(pb[1] + "/central/getidtprog.php", "nume=" + denprog + "&firma=" + firma);
-                    if (rezultat.IndexOf("(") >= 0 && rezultat.IndexOf(")") > rezultat.IndexOf("("))
+                    if (rezultat.IndexOf("Eroare de transmisie") < 0 && rezultat.IndexOf("(") >= 0 && rezultat.IndexOf(")") > rezultat.IndexOf("("))
                     {
                         idprog[0] = rezultat.Substring(rezultat.IndexOf("(") + 1, rezultat.IndexOf(")") - rezultat.IndexOf("(") - 1);
                         idprog[1] = "1";
@@ -486,7 +486,7 @@ namespace SELNODEX
                     idprog[1] = "-1";
                 }
                 rezultat = postPage(server_selnodex + "/central/getidtprog.php", "nume=" + denprog + "&firma=" + firma);
-                if (rezultat.IndexOf("(") >= 0 && rezultat.IndexOf(")") > rezultat.IndexOf("("))
+                if (rezultat.IndexOf("Eroare de transmisie") < 0 && rezultat.IndexOf("(") >= 0 && rezultat.IndexOf(")") > rezultat.IndexOf("("))
                 {
                     idprog[2] = rezultat.Substring(rezultat.IndexOf("(") + 1, rezultat.IndexOf(")") - rezultat.IndexOf("(") - 1);
                     idprog[3] = "1";
@@ -519,7 +519,7 @@ namespace SELNODEX
                 if (pb[1].Length > 0)
                 {
                     rezultat = postPage(pb[1] + "/central/getidtfp.php", "nume=" + dentfp + "&firma=" + firma);
-                    if (rezultat.IndexOf("(") >= 0 && rezultat.IndexOf(")") > rezultat.IndexOf("("))
+                    if (rezultat.IndexOf("Eroare de transmisie") < 0 && rezultat.IndexOf("(") >= 0 && rezultat.IndexOf(")") > rezultat.IndexOf("("))
                     {
                         idprog[0] = rezultat.Substring(rezultat.IndexOf("(") + 1, rezultat.IndexOf(")") - rezultat.IndexOf("(") - 1);
                         idprog[1] = "1";
@@ -536,7 +536,7 @@ namespace SELNODEX
                     idprog[1] = "-1";
                 }
                 rezultat = postPage(server_selnodex + "/central/getidtfp.php", "nume=" + dentfp + "&firma=" + firma);
-                if (rezultat.IndexOf("(") >= 0 && rezultat.IndexOf(")") > rezultat.IndexOf("("))
+                if (rezultat.IndexOf("Eroare de transmisie") < 0 && rezultat.IndexOf("(") >= 0 && rezultat.IndexOf(")") > rezultat.IndexOf("("))
                 {
                     idprog[2] = rezultat.Substring(rezultat.IndexOf("(") + 1, rezultat.IndexOf(")") - rezultat.IndexOf("(") - 1);
                     idprog[3] = "1";
@@ -618,6 +618,8 @@ namespace SELNODEX
                     System.Net.WebClient Client = new System.Net.WebClient();
                     string[] idtprog = getidtprog(temp_cbx_prog.Text);
 
+                    try
+                    {
                     // Prefers pb[1]. server_selnodex is used only when pb[1] did not return an id.
                     if (idtprog[1] == "1")
                     {
@@ -643,6 +645,11 @@ namespace SELNODEX
                         }
 
                         fisier.Close();
+                    }
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(ex.Message, "selp_Click", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
             }
