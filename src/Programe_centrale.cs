@@ -200,6 +200,7 @@ namespace SELNODEX
             {
                 System.Windows.Forms.MessageBox.Show("The pb.txt file was moved, removed or renamed unauthorised!");
                 this.Close();
+                return;
             }
 
             if (pb[2].Length > 0)
