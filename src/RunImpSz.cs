@@ -77,7 +77,7 @@ namespace SELNODEX
    this.parinte = parinte;
    limite.Items.Clear();
    // Each line must have at least five tab-separated fields (name, then min/max of the two
-   // coordinates), or indexing throws in the constructor.
+   // coordinates); shorter lines are skipped.
    if (File.Exists(Directory.GetCurrentDirectory() + Path.DirectorySeparatorChar.ToString() + "limite.txt") == true)
    {
     StreamReader sr = File.OpenText(Directory.GetCurrentDirectory() + Path.DirectorySeparatorChar.ToString() + "limite.txt");
@@ -85,7 +85,7 @@ namespace SELNODEX
     while ((s = sr.ReadLine()) != null)
     {
      items = s.Split('\t');
-     limite.Items.Add(new ListViewItem(new string[] { items[0], items[1], items[2], items[3], items[4] }));
+     if (items.Length >= 5) limite.Items.Add(new ListViewItem(new string[] { items[0], items[1], items[2], items[3], items[4] }));
     }
     sr.Close();
    }
@@ -640,8 +640,8 @@ namespace SELNODEX
          {
           itemsb = sb.Split('\t');
           // Column 3 holds the base text and column index_limbaj+3 its translation; a short line
-          // throws.
-          ProcessControls(this, itemsb[3], itemsb[index_limbaj + 3]);
+          // is skipped.
+          if (itemsb.Length > index_limbaj + 3) ProcessControls(this, itemsb[3], itemsb[index_limbaj + 3]);
          }
          schb.Close();
         }
@@ -717,7 +717,7 @@ namespace SELNODEX
     {
      actvm = hourm * 3600 + minutem * 60 + secondm;
     }
-    else return 0;
+    else return -1;
     // A moment outside the window falls through to -1, which the caller skips. A window whose
     // start is after its end never contains a moment, so it also gives -1.
     if (actv1 <= actvm && actvm <= actv2)
