@@ -240,8 +240,9 @@ namespace SELNODEX
 										arr=line2.Split('\t');
 										// Column 3 holds the text the designer sets; column
 										// index_limbaj+3 holds the same label in the chosen
-										// language. A line with fewer columns throws here.
-										this.ProcessControls(this,arr[3],arr[index_limbaj+3]);
+										// language. A line with fewer columns is skipped.
+										if (arr.Length>index_limbaj+3)
+											this.ProcessControls(this,arr[3],arr[index_limbaj+3]);
 									}
 									sr2.Close();
 								}
