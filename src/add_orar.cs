@@ -267,7 +267,8 @@ namespace SELNODEX
 											// Column 3 of the menu file holds the default text,
 											// and the translation for language index n is in
 											// column n + 3.
-											ProcessControls(this, st1[3], st1[index_limbaj + 3]);
+											if (st1.Length > index_limbaj + 3)
+												ProcessControls(this, st1[3], st1[index_limbaj + 3]);
 										}
 										f.Close();
 									}
@@ -312,7 +313,8 @@ namespace SELNODEX
 									st = s.Split('\t');
 									// Texts are matched against the current language's column, so
 									// this only works when the labels are currently in oldL.
-									ProcessControls(this, st[old_index + 3], st[new_index + 3]);
+									if (st.Length > Math.Max(old_index, new_index) + 3)
+										ProcessControls(this, st[old_index + 3], st[new_index + 3]);
 								}
 								d.Close();
 							}
