@@ -541,7 +541,8 @@ namespace SELNODEX
 										// language's text sits at its index plus 3. With
 										// index_limbaj 2, for example, column 3 is replaced by
 										// column 5.
-										ProcessControls(this,camp[3],camp[index_limbaj+3]);
+										if(camp.Length>index_limbaj+3)
+											ProcessControls(this,camp[3],camp[index_limbaj+3]);
 									}
 									sr1.Close();
 								}
