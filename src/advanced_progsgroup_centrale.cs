@@ -444,8 +444,8 @@ public class advanced_progsgroup_centrale:Form
                   {
                    linie1=s1.Split('\t');
                    // In meniu.txt, column 3 holds the base text and language n sits at column n+3.
-                   // A line with fewer columns throws here.
-                   ProcessControls(this, linie1[3], linie1[index_limbaj+3]);
+                   // A line with fewer columns is skipped.
+                   if (linie1.Length > index_limbaj+3) ProcessControls(this, linie1[3], linie1[index_limbaj+3]);
                   }
                  sr1.Close();
                 }
