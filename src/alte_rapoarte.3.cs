@@ -121,8 +121,9 @@ namespace SELNODEX
                                         a3 = ll3.Split('\t');
                                         // Column 3 of a meniu.txt row holds the Romanian text and
                                         // column index + 3 holds the translation, so index 2 reads
-                                        // column 5. Every row needs at least index + 4 columns.
-                                        ProcessControls(this, a3[3], a3[index_limbaj + 3]);
+                                        // column 5. Rows with fewer than index + 4 columns are skipped.
+                                        if (a3.Length > index_limbaj + 3)
+                                            ProcessControls(this, a3[3], a3[index_limbaj + 3]);
                                     }
                                     file3.Close();
                                 }
@@ -172,7 +173,8 @@ namespace SELNODEX
                                 // Both sides go through the same offset, and index 0 maps to
                                 // column 3, the Romanian text. This is why this branch accepts 0
                                 // while the startup branch requires more than 0.
-                                ProcessControls(this, a3[index_old_L + 3], a3[index_new_L + 3]);
+                                if (a3.Length > Math.Max(index_old_L, index_new_L) + 3)
+                                    ProcessControls(this, a3[index_old_L + 3], a3[index_new_L + 3]);
                             }
                             file3.Close();
                         }
@@ -199,7 +201,8 @@ namespace SELNODEX
                             // unchanged.
                             if (textul.ToLower() == valori[0].ToLower())
                             {
-                                r = valori[indlim];
+                                if (valori.Length > indlim)
+                                    r = valori[indlim];
                                 break;
                             }
                         }
