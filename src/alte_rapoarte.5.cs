@@ -281,6 +281,11 @@ namespace SELNODEX
                                     }
                                 }
                             }
+                            // Band 0 is always the first band, so column positions match across days.
+                            if (regvit.Items.Count > 0 && double.Parse(regvit.Items[0].SubItems[0].Text) > 0)
+                            {
+                                regvit.Items.Insert(0, new ListViewItem(new string[] { "0", "0" }));
+                            }
                             // This fills every missing band between the lowest and highest band
                             // with a zero-second entry, so adjacent columns in the result are
                             // adjacent bands. Each pass inserts one missing band and restarts the
