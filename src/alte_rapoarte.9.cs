@@ -268,8 +268,8 @@ namespace SELNODEX
                                 }
                                 else
                                 {
-                                    // Otherwise only the departure address is taken from this
-                                    // stop; num5, num4, text and text2 are left unchanged.
+                                    // Otherwise this stop is kept as the first stop: its address
+                                    // becomes the departure address and its position and times are stored.
                                     array3 = this.parinte.getadresa(double.Parse(array2[4]), "N", double.Parse(array2[5]), "E");
                                     c = "";
                                     if (array3[4].Length > 0)
@@ -291,6 +291,10 @@ namespace SELNODEX
                                             c = c + ((c.Length > 0) ? "<br>" : "") + "Street: " + WebUtility.HtmlEncode(array3[2]);
                                         }
                                     }
+                                    num5 = double.Parse(array2[4]);
+                                    num4 = double.Parse(array2[5]);
+                                    text = array2[2];
+                                    text2 = array2[3];
                                 }
                                 // array4 keeps the address parts of the last stop taken, for the "
                                 // la " comparison.
@@ -790,7 +794,7 @@ namespace SELNODEX
                     num = double.Parse(this.analoglist.Items[j].SubItems[2].Text);
                     // Kind "L,<offset>,<divisor>" is linear, rounded to one decimal: raw 1250 with
                     // "L,250,10" gives 100. Any other kind prints the raw value unchanged.
-                    if (array[0] == "L")
+                    if (array != null && array[0] == "L")
                     {
                         num = Math.Round((double.Parse(this.analoglist.Items[j].SubItems[2].Text) - double.Parse(array[1])) / double.Parse(array[2]), 1);
                     }

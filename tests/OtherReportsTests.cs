@@ -349,9 +349,12 @@ namespace SELNODEX.Tests
                 Form1 form = StartTests.Start(dir, server);
                 Today(server, "b01dem", "06:00:00 0 44260000 26060000", "06:09:00 0 44260000 26060000", "06:10:00 10 44260000 26060000", "06:19:00 10 44280000 26060000",
                     "06:20:00 0 44280000 26060000", "06:40:00 0 44280000 26060000");
+                // B-02-DEM's day starts with a stop: its first trip leaves from that stop.
+                Today(server, "b02dem", "00:00:00 0 44260000 26060000", "00:09:00 0 44260000 26060000", "00:10:00 10 44260000 26060000", "00:19:00 10 44280000 26060000",
+                    "00:20:00 0 44280000 26060000");
                 Open(dir, form, null, f =>
                 {
-                    OnlyFirstCar(f.points_car2);
+                    foreach (ListViewItem item in f.points_car2.Items) item.Checked = item.Text == "B-01-DEM" || item.Text == "B-02-DEM";
                     Opened(f, "xpButton52_Click");
                     Assert.Contains("stationare\t0h 9m 0s\t", File.ReadAllText(dir.PathOf("temp", "fp_today_b01dem.txt")).Replace("</td><td>", "\t"));
                     string page = Temp(dir, "fp_ziuacurenta.html");
@@ -359,6 +362,7 @@ namespace SELNODEX.Tests
                     Assert.Contains("<tr><td>06:09:00</td>", page);
                     Assert.Contains("<td align='right'>3704</td>", page);
                     Assert.Contains("<td>06:20:00</td>", page);
+                    Assert.Contains("<tr><td>00:09:00</td>", page);
                 });
                 form.Dispose();
             }
