@@ -278,7 +278,7 @@ namespace SELNODEX
                                     while ((cin1 = streamFile2.ReadLine()) != null)
                                     {
                                         limbaje1 = cin1.Split('\t');
-                                        this.ProcessControls(this, limbaje1[3], limbaje1[index_limbaj + 3]);
+                                        if (limbaje1.Length > index_limbaj + 3) this.ProcessControls(this, limbaje1[3], limbaje1[index_limbaj + 3]);
                                     }
                                     streamFile2.Close();
                                 }
