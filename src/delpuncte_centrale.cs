@@ -268,7 +268,7 @@ namespace SELNODEX
 									while ((input2=sR2.ReadLine())!=null)
 									{
 										item2 = input2.Split('\t');
-										ProcessControls(this,item2[3],item2[index_limbaj+3]);
+										if (item2.Length > index_limbaj+3) ProcessControls(this,item2[3],item2[index_limbaj+3]);
 									}
 									sR2.Close();
 								}
@@ -309,7 +309,7 @@ namespace SELNODEX
 								// Swaps the text in column Old+3 for the text in column New+3
 								// wherever a control's text matches exactly. For example, with Old
 								// 0 and New 1, column 3 is replaced by column 4.
-								ProcessControls(this,item2[Old+3],item2[New+3]);
+								if (item2.Length > Math.Max(Old, New)+3) ProcessControls(this,item2[Old+3],item2[New+3]);
 							}
 							sR2.Close();
 						}
