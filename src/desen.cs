@@ -169,9 +169,10 @@ namespace SELNODEX
                                     while ((linie_lim = objReader2.ReadLine()) != null)
                                     {
                                         wordsL = linie_lim.Split('\t');
-                                        // Each meniu.txt line must have at least index_limbaj + 4
-                                        // tab-separated fields, otherwise the indexing throws.
-                                        ProcessControls(this, wordsL[3], wordsL[index_limbaj + 3]);
+                                        // Lines with fewer than index_limbaj + 4 tab-separated
+                                        // fields are skipped.
+                                        if (wordsL.Length > index_limbaj + 3)
+                                            ProcessControls(this, wordsL[3], wordsL[index_limbaj + 3]);
                                     }
                                     objReader2.Close();
                                 }
