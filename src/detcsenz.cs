@@ -140,10 +140,9 @@ namespace SELNODEX
                                         // Column 3 of meniu.txt holds the base-language text and
                                         // column index_limbaj + 3 its translation, so with index 2
                                         // a row is read as old = param[3], new = param[5]. A row
-                                        // with too few tab-separated fields throws
-                                        // IndexOutOfRangeException here, and nothing in this
-                                        // method catches it.
-                                        ProcessControls(this, param[3], param[index_limbaj + 3]);
+                                        // with too few tab-separated fields is skipped.
+                                        if (param.Length > index_limbaj + 3)
+                                            ProcessControls(this, param[3], param[index_limbaj + 3]);
                                     }
                                     titlel.Close();
                                 }
