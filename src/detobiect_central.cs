@@ -339,9 +339,11 @@ namespace SELNODEX
 										// Each meniu.txt line holds tab-separated labels whose
 										// language columns start at index 3; index_limbaj + 3
 										// picks the translation. For example, index 2 reads column
-										// 5. A line with too few columns makes this indexing
-										// throw.
-										ProcessControls(this, sw[3], sw[index_limbaj + 3]);
+										// 5. A line with too few columns is skipped.
+										if(sw.Length > index_limbaj + 3)
+										{
+											ProcessControls(this, sw[3], sw[index_limbaj + 3]);
+										}
 									}
 
 									sf.Close();
