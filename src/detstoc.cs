@@ -247,7 +247,8 @@ namespace SELNODEX {
                                             // In meniu.txt, column 3 holds the caption as
                                             // designed. The language with index n sits in column n
                                             // + 3, so index 2 reads column 5.
-                                            ProcessControls(this, linieM5[3], linieM5[index_limbaj + 3]);
+                                            if (linieM5.Length > index_limbaj + 3)
+                                                ProcessControls(this, linieM5[3], linieM5[index_limbaj + 3]);
                                         }
                                         sr5.Close();
                                     }
