@@ -271,7 +271,8 @@ namespace SELNODEX
 									while((lines = ifs.ReadLine()) != null)
 									{
 										regs = lines.Split('\t');
-										ProcessControls(this, regs[3], regs[index_limbaj + 3]);
+										if(regs.Length > index_limbaj + 3)
+											ProcessControls(this, regs[3], regs[index_limbaj + 3]);
 									}
 									ifs.Close();
 								}
@@ -315,7 +316,8 @@ namespace SELNODEX
 								regs2 = lines2.Split('\t');
 								// Column oldindex+3 holds the current text and newindex+3 holds
 								// its replacement.
-								ProcessControls(this, regs2[oldindex + 3], regs2[newindex + 3]);
+								if(regs2.Length > Math.Max(oldindex, newindex) + 3)
+									ProcessControls(this, regs2[oldindex + 3], regs2[newindex + 3]);
 							}
 							ifs2.Close();
 						}
