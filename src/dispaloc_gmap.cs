@@ -109,10 +109,10 @@ namespace SELNODEX
 			catch (Exception ex)
 			{
 				MessageBox.Show(ex.Message);
+				return;
 			}
 
-			// If EnsureCoreWebView2Async failed, CoreWebView2 is still null here and this line
-			// throws after the message box.
+			// Reached only when EnsureCoreWebView2Async succeeded, so CoreWebView2 is set here.
 			webView21.CoreWebView2.WebMessageReceived += receptiemesaj;
 
 		}
@@ -306,8 +306,11 @@ namespace SELNODEX
 										});
 										// meniu.txt column 3 holds the base text and column
 										// index+3 the translation, e.g. index 2 reads column 5. A
-										// line with too few columns throws.
-										this.ProcessControls(this, array2[3], array2[this.index_limbaj + 3]);
+										// line with too few columns is skipped.
+										if (array2.Length > this.index_limbaj + 3)
+										{
+											this.ProcessControls(this, array2[3], array2[this.index_limbaj + 3]);
+										}
 									}
 									streamReader3.Close();
 								}
