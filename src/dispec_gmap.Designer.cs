@@ -138,6 +138,7 @@ namespace SELNODEX
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                return;
             }
             this.webView21.CoreWebView2.WebMessageReceived += receptiemesaj;
         }
