@@ -526,8 +526,8 @@ namespace SELNODEX
                {
                    if (dgmap.nralocari > 0)
                    {
-                       string[] s_car = locati.Split(';');
-                       string[] s_ala = alarm.Split(';');
+                       string[] s_car = locati.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
+                       string[] s_ala = alarm.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
                        string pmc = "#"; string det_pmc = ""; string pma = "";string det_pma  = "";
                        for (int i = 0; i < dgmap.nralocari; i++)
                        {
