@@ -292,7 +292,8 @@ namespace SELNODEX
                                             // Each caption line holds the translations from column
                                             // 3 on, one per language index; column 3 is the text
                                             // currently set in the designer.
-                                            ProcessControls(this, la[3], la[index_limbaj + 3]);
+                                            if (la.Length > index_limbaj + 3)
+                                                ProcessControls(this, la[3], la[index_limbaj + 3]);
                                         }
                                         mh.Close();
                                     }
@@ -339,7 +340,8 @@ namespace SELNODEX
                                     // Every control whose text equals the old-language entry is
                                     // given the new-language entry, so identical captions are all
                                     // translated together.
-                                    ProcessControls(this, la[rt1 + 3], la[rt2 + 3]);
+                                    if (la.Length > Math.Max(rt1, rt2) + 3)
+                                        ProcessControls(this, la[rt1 + 3], la[rt2 + 3]);
                                 }
                                 mh.Close();
                             }
