@@ -330,7 +330,7 @@ namespace SELNODEX
 						// clienti.txt lines are tab-separated: field 0 is the point, field 1 the
 						// map, field 2 the address. This lists the addresses for the chosen map
 						// and point.
-						if(rtn[1] == harta.Text && rtn[0] == punct.Text) adresa.Items.Add(rtn[2]);
+						if(rtn.Length > 2 && rtn[1] == harta.Text && rtn[0] == punct.Text) adresa.Items.Add(rtn[2]);
 					}
 					sr.Close();
 				}
