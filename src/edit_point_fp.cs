@@ -349,8 +349,8 @@ namespace SELNODEX
 		private void punct_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			// This fires again after Items.Clear in harta_SelectedIndexChanged. When SelectedItem
-			// is null, ToString throws.
-			if (punct.SelectedItem.ToString().Length>0)
+			// is null, nothing is done.
+			if (punct.SelectedItem!=null && punct.SelectedItem.ToString().Length>0)
 			{
 				if (System.IO.File.Exists(System.IO.Directory.GetCurrentDirectory()+System.IO.Path.DirectorySeparatorChar.ToString()+"clienti.txt"))
 				{
