@@ -52,7 +52,10 @@ namespace SELNODEX
 						nrlin++; 
 						string[] brst = brs.Split('\t');
 						if (brst.Length<9)
+						{
 							MessageBox.Show("Linia " + nrlin.ToString() + " din grupul " + lst_grup.SelectedItems[0].SubItems[0].Text + " este prost formatata. Pana la remedierea acestui fapt nu pot fi vizualizati clientii grupului. Daca nu puteti remedia acest fapt apelati la furnizorul soft-ului");
+							continue;
+						}
 						bool inc=false;
 						string X="";
 						string Y="";
@@ -166,6 +169,8 @@ namespace SELNODEX
 						fi=fi.Substring(fi.IndexOf("(")+1,fi.IndexOf(")")-fi.IndexOf("(")-1);
 						client.DownloadFile(pb[1] + "/central/upload/programe/" + fi + ".txt",Directory.GetCurrentDirectory() + Path.DirectorySeparatorChar.ToString() + "points" + Path.DirectorySeparatorChar.ToString() + "programe_centrale" + Path.DirectorySeparatorChar.ToString() + lst_prog.SelectedItems[0].SubItems[0].Text + ".txt");
 					}
+					else
+						fi="";
 				}
 				if (fi=="") 
 				{
@@ -175,6 +180,8 @@ namespace SELNODEX
 						fi=fi.Substring(fi.IndexOf("(")+1,fi.IndexOf(")")-fi.IndexOf("(")-1);
 						client.DownloadFile(server_selnodex + "/central/upload/programe/" + fi + ".txt",Directory.GetCurrentDirectory() + Path.DirectorySeparatorChar.ToString() + "points" + Path.DirectorySeparatorChar.ToString() + "programe_centrale" + Path.DirectorySeparatorChar.ToString() + lst_prog.SelectedItems[0].SubItems[0].Text + ".txt");
 					}
+					else
+						fi="";
 				}
 				if (fi!="") 
 				{
@@ -194,7 +201,10 @@ namespace SELNODEX
 						nrlin++; 
 						string[] brst = brs.Split('\t');
 						if (brst.Length<9)
+						{
 							MessageBox.Show("Linia " + nrlin.ToString() + " din grupul " + lst_prog.SelectedItems[0].SubItems[0].Text + " este prost formatata. Pana la remedierea acestui fapt nu pot fi vizualizati clientii grupului. Daca nu puteti remedia acest fapt apelati la furnizorul soft-ului");
+							continue;
+						}
 						bool inc=false;
 						string X="";
 						string Y="";
