@@ -571,6 +571,11 @@ namespace SELNODEX
 					MessageBox.Show("There is already a point with this name.\nSet another name and save again");
 					return;
 				}
+			if(this.XCoordinateBox.Text.Length<1 || this.YCoordinateBox.Text.Length<1)
+			{
+				MessageBox.Show("You have no point placed on the map");
+				return;
+			}
 			double[] numereconv=latlon_from_xy(Double.Parse(this.XCoordinateBox.Text),Double.Parse(this.YCoordinateBox.Text),this.label11.Text);
 			// New rows have 21 columns with P1–P10 empty, matching the width written below and
 			// read on load. Column 2 always contains '#', even when judet is empty.
