@@ -417,8 +417,8 @@ namespace SELNODEX
 			}
 			else
 			{
-				// The empty catch swallows any exception below, such as a row with fewer than 21
-				// subitems or a short line in proprietati.txt. The handler then ends without a
+				// The catch reports any exception below, such as a row with fewer than 21
+				// subitems or a short line in proprietati.txt. The handler then shows the error
 				// message, and the dialog is not shown.
 				try
 				{
@@ -667,8 +667,9 @@ namespace SELNODEX
 					}
 					edit_puncte.ShowDialog();
 				}
-				catch
+				catch (Exception ex)
 				{
+					MessageBox.Show(ex.Message);
 				}
 			}
 		}
