@@ -84,6 +84,10 @@ namespace SELNODEX {
                         }
                         // Latitude and longitude are computed once. The same values then go into
                         // both the list row and the adauga_client call.
+                        if (this.CoordinateX.Text.Length < 1 || this.CoordinateY.Text.Length < 1) {
+                            MessageBox.Show("You have no point placed on the map");
+                            return;
+                        }
                         double[] latlon = this.latlon_from_xy(double.Parse(this.CoordinateX.Text), double.Parse(this.CoordinateY.Text), this.label11.Text);
                         string clients_sear = this.verificare_existenta_client(this.nume.Text);
                         // "R:DA" means the name is taken and "R:NU" means it is free. Any other
@@ -522,8 +526,8 @@ namespace SELNODEX {
                         // 162000 becomes 45 and 93600 becomes 26. Each point takes six fields
                         // after the header, which is why the index is 1 + 6 * j plus the offset: 4
                         // is the first, 5 the second.
-                        string latitude = Math.Round(double.Parse(fields[1 + 6 * j + 4]) / 3600.0, 12).ToString();
-                        string longitude = Math.Round(double.Parse(fields[1 + 6 * j + 5]) / 3600.0, 12).ToString();
+                        string latitude = Math.Round(double.Parse(fields[1 + 6 * j + 4]) / 3600.0, 12).ToString(System.Globalization.CultureInfo.InvariantCulture);
+                        string longitude = Math.Round(double.Parse(fields[1 + 6 * j + 5]) / 3600.0, 12).ToString(System.Globalization.CultureInfo.InvariantCulture);
                         // KML coordinates go longitude first, then latitude, then altitude.
                         // Placemarks are named P1, P2 and so on within each type folder, and the
                         // point's own name goes into the description.
@@ -563,15 +567,15 @@ namespace SELNODEX {
             try {
                 process.StartInfo.FileName = "C:\\Program Files\\Google\\Google Earth\\client\\googleearth.exe";
                 process.StartInfo.Arguments = string.Concat(new string[] {
-                    Directory.GetCurrentDirectory(), Path.DirectorySeparatorChar.ToString(), "goog",
-                    Path.DirectorySeparatorChar.ToString(), "puncte.kml" });
+                    "\"", Directory.GetCurrentDirectory(), Path.DirectorySeparatorChar.ToString(), "goog",
+                    Path.DirectorySeparatorChar.ToString(), "puncte.kml", "\"" });
                 process.Start();
             } catch {
                 try {
                     process.StartInfo.FileName = "C:\\Program Files\\Google\\Google Earth\\GoogleEarth.exe";
                     process.StartInfo.Arguments = string.Concat(new string[] {
-                        Directory.GetCurrentDirectory(), Path.DirectorySeparatorChar.ToString(), "goog",
-                        Path.DirectorySeparatorChar.ToString(), "puncte.kml" });
+                        "\"", Directory.GetCurrentDirectory(), Path.DirectorySeparatorChar.ToString(), "goog",
+                        Path.DirectorySeparatorChar.ToString(), "puncte.kml", "\"" });
                     process.Start();
                 } catch {
                     MessageBox.Show("Nu aveti instalat programul GoogleEarth sau nu ati facut instalarea standard a acestuia");
