@@ -299,19 +299,33 @@ namespace SELNODEX
 			if(StorageSettings[1].Length > 0)
 			{
 
+					try
+					{
 					System.Net.WebClient wc = new System.Net.WebClient();
 					wc.DownloadFile(StorageSettings[1]+"/central/getclienti.php?user="+sirup[0]+"&pass="+sirup[1]+"&firma="+firma, System.IO.Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"clienti_centrali.txt");
 					wc.DownloadFile(StorageSettings[1]+"/central/getprop.php?user="+sirup[0]+"&pass="+sirup[1]+"&firma="+firma, System.IO.Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"proprietati_centrale.txt");
 					wc.DownloadFile(StorageSettings[1]+"/central/getpunctedef.php?user="+sirup[0]+"&pass="+sirup[1]+"&firma="+firma, System.IO.Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"image"+Path.DirectorySeparatorChar+"puncte_definite_centrale.txt");
+					}
+					catch(Exception er)
+					{
+						MessageBox.Show("Eroare:\r\n"+er.ToString());
+					}
 			}
 			else
 			{
 				MessageBox.Show("doarcentrale");
 
+					try
+					{
 					System.Net.WebClient wc = new System.Net.WebClient();
 					wc.DownloadFile(server_selnodex+"/central/getclienti.php?user="+sirup[0]+"&pass="+sirup[1]+"&firma="+firma, System.IO.Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"clienti_centrali.txt");
 					wc.DownloadFile(server_selnodex+"/central/getprop.php?user="+sirup[0]+"&pass="+sirup[1]+"&firma="+firma, System.IO.Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"proprietati_centrale.txt");
 					wc.DownloadFile(server_selnodex+"/central/getpunctedef.php?user="+sirup[0]+"&pass="+sirup[1]+"&firma="+firma, System.IO.Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"image"+Path.DirectorySeparatorChar+"puncte_definite_centrale.txt");
+					}
+					catch(Exception er)
+					{
+						MessageBox.Show("Eroare:\r\n"+er.ToString());
+					}
 			}
 
 				string fis_dllc = System.IO.Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"clienti_centrali.txt";
