@@ -335,9 +335,9 @@ namespace SELNODEX
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                return;
             }
-            // This subscription runs even after a caught failure. In that case CoreWebView2 is
-            // still null and this line throws.
+            // This subscription runs only after the browser core has been created.
             webView21.CoreWebView2.WebMessageReceived += receptiemesaj;
         }
 
