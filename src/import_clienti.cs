@@ -71,10 +71,10 @@ namespace SELNODEX
 			}
 			else
 			{
-				// Closing from the constructor happens before the form is shown, so the caller
-				// still gets a form instance back.
+				// The close waits for the form's Load event, so the caller still gets a usable
+				// form instance back.
 				MessageBox.Show("The clienti.txt file was moved, removed or renamed unauthorised!");
-				this.Close();
+				this.Load += delegate(object s, EventArgs ev) { this.Close(); };
 			}
 		}
 
