@@ -59,7 +59,7 @@ namespace SELNODEX
 				// The moment is sent with '-', ':' and ' ' removed, so a MySQL-style "yyyy-MM-dd
 				// HH:mm:ss" becomes "yyyyMMddHHmmss"; car and km go into the query unescaped.
 				client.DownloadFile("http://203.0.113.10/demo/kilometraj.php?car="+car.Text+"&moment="+
-					parinte.DateTimeToStringMySQL(moment.Value).Replace("-","").Replace(":","").Replace(" ","")+"&km="+km.Value.ToString(),
+					parinte.DateTimeToStringMySQL(moment.Value).Replace("-","").Replace(":","").Replace(" ","")+"&km="+km.Value.ToString(System.Globalization.CultureInfo.InvariantCulture),
 					System.IO.Directory.GetCurrentDirectory()+System.IO.Path.DirectorySeparatorChar.ToString()+"temp"+System.IO.Path.DirectorySeparatorChar.ToString()+"kmtraj.txt");
 
 				// The reply is loaded through the parent's RichTextBox only to read it back as
@@ -71,7 +71,7 @@ namespace SELNODEX
 				// Both servers write to the same temp file, so the first reply must be read into s
 				// before this download overwrites it.
 				client.DownloadFile("http://203.0.113.11/demo/kilometraj.php?car="+car.Text+"&moment="+
-					parinte.DateTimeToStringMySQL(moment.Value).Replace("-","").Replace(":","").Replace(" ","")+"&km="+km.Value.ToString(),
+					parinte.DateTimeToStringMySQL(moment.Value).Replace("-","").Replace(":","").Replace(" ","")+"&km="+km.Value.ToString(System.Globalization.CultureInfo.InvariantCulture),
 					System.IO.Directory.GetCurrentDirectory()+System.IO.Path.DirectorySeparatorChar.ToString()+"temp"+System.IO.Path.DirectorySeparatorChar.ToString()+"kmtraj.txt");
 
 				parinte.container.LoadFile(System.IO.Directory.GetCurrentDirectory()+System.IO.Path.DirectorySeparatorChar.ToString()+"temp"+System.IO.Path.DirectorySeparatorChar.ToString()+"kmtraj.txt",
