@@ -232,8 +232,9 @@ namespace SELNODEX
                                         // meniu.txt columns from 3 on hold one caption per
                                         // language; column 3 is the base text and column
                                         // index_limbaj + 3 the target, e.g. index 2 reads column
-                                        // 5. Rows with fewer columns throw.
-                                        ProcessControls(this, vs[3], vs[index_limbaj + 3]);
+                                        // 5. Rows with fewer columns are skipped.
+                                        if (vs.Length > index_limbaj + 3)
+                                            ProcessControls(this, vs[3], vs[index_limbaj + 3]);
                                     }
                                     sr1.Close();
                                 }
