@@ -15,6 +15,8 @@ namespace SELNODEX
 			string[] punctenoi = getidgrup(this.points_group.Text);
 			string cale_server = "";
 
+			try
+			{
 			if(punctenoi[1] == "1")
 			{
 				cale_server = pb[1] + delimitator +"central" + delimitator +"upload"+ delimitator +"grupuri" + delimitator +punctenoi[0]+".txt";   
@@ -24,6 +26,11 @@ namespace SELNODEX
 			{
 				cale_server = server_selnodex + delimitator +"central" + delimitator +"upload"+ delimitator +"grupuri" + delimitator +punctenoi[2]+".txt";   
 				Client.DownloadFile(cale_server, Directory.GetCurrentDirectory() + Path.DirectorySeparatorChar + "points" +  Path.DirectorySeparatorChar + "central_points" +  Path.DirectorySeparatorChar + this.points_group.Text + ".txt");
+			}
+			}
+			catch(WebException)
+			{
+				System.Windows.Forms.MessageBox.Show("Eroare de comunicare cu serverele centrale");
 			}
 
 
