@@ -473,7 +473,7 @@ namespace SELNODEX
                     // the form fields during encoding in postPage.
                     string reqhis = postPage(pb[1] + "/central/getidgrup.php", "nume=" + dengrup + "&firma=" + firma);
 
-                    if (reqhis.IndexOf("(") >= 0 && reqhis.IndexOf(")") > reqhis.IndexOf("("))
+                    if (!reqhis.EndsWith("\r\nEroare de transmisie</body></html>", StringComparison.Ordinal) && reqhis.IndexOf("(") >= 0 && reqhis.IndexOf(")") > reqhis.IndexOf("("))
                     {
                         // For a response such as "ok(42)", the id is "42". The text "()" gives an
                         // empty id with status "1".
@@ -494,7 +494,7 @@ namespace SELNODEX
 
                 string req = postPage(server_selnodex + "/central/getidgrup.php", "nume=" + dengrup + "&firma=" + firma);
 
-                if (req.IndexOf("(") >= 0 && req.IndexOf(")") > req.IndexOf("("))
+                if (!req.EndsWith("\r\nEroare de transmisie</body></html>", StringComparison.Ordinal) && req.IndexOf("(") >= 0 && req.IndexOf(")") > req.IndexOf("("))
                 {
                      okhis[2] = req.Substring(req.IndexOf("(") + 1, (req.IndexOf(")") - req.IndexOf("(") - 1));
                      okhis[3] = "1";
@@ -530,7 +530,7 @@ namespace SELNODEX
                 {
                     string reqhis = postPage(pb[1] + "/central/getidtgrup.php", "nume=" + dengrup + "&firma=" + firma);
 
-                    if (reqhis.IndexOf("(") >= 0 && reqhis.IndexOf(")") > reqhis.IndexOf("("))
+                    if (!reqhis.EndsWith("\r\nEroare de transmisie</body></html>", StringComparison.Ordinal) && reqhis.IndexOf("(") >= 0 && reqhis.IndexOf(")") > reqhis.IndexOf("("))
                     {
                         okhis[0] = reqhis.Substring(reqhis.IndexOf("(") + 1, (reqhis.IndexOf(")") - reqhis.IndexOf("(") - 1));
                         okhis[1] = "1";
@@ -549,7 +549,7 @@ namespace SELNODEX
 
                 string req = postPage(server_selnodex + "/central/getidtgrup.php", "nume=" + dengrup + "&firma=" + firma);
 
-                if (req.IndexOf("(") >= 0 && req.IndexOf(")") > req.IndexOf("("))
+                if (!req.EndsWith("\r\nEroare de transmisie</body></html>", StringComparison.Ordinal) && req.IndexOf("(") >= 0 && req.IndexOf(")") > req.IndexOf("("))
                 {
                      okhis[2] = req.Substring(req.IndexOf("(") + 1, (req.IndexOf(")") - req.IndexOf("(") - 1));
                      okhis[3] = "1";
