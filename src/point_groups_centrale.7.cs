@@ -270,14 +270,13 @@ namespace SELNODEX
                                                 {
                                                     // Each later event closes the span begun by the
                                                     // previous event, and its state decides whether that
-                                                    // span was open or closed. The total is assigned,
-                                                    // not added, so only the last span of each state is
-                                                    // kept.
-                                                    deschis_sec = parinte.TimeToSeconds(colect[0]) - checker_t;
+                                                    // span was open or closed. Each span is added to
+                                                    // the total of its state.
+                                                    deschis_sec += parinte.TimeToSeconds(colect[0]) - checker_t;
                                                 }
                                                 else
                                                 {
-                                                    inchis = parinte.TimeToSeconds(colect[0]) - checker_t;
+                                                    inchis += parinte.TimeToSeconds(colect[0]) - checker_t;
                                                 }
                                                 checker_t = parinte.TimeToSeconds(colect[0]);
                                                 check_cu_sa_e = colect[1];
@@ -285,11 +284,11 @@ namespace SELNODEX
                                             // Calculam ultima parte
                                             if (check_cu_sa_e.ToLower() == "deschis")
                                             {
-                                                deschis_sec = parinte.TimeToSeconds(point_data_car[4]) - checker_t;
+                                                deschis_sec += parinte.TimeToSeconds(point_data_car[4]) - checker_t;
                                             }
                                             else
                                             {
-                                                inchis = parinte.TimeToSeconds(point_data_car[4]) - checker_t;
+                                                inchis += parinte.TimeToSeconds(point_data_car[4]) - checker_t;
                                             }
 
 
