@@ -240,7 +240,7 @@ namespace SELNODEX
                 text.Flush();
                 string progDir = Directory.GetCurrentDirectory() + Path.DirectorySeparatorChar.ToString() + "points" + Path.DirectorySeparatorChar.ToString() + "programe_centrale";
                 string progFile = progDir + Path.DirectorySeparatorChar.ToString() + strArray[0] + ".txt";
-                if (IsInsideFolder(progDir, progFile))
+                if (IsInsideFolder(progDir, progFile) && File.Exists(progFile))
                 {
                   StreamReader streamReader1 = File.OpenText(progFile);
                   string line1;
