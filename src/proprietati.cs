@@ -241,7 +241,7 @@ public class proprietati : System.Windows.Forms.Form
 									// index_limbaj+3 its translation; for example, language index
 									// 2 reads column 5. A control changes only when its current
 									// text equals column 3 exactly.
-									this.ProcessControls(this,spfm[3],spfm[index_limbaj+3]);
+									if (spfm.Length>index_limbaj+3) this.ProcessControls(this,spfm[3],spfm[index_limbaj+3]);
 								}
 								fm.Close();
 							}
@@ -278,7 +278,7 @@ public class proprietati : System.Windows.Forms.Form
 							// Translation runs between two language columns, old index+3 to new
 							// index+3, so index 0 maps to column 3 and controls already showing
 							// the old captions get the new ones.
-							this.ProcessControls(this,spfm[oldindex+3],spfm[newindex+3]);
+							if (spfm.Length>Math.Max(oldindex,newindex)+3) this.ProcessControls(this,spfm[oldindex+3],spfm[newindex+3]);
 						}
 						fm.Close();
 					}
