@@ -235,8 +235,8 @@ namespace SELNODEX
                                 // index_limbaj stays 0 if the language is not found in
                                 // limbaje.txt, and then no translation is applied. Column 3 of
                                 // meniu.txt holds the Romanian text the controls start with, and
-                                // language k sits at column k+3; every line must have that many
-                                // columns or the indexing throws.
+                                // language k sits at column k+3; lines with fewer columns are
+                                // skipped.
                                 if (index_limbaj > 0 && File.Exists(Directory.GetCurrentDirectory() + Path.DirectorySeparatorChar + "config" + Path.DirectorySeparatorChar + "meniu.txt"))
                                 {
                                     StreamReader f2 = File.OpenText(Directory.GetCurrentDirectory() + Path.DirectorySeparatorChar + "config" + Path.DirectorySeparatorChar + "meniu.txt");
@@ -244,7 +244,8 @@ namespace SELNODEX
                                     while ((linie2 = f2.ReadLine()) != null)
                                     {
                                         terms = linie2.Split(new char[] { '\t' });
-                                        ProcessControls(this, terms[3], terms[index_limbaj + 3]);
+                                        if (terms.Length > index_limbaj + 3)
+                                            ProcessControls(this, terms[3], terms[index_limbaj + 3]);
                                     }
                                     f2.Close();
                                 }
@@ -288,7 +289,8 @@ namespace SELNODEX
                             while ((linie1 = f1.ReadLine()) != null)
                             {
                                 terms = linie1.Split(new char[] { '\t' });
-                                ProcessControls(this, terms[oldint + 3], terms[newint + 3]);
+                                if (terms.Length > Math.Max(oldint, newint) + 3)
+                                    ProcessControls(this, terms[oldint + 3], terms[newint + 3]);
                             }
                             f1.Close();
                         }
