@@ -221,7 +221,9 @@ namespace SELNODEX
             {
                 // Only the plain "<plate>.txt" file counts as a changed day and records its
                 // folder; the "ev_" and "txt_" companions are renamed without being counted.
-                if (fi.Name == oldname + "." + tip)
+                // A day folder that already holds the new plate's file is skipped and not counted.
+                if (fi.Name == oldname + "." + tip && (newname == oldname || !System.IO.File.Exists(System.Convert.ToString(fi.Directory)
+                        + System.IO.Path.DirectorySeparatorChar + newname + "." + tip)))
                 {
                     changed++;
                     zilechanged += "\n" + targetDirectory;
@@ -352,12 +354,12 @@ namespace SELNODEX
                 //functie sa modifice fisierele pana la data schimbarii
                 string[] temporar = (zilechanged.Trim('\n')).Split('\n');
                 // Each entry of zilechanged is a day folder under "date"; replacing "date" with
-                // "conflicte\zile" gives the matching conflict folder. Replace acts on every
-                // occurrence of "date" in the full path, so a current directory whose path
-                // contains "date" is rewritten too.
+                // "conflicte\zile" gives the matching conflict folder. Only the "date" folder
+                // right under the current directory is replaced.
+                string radacina = System.IO.Directory.GetCurrentDirectory() + System.IO.Path.DirectorySeparatorChar;
                 for (int j0 = 0; j0 < temporar.Length; j0++)
-                    replaceinfiles((temporar[j0]).Replace("date", "conflicte" + System.IO.Path.DirectorySeparatorChar +
-                        "zile"), "txt", new string[] { oldnumber.Text, oldnumber.Text.Replace("-", "").ToLower() }, new string[] { ((Joaqs.UI.XpComboBox)newnumber).Text, ((Joaqs.UI.XpComboBox)newnumber).Text.Replace("-", "").ToLower() });
+                    replaceinfiles(radacina + "conflicte" + System.IO.Path.DirectorySeparatorChar +
+                        "zile" + (temporar[j0]).Substring((radacina + "date").Length), "txt", new string[] { oldnumber.Text, oldnumber.Text.Replace("-", "").ToLower() }, new string[] { ((Joaqs.UI.XpComboBox)newnumber).Text, ((Joaqs.UI.XpComboBox)newnumber).Text.Replace("-", "").ToLower() });
                 System.Windows.Forms.MessageBox.Show("Numele masinii a fost schimbat in " + replaced.ToString() + " fisiere din conflicte.");
             }
         }
