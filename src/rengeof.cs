@@ -334,6 +334,11 @@ namespace SELNODEX
 					return;
 				}
 			}
+			if(newnume.Text.IndexOfAny(Path.GetInvalidFileNameChars())>-1)
+			{
+				System.Windows.Forms.MessageBox.Show("Noul nume contine caractere nepermise");
+				return;
+			}
 			parinte.cbx_geof.Visible=false;
 			string[] s_items=new string[parinte.cbx_geof.Items.Count];
 			for(i=0;i<s_items.Length;i++) s_items[i]=parinte.cbx_geof.Items[i].ToString();
