@@ -337,6 +337,11 @@ namespace SELNODEX
 				MessageBox.Show("Nu ati introdus nimic la noul nume noului geofence");
 				return;
 			}
+			if(newnume.Text.IndexOfAny(Path.GetInvalidFileNameChars())>=0)
+			{
+				MessageBox.Show("Noul nume contine caractere nepermise");
+				return;
+			}
 			// Names are compared exactly and case-sensitively against the names already listed
 			// locally.
 			for(i=0; i<parinte.cbx_geof.Items.Count; i++)
