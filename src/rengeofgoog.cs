@@ -359,6 +359,12 @@ namespace SELNODEX
                 }
                 
 
+                if (newnume.Text.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0)
+                {
+                    MessageBox.Show("Noul nume contine caractere nepermise");
+                    return;
+                }
+
                 // The combo box is hidden while its items are rebuilt, then shown again on the new
                 // name, so the list keeps its order with only the selected entry's text changed.
                 this.parinte.cbx_geof.Visible = false;
