@@ -241,8 +241,11 @@ namespace SELNODEX
                                             sir2 = s2.Split(new char[] { '\t' });
                                             // meniu.txt holds the designed caption in column 3 and
                                             // language n in column n+3. For example, index 2 reads
-                                            // column 5. A line with too few columns throws.
-                                            this.ProcessControls(this, sir2[3], sir2[this.index_limbaj + 3]);
+                                            // column 5. A line with too few columns is skipped.
+                                            if (sir2.Length > this.index_limbaj + 3)
+                                            {
+                                                this.ProcessControls(this, sir2[3], sir2[this.index_limbaj + 3]);
+                                            }
 
                                         }
 
