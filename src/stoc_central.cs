@@ -380,8 +380,9 @@ namespace SELNODEX
                                         msg = linie.Split('\t');
                                         // Column 3 of meniu.txt holds the Romanian text and column
                                         // index_limbaj + 3 holds the chosen language. A line with
-                                        // fewer columns throws IndexOutOfRangeException.
-                                        ProcessControls(this, msg[3], msg[index_limbaj + 3]);
+                                        // fewer columns is skipped.
+                                        if (msg.Length > index_limbaj + 3)
+                                            ProcessControls(this, msg[3], msg[index_limbaj + 3]);
                                     }
                                     sr.Close();
                                 }
@@ -428,7 +429,8 @@ namespace SELNODEX
                                 msg = linie1.Split('\t');
                                 // Labels are matched by exact text, so this swap only works if the
                                 // controls still show the oldL wording.
-                                ProcessControls(this, msg[ix_old + 3], msg[ix_new + 3]);
+                                if (msg.Length > ix_old + 3 && msg.Length > ix_new + 3)
+                                    ProcessControls(this, msg[ix_old + 3], msg[ix_new + 3]);
                             }
                             sr1.Close();
                         }
