@@ -249,8 +249,9 @@ namespace SELNODEX
 										// meniu.txt column 3 holds the Romanian text and column
 										// index+3 the translation. For example, with index_limbaj
 										// 2, column 3 is replaced by column 5. Each line needs at
-										// least index+4 fields.
-										ProcessControls(this, mybits[3], mybits[index_limbaj + 3]);
+										// least index+4 fields; shorter lines are skipped.
+										if (mybits.Length > index_limbaj + 3)
+											ProcessControls(this, mybits[3], mybits[index_limbaj + 3]);
 									}// end while(mybuffer...
 									myreader.Close();
 								}
@@ -314,7 +315,8 @@ namespace SELNODEX
 				while ((buffer = reader2.ReadLine()) != null)
 				{
 					bits = buffer.Split('\t');
-					lst_tip.Items.Add(new ListViewItem(new string[] { bits[0], bits[1] }));
+					if (bits.Length > 1)
+						lst_tip.Items.Add(new ListViewItem(new string[] { bits[0], bits[1] }));
 				}
 				reader2.Close();
 			}
