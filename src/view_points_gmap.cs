@@ -131,9 +131,10 @@ namespace SELNODEX
 			catch  (System.Exception ex)
 			{
 				MessageBox.Show(ex.Message);
+				return;
 			}
 			// Subscribed after the await so CoreWebView2 exists; if initialization failed above,
-			// CoreWebView2 is null here and this line throws.
+			// the method has already returned.
 			webView21.CoreWebView2.WebMessageReceived += receptiemesaj;
 		}
 		private void receptiemesaj(object sender, Microsoft.Web.WebView2.Core.CoreWebView2WebMessageReceivedEventArgs args)
