@@ -692,6 +692,7 @@ namespace SELNODEX
                                         if (dupala_che != "") inret += "\n" + dupala_che + "\t" + pre_t + "\t0\t" + Math.Round(dis_izo_che).ToString();
                                         inret += "\n" + pre_t + "\t" + bud[1] + "\t-1\t" + (lat_pre != "" ? Math.Round(parinte.parinte.dis_2p(parinte.parinte.ll_s(bud[2]), parinte.parinte.ll_s(bud[3]), parinte.parinte.ll_s(lat_pre), parinte.parinte.ll_s(lon_pre))).ToString() : "0");
                                         dela_che = bud[1];
+                                        dist_der_che = 0;
                                     }
                                     else
                                     {
@@ -737,6 +738,7 @@ namespace SELNODEX
                                         if (dela_che != "") inret += "\n" + dela_che + "\t" + pre_t + "\t1\t" + Math.Round(dist_der_che).ToString();
                                         inret += "\n" + pre_t + "\t" + bud[1] + "\t-1\t" + (lat_pre != "" ? Math.Round(parinte.parinte.dis_2p(parinte.parinte.ll_s(bud[2]), parinte.parinte.ll_s(bud[3]), parinte.parinte.ll_s(lat_pre), parinte.parinte.ll_s(lon_pre))).ToString() : "0");
                                         dupala_che = bud[1];
+                                        dis_izo_che = 0;
                                     }
                                     else
                                     {
@@ -771,6 +773,7 @@ namespace SELNODEX
                                     if (dela_che != "") inret += "\n" + dela_che + "\t" + pre_t + "\t1\t" + Math.Round(dist_der_che).ToString();
                                     inret += "\n" + pre_t + "\t" + bud[1] + "\t-1\t" + (lat_pre != "" ? Math.Round(parinte.parinte.dis_2p(parinte.parinte.ll_s(bud[2]), parinte.parinte.ll_s(bud[3]), parinte.parinte.ll_s(lat_pre), parinte.parinte.ll_s(lon_pre))).ToString() : "0");
                                     dupala_che = bud[1];
+                                    dis_izo_che = 0;
                                 }
                                 else
                                 {
