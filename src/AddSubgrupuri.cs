@@ -214,7 +214,7 @@ namespace SELNODEX
                                     while ((text2 = streamReader3.ReadLine()) != null)
                                     {
                                         fields2 = text2.Split("\t".ToCharArray());
-                                        ProcessControls(this, fields2[3], fields2[index_limbaj + 3]);
+                                        if (fields2.Length > index_limbaj + 3) ProcessControls(this, fields2[3], fields2[index_limbaj + 3]);
                                     }
                                     streamReader3.Close();
                                 }
@@ -259,7 +259,7 @@ namespace SELNODEX
                             while ((text2 = streamReader3.ReadLine()) != null)
                             {
                                 fields2 = text2.Split("\t".ToCharArray());
-                                ProcessControls(this, fields2[limbaj_index + 3], fields2[limbaj_index1 + 3]);
+                                if (fields2.Length > Math.Max(limbaj_index, limbaj_index1) + 3) ProcessControls(this, fields2[limbaj_index + 3], fields2[limbaj_index1 + 3]);
                             }
                             streamReader3.Close();
                         }

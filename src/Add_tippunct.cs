@@ -296,11 +296,11 @@ namespace SELNODEX
 										{
 											'\t'
 										});
-										// Each meniu.txt line needs at least index_limbaj + 4
-										// tab-separated fields. Field 3 is matched against the
-										// current control text and field index_limbaj + 3 replaces
-										// it, so language 1 reads field 4.
-										this.ProcessControls(this, array2[3], array2[this.index_limbaj + 3]);
+										// A meniu.txt line with fewer than index_limbaj + 4
+										// tab-separated fields is skipped. Field 3 is matched
+										// against the current control text and field index_limbaj +
+										// 3 replaces it, so language 1 reads field 4.
+										if (array2.Length > this.index_limbaj + 3) this.ProcessControls(this, array2[3], array2[this.index_limbaj + 3]);
 									}
 									streamReader3.Close();
 								}
@@ -394,7 +394,7 @@ namespace SELNODEX
 				});
 				// Texts are swapped directly from language num to language num2. This works only
 				// while the controls still show the oldL texts.
-				this.ProcessControls(this, array4[num + 3], array4[num2 + 3]);
+				if (array4.Length > Math.Max(num, num2) + 3) this.ProcessControls(this, array4[num + 3], array4[num2 + 3]);
 			}
 			streamReader5.Close();
 		}

@@ -269,10 +269,10 @@ public void ProcessControls(System.Windows.Forms.Control ctrl, string oldt, stri
 										sect = input1.Split('\t');
 										// In meniu.txt, column 3 holds the base label and column
 										// index+3 holds its translation. For example, index_limbaj
-										// 2 reads column 5, so the row needs at least 6 fields.
+										// 2 reads column 5, so a row with fewer than 6 fields is skipped.
 										if (sect.Length > index_limbaj + 3)
 										{
-											ProcessControls(this, sect[3], sect[index_limbaj + 3]);
+											if (sect.Length > index_limbaj + 3) ProcessControls(this, sect[3], sect[index_limbaj + 3]);
 										}
 									}
 									sr1.Close();
@@ -328,7 +328,7 @@ public void ProcessControls(System.Windows.Forms.Control ctrl, string oldt, stri
 								sect11 = input11.Split('\t');
 								if (sect11.Length > System.Math.Max(index_vechi, index_nou) + 3)
 								{
-									ProcessControls(this, sect11[index_vechi + 3], sect11[index_nou + 3]);
+									if (sect11.Length > System.Math.Max(index_vechi, index_nou) + 3) ProcessControls(this, sect11[index_vechi + 3], sect11[index_nou + 3]);
 								}
 							}
 							sr11.Close();

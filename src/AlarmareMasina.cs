@@ -308,7 +308,7 @@ namespace SELNODEX
 									while((aux2=sr2.ReadLine()) != null)
 									{
 										mm=aux2.Split('\t');
-										this.ProcessControls(this,mm[3],mm[index_limbaj+3]);
+										if (mm.Length > index_limbaj + 3) this.ProcessControls(this,mm[3],mm[index_limbaj+3]);
 									}
 									sr2.Close();
 
@@ -353,7 +353,7 @@ namespace SELNODEX
 							while((aux2=sr1.ReadLine()) != null)
 							{
 								mm=aux2.Split('\t');
-								this.ProcessControls(this,mm[ol+3],mm[nl+3]);
+								if (mm.Length > Math.Max(ol, nl) + 3) this.ProcessControls(this,mm[ol+3],mm[nl+3]);
 							}
 							sr1.Close();
 						}

@@ -838,7 +838,7 @@ namespace SELNODEX
                                     while ((input = sr.ReadLine()) != null)
                                     {
                                         sp = input.Split((char)('\t'));
-                                        ProcessControls(this, sp[3], sp[index_limbaj + 3]);
+                                        if (sp.Length > index_limbaj + 3) ProcessControls(this, sp[3], sp[index_limbaj + 3]);
                                     }
                                     sr.Close();
                                 }
@@ -880,7 +880,7 @@ namespace SELNODEX
                             while ((input1 = sr1.ReadLine()) != null)
                             {
                                 sp1 = input1.Split((char)('\t'));
-                                ProcessControls(this, sp1[indexOld + 3], sp1[indexNew + 3]);
+                                if (sp1.Length > Math.Max(indexOld, indexNew) + 3) ProcessControls(this, sp1[indexOld + 3], sp1[indexNew + 3]);
                             }
                             sr1.Close();
                         }

@@ -169,7 +169,7 @@ namespace SELNODEX
 									while ( (myString1 = myFile1.ReadLine()) != null )
 									{
 										parts1=myString1.Split((char)9);
-										ProcessControls(this,parts1[3],parts1[index_limbaj+3]);
+										if (parts1.Length > index_limbaj + 3) ProcessControls(this,parts1[3],parts1[index_limbaj+3]);
 									}
 									myFile1.Close();
 								}
@@ -212,7 +212,7 @@ namespace SELNODEX
 							while ( (myString1 = myFile1.ReadLine()) != null )
 							{
 								parts1=myString1.Split((char)9);
-								ProcessControls(this,parts1[index_old+3],parts1[index_new+3]);
+								if (parts1.Length > Math.Max(index_old, index_new) + 3) ProcessControls(this,parts1[index_old+3],parts1[index_new+3]);
 							}
 							myFile1.Close();
 						}

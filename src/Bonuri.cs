@@ -126,7 +126,7 @@ namespace SELNODEX
                         elems = line.Split(new[] { '\t' });
                         if (textul.ToLower() == elems[0].ToLower())
                         {
-                            t = elems[indlim];
+                            if (elems.Length > indlim) t = elems[indlim];
                             break;
                         }
                     }
@@ -191,7 +191,7 @@ namespace SELNODEX
                                     {
 
                                         linie1 = line3.Split(new[] { '\t' });
-                                        ProcessControls(this, linie1[3], linie1[index_limbaj + 3]);
+                                        if (linie1.Length > index_limbaj + 3) ProcessControls(this, linie1[3], linie1[index_limbaj + 3]);
 
                                     }
                                     sr.Close();
@@ -236,7 +236,7 @@ namespace SELNODEX
                             while ((line2 = sr.ReadLine()) != null)
                             {
                                 linie2 = line2.Split(new[] { '\t' });
-                                ProcessControls(this, linie2[oldI + 3], linie2[newI + 3]);
+                                if (linie2.Length > Math.Max(oldI, newI) + 3) ProcessControls(this, linie2[oldI + 3], linie2[newI + 3]);
                             }
                             sr.Close();
                         }

@@ -299,7 +299,7 @@ namespace SELNODEX
 									string[] vh=null;
 									while ((lh=h.ReadLine())!=null) {
 										vh=lh.Split('\t');
-											ProcessControls(this,vh[3],vh[this.index_limbaj+3]);
+											if (vh.Length > this.index_limbaj + 3) ProcessControls(this,vh[3],vh[this.index_limbaj+3]);
 									}
 
 									h.Close();
@@ -337,7 +337,7 @@ namespace SELNODEX
 									string[] vm=null;
 									while ((lm=hm.ReadLine())!=null) {
 										vm=lm.Split('\t');
-										ProcessControls(this,vm[inc1+3],vm[inc2+3]);
+										if (vm.Length > Math.Max(inc1, inc2) + 3) ProcessControls(this,vm[inc1+3],vm[inc2+3]);
 									}
 
 									hm.Close();

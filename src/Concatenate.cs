@@ -442,7 +442,7 @@ namespace SELNODEX
 							while((liner=sr.ReadLine())!=null)
 							{
 								line_pr = liner.Split(new char[] {'\t'});
-								ProcessControls(this,line_pr[indexL+3], line_pr[indexN+3]);
+								if (line_pr.Length > Math.Max(indexL, indexN) + 3) ProcessControls(this,line_pr[indexL+3], line_pr[indexN+3]);
 							}
 							sr.Close();
 						}	

@@ -160,7 +160,7 @@ namespace SELNODEX
 										// In meniu.txt, column 3 holds the Romanian text and
 										// column 3+i holds language i. Because of this, Romanian
 										// has index 0 and is the form's starting text.
-										this.ProcessControls(this, ldrw[3], ldrw[3+index_limbaj]);																		
+										if (ldrw.Length > index_limbaj + 3) this.ProcessControls(this, ldrw[3], ldrw[3+index_limbaj]);																		
 									}
 									srld.Close();
 								}												
@@ -208,7 +208,7 @@ namespace SELNODEX
 							{
 								mwdr=ls1.Split('\t');
 
-								this.ProcessControls(this, mwdr[3+lordo], mwdr[3+lnoru]);																		
+								if (mwdr.Length > Math.Max(lordo, lnoru) + 3) this.ProcessControls(this, mwdr[3+lordo], mwdr[3+lnoru]);																		
 							}
 							srld2.Close();
 						}

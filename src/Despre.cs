@@ -225,7 +225,7 @@ namespace SELNODEX
                                             // needs at least 6 fields. Shorter lines are skipped.
                                             if (s.Length > index_limbaj + 3)
                                             {
-                                                ProcessControls(this, s[3], s[index_limbaj + 3]);
+                                                if (s.Length > index_limbaj + 3) ProcessControls(this, s[3], s[index_limbaj + 3]);
                                             }
                                         }
                                         objReader2.Close();
@@ -280,7 +280,7 @@ namespace SELNODEX
                                     // Index 0 maps to column 3, the designer text. Switching from
                                     // or to that language therefore uses the base column. The
                                     // field-count check covers the larger of the two indexes.
-                                    ProcessControls(this, s[old_index_limbaj + 3], s[new_index_limbaj + 3]);
+                                    if (s.Length > Math.Max(old_index_limbaj, new_index_limbaj) + 3) ProcessControls(this, s[old_index_limbaj + 3], s[new_index_limbaj + 3]);
                                 }
                             }
                             objReader2.Close();

@@ -421,7 +421,7 @@ namespace SELNODEX
                                     while ((line2 = file2.ReadLine()) != null)
                                     {
                                         a2 = line2.Split(new char[] { '\t' });
-                                        ProcessControls(this, a2[3], a2[index_limbaj + 3]);
+                                        if (a2.Length > index_limbaj + 3) ProcessControls(this, a2[3], a2[index_limbaj + 3]);
                                     }
                                     file2.Close();
                                 }
@@ -464,7 +464,7 @@ namespace SELNODEX
                             while ((line2 = file2.ReadLine()) != null)
                             {
                                 a2 = line2.Split(new char[] { '\t' });
-                                ProcessControls(this, a2[inold + 3], a2[innew + 3]);
+                                if (a2.Length > Math.Max(inold, innew) + 3) ProcessControls(this, a2[inold + 3], a2[innew + 3]);
                             }
                             file2.Close();
                         }

@@ -226,7 +226,7 @@ namespace SELNODEX
 										
 										if (temp1.Length>index_limbaj+3)
 										{
-											ProcessControls(this,temp1[3],temp1[index_limbaj+3]);
+											if (temp1.Length > index_limbaj + 3) ProcessControls(this,temp1[3],temp1[index_limbaj+3]);
 										}
 									}
 									reader1.Close();    		
@@ -275,7 +275,7 @@ namespace SELNODEX
 							
 							if (temp2.Length>old2+3 && temp2.Length>new2+3)
 							{
-								ProcessControls(this,temp2[old2+3],temp2[new2+3]);
+								if (temp2.Length > Math.Max(old2, new2) + 3) ProcessControls(this,temp2[old2+3],temp2[new2+3]);
 							}
 						}
 						reader2.Close();    		

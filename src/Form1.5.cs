@@ -173,7 +173,7 @@ namespace SELNODEX
                                         });
                                         // Every row triggers a full walk of the form, so the cost
                                         // is rows times controls.
-                                        this.ProcessControls(this, array2[3], array2[this.index_limbaj + 3]);
+                                        if (array2.Length > this.index_limbaj + 3) this.ProcessControls(this, array2[3], array2[this.index_limbaj + 3]);
                                     }
                                     streamReader3.Close();
                                 }
@@ -225,7 +225,7 @@ namespace SELNODEX
                             });
                             // The form must currently show the oldL texts. Only controls whose
                             // text matches column num + 3 exactly are changed.
-                            this.ProcessControls(this, array4[num + 3], array4[num2 + 3]);
+                            if (array4.Length > Math.Max(num, num2) + 3) this.ProcessControls(this, array4[num + 3], array4[num2 + 3]);
                         }
                         streamReader2.Close();
                     }
@@ -236,7 +236,7 @@ namespace SELNODEX
         /// <summary>
         /// Looks up textul case-insensitively in column 0 of config/webmen.txt and returns column
         /// indlim of the first matching row. indlim 0 or a missing file returns textul unchanged.
-        /// The matched row must have more than indlim columns.
+        /// A matched row with no column indlim also returns textul unchanged.
         /// </summary>
         internal string setpagelang(string textul, int indlim)
         {
@@ -253,7 +253,7 @@ namespace SELNODEX
                     });
                     if (textul.ToLower() == array[0].ToLower())
                     {
-                        result = array[indlim];
+                        if (array.Length > indlim) result = array[indlim];
                         break;
                     }
                 }

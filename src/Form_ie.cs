@@ -604,9 +604,9 @@ namespace SELNODEX
 									{
 										vect=u.Split( new Char [] {'\t'});
 										// Column 3 of meniu.txt is the base text, and column
-										// index+3 holds that text in the chosen language. Each
-										// line must have at least index+4 fields.
-										ProcessControls(this,vect[3],vect[index_limbaj+3]);
+										// index+3 holds that text in the chosen language. A line
+										// with fewer than index+4 fields is skipped.
+										if (vect.Length > index_limbaj + 3) ProcessControls(this,vect[3],vect[index_limbaj+3]);
 									}
 									ss.Close();
 								}
@@ -651,7 +651,7 @@ namespace SELNODEX
 							while((uu=s9.ReadLine())!=null)
 							{
 								string[] vec=uu.Split( new Char [] {'\t'});
-								ProcessControls(this,vec[iold+3],vec[inew+3]);
+								if (vec.Length > Math.Max(iold, inew) + 3) ProcessControls(this,vec[iold+3],vec[inew+3]);
 							}
 							s9.Close();
 						}

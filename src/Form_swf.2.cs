@@ -40,7 +40,7 @@ namespace SELNODEX {
 									string[] spart2;
 									while ((sline2 = stream2.ReadLine()) != null) {
 										spart2 = sline2.Split(new char[] { '\t' });
-										ProcessControls(this, spart2[3], spart2[index_limbaj + 3]);
+										if (spart2.Length > index_limbaj + 3) ProcessControls(this, spart2[3], spart2[index_limbaj + 3]);
 									}
 									stream2.Close();
 								}
@@ -77,7 +77,7 @@ namespace SELNODEX {
 							string[] spart3;
 							while ((sline3 = stream3.ReadLine()) != null) {
 								spart3 = sline3.Split(new char[] { '\t' });
-								ProcessControls(this, spart3[old_index + 3], spart3[new_index + 3]);
+								if (spart3.Length > Math.Max(old_index, new_index) + 3) ProcessControls(this, spart3[old_index + 3], spart3[new_index + 3]);
 							}
 							stream3.Close();
 						}

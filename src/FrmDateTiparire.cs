@@ -570,9 +570,9 @@ namespace SELNODEX
 									{
 										// Each line of meniu.txt is tab-separated. Column 3 holds
 										// the Romanian text, and the language with index k sits in
-										// column k + 3. Lines with too few columns throw.
+										// column k + 3. Lines with too few columns are skipped.
 										elem_4 = linie_4.Split(new char[]{'\t'});
-										ProcessControls(this, elem_4[3],elem_4[index_limbaj + 3]);
+										if (elem_4.Length > index_limbaj + 3) ProcessControls(this, elem_4[3],elem_4[index_limbaj + 3]);
 									}
 									sr_4.Close();
 								}
@@ -622,7 +622,7 @@ namespace SELNODEX
 							while ((linie_1 = sr_1.ReadLine()) != null)
 							{
 								elem_1 = linie_1.Split(new char[]{'\t'});
-								ProcessControls(this, elem_1[index_veche + 3],elem_1[index_noua + 3]);
+								if (elem_1.Length > Math.Max(index_veche, index_noua) + 3) ProcessControls(this, elem_1[index_veche + 3],elem_1[index_noua + 3]);
 							}
 
 							sr_1.Close();

@@ -444,7 +444,7 @@ namespace SELNODEX
 										// meniu.txt holds the Romanian text in column 3 and
 										// language i in column i+3. For example, index_limbaj 2
 										// replaces every column-3 text with the column-5 text.
-										this.ProcessControls(this,parts2[3],parts2[index_limbaj+3]);
+										if (parts2.Length > index_limbaj + 3) this.ProcessControls(this,parts2[3],parts2[index_limbaj+3]);
 									}
 									sr2.Close();
 								}
@@ -488,7 +488,7 @@ namespace SELNODEX
 							while((line2=sr2.ReadLine())!=null)
 							{
 								parts2=line2.Split(new char[]{'\t'});
-								this.ProcessControls(this,parts2[oldl+3],parts2[newl+3]);
+								if (parts2.Length > Math.Max(oldl, newl) + 3) this.ProcessControls(this,parts2[oldl+3],parts2[newl+3]);
 							}
 							sr2.Close();
 						}

@@ -612,9 +612,9 @@ namespace SELNODEX
 									{
 										parts = sir2.Split('\t');
 										// Column 3 of meniu.txt holds the Romanian text and column
-										// index+3 the text for language index. Every line needs at
-										// least index_limbaj+4 tab-separated columns.
-										ProcessControls(this,parts[3],parts[index_limbaj+3]);
+										// index+3 the text for language index. A line with fewer
+										// than index_limbaj+4 tab-separated columns is skipped.
+										if (parts.Length > index_limbaj + 3) ProcessControls(this,parts[3],parts[index_limbaj+3]);
 									}
 									f2.Close();
 								}
@@ -658,7 +658,7 @@ namespace SELNODEX
 						while((sir2=f2.ReadLine())!=null)
 						{
 							parts = sir2.Split('\t');
-							ProcessControls(this,parts[index1+3],parts[index2+3]);
+							if (parts.Length > Math.Max(index1, index2) + 3) ProcessControls(this,parts[index1+3],parts[index2+3]);
 						}
 						f2.Close();
 					}

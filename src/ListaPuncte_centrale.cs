@@ -247,7 +247,7 @@ namespace SELNODEX
 										// meniu.txt column 3 holds the text the form is built
 										// with, and column index_limbaj+3 holds the translation.
 										// For example, index 2 reads column 5.
-										ProcessControls(this,arr[3],arr[index_limbaj+3]);
+										if (arr.Length > index_limbaj + 3) ProcessControls(this,arr[3],arr[index_limbaj+3]);
 									}
 									sf.Close();
 								}
@@ -297,7 +297,7 @@ namespace SELNODEX
 								arrr=ssline.Split('\t');
 								// Translates from one language column directly to another, so
 								// control texts must currently equal the old language's column.
-								ProcessControls(this,arrr[index_limbaj_old+3],arrr[index_limbaj_new+3]);
+								if (arrr.Length > Math.Max(index_limbaj_old, index_limbaj_new) + 3) ProcessControls(this,arrr[index_limbaj_old+3],arrr[index_limbaj_new+3]);
 							}
 							sff.Close();
 						}

@@ -312,7 +312,7 @@ namespace SELNODEX
 						// The match ignores case. The first matching line wins.
 						if (textul.ToLower()==tok[0].ToLower())
 						{	
-							rezultat=tok[indlim];
+							if (tok.Length > indlim) rezultat=tok[indlim];
 							break;
 						}
 					}
@@ -381,8 +381,8 @@ namespace SELNODEX
 												tok1=s1.Split('\t');
 												// In meniu.txt, column 3 holds the base text and
 												// language n is in column n+3. A line with too few
-												// columns throws here.
-												ProcessControls(this,tok1[3],tok1[index_limbaj+3]);
+												// columns is skipped.
+												if (tok1.Length > index_limbaj + 3) ProcessControls(this,tok1[3],tok1[index_limbaj+3]);
 											}
 											pos1.Close();
 										}
@@ -434,7 +434,7 @@ namespace SELNODEX
 								while ((s = pos.ReadLine()) != null)
 								{
 									tok=s.Split('\t');
-									ProcessControls(this,tok[oldtok+3],tok[newtok+3]);
+									if (tok.Length > Math.Max(oldtok, newtok) + 3) ProcessControls(this,tok[oldtok+3],tok[newtok+3]);
 								}
 								pos.Close();
 							}

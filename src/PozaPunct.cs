@@ -226,10 +226,9 @@ namespace SELNODEX
                                     {
                                         infolme = liniemeniu.Split(new char[] { '\t' });
                                         // Column 3 of meniu.txt holds the Romanian text and column
-                                        // index_limbaj+3 the translation, so a line with fewer
-                                        // than index_limbaj+4 tab-separated fields throws
-                                        // IndexOutOfRangeException here.
-                                        this.ProcessControls(this, infolme[3], infolme[this.index_limbaj + 3]);
+                                        // index_limbaj+3 the translation, so a line with fewer than
+                                        // index_limbaj+4 tab-separated fields is skipped.
+                                        if (infolme.Length > this.index_limbaj + 3) this.ProcessControls(this, infolme[3], infolme[this.index_limbaj + 3]);
                                     }
                                     srn.Close();
                                 }
@@ -280,7 +279,7 @@ namespace SELNODEX
                                 // Each line replaces the old-language text with the new one, so
                                 // the controls must currently show texts in oldL for anything to
                                 // change.
-                                this.ProcessControls(this, infolme[indexvechi + 3], infolme[indexnou + 3]);
+                                if (infolme.Length > Math.Max(indexvechi, indexnou) + 3) this.ProcessControls(this, infolme[indexvechi + 3], infolme[indexnou + 3]);
                             }
                             srn.Close();
                         }

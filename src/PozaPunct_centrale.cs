@@ -219,9 +219,8 @@ namespace SELNODEX
                                     {
                                         infolme = liniemeniu.Split(new char[] { '\t' });
                                         // Column 3 holds the Romanian text and column
-                                        // index_limbaj+3 the translation; a short line throws
-                                        // IndexOutOfRangeException.
-                                        this.ProcessControls(this, infolme[3], infolme[this.index_limbaj + 3]);
+                                        // index_limbaj+3 the translation; a short line is skipped.
+                                        if (infolme.Length > this.index_limbaj + 3) this.ProcessControls(this, infolme[3], infolme[this.index_limbaj + 3]);
                                     }
                                     srn.Close();
                                 }
@@ -269,7 +268,7 @@ namespace SELNODEX
                             while ((liniemeniu = srn.ReadLine()) != null)
                             {
                                 infolme = liniemeniu.Split(new char[] { '\t' });
-                                this.ProcessControls(this, infolme[indexvechi + 3], infolme[indexnou + 3]);
+                                if (infolme.Length > Math.Max(indexvechi, indexnou) + 3) this.ProcessControls(this, infolme[indexvechi + 3], infolme[indexnou + 3]);
                             }
                             srn.Close();
                         }

@@ -66,7 +66,7 @@ namespace SELNODEX
         /// <summary>
         /// Looks up textul, ignoring case, in the first column of config/webmen.txt and returns
         /// column indlim. When indlim is 0 or less, the file is missing or no row matches, textul
-        /// is returned unchanged. A matching row with fewer than indlim+1 columns throws.
+        /// is returned unchanged, as it is when the matching row has fewer than indlim+1 columns.
         /// </summary>
         internal string setpagelang(string textul, int indlim)
         {
@@ -84,7 +84,7 @@ namespace SELNODEX
                         strained = line.Split('\t');
                         if (textul.ToLower() == strained[0].ToLower())
                         {
-                            rez = strained[indlim];
+                            if (strained.Length > indlim) rez = strained[indlim];
                             break;
                         }
                     }
@@ -144,9 +144,9 @@ namespace SELNODEX
                                     {
                                         strained = line1.Split('\t');
                                         // meniu.txt columns: translations start at column 3,
-                                        // language index n lives in column n+3, and column 3 is
-                                        // the base text. Rows with too few columns throw.
-                                        this.ProcessControls(this, strained[3], strained[index_limbaj + 3]);
+                                        // language index n lives in column n+3, and column 3 is the
+                                        // base text. Rows with too few columns are skipped.
+                                        if (strained.Length > index_limbaj + 3) this.ProcessControls(this, strained[3], strained[index_limbaj + 3]);
                                     }
                                     fisier1.Close();
                                 }
@@ -195,7 +195,7 @@ namespace SELNODEX
                             while ((line = fisier.ReadLine()) != null)
                             {
                                 strained = line.Split('\t');
-                                this.ProcessControls(this, strained[oldind + 3], strained[newind + 3]);
+                                if (strained.Length > Math.Max(oldind, newind) + 3) this.ProcessControls(this, strained[oldind + 3], strained[newind + 3]);
                             }
                             fisier.Close();
 

@@ -627,7 +627,7 @@ namespace SELNODEX
 									while ((input2=sr2.ReadLine())!=null)
 									{
 										t=input2.Split('\t');
-										ProcessControls(this,t[3],t[index_limbaj+3]);
+										if (t.Length > index_limbaj + 3) ProcessControls(this,t[3],t[index_limbaj+3]);
 									}
 									sr2.Close();
 								}
@@ -674,7 +674,7 @@ namespace SELNODEX
 							while ((input=sr.ReadLine())!=null)
 							{
 								t=input.Split('\t');
-								ProcessControls(this,t[ioldL+3],t[inewL+3]);
+								if (t.Length > Math.Max(ioldL, inewL) + 3) ProcessControls(this,t[ioldL+3],t[inewL+3]);
 							}
 							sr.Close();
 

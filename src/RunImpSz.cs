@@ -676,7 +676,7 @@ namespace SELNODEX
        while ((sb1 = schb1.ReadLine()) != null)
        {
         itemsb1 = sb1.Split('\t');
-        ProcessControls(this, itemsb1[oldindex + 3], itemsb1[newindex + 3]);
+        if (itemsb1.Length > Math.Max(oldindex, newindex) + 3) ProcessControls(this, itemsb1[oldindex + 3], itemsb1[newindex + 3]);
        }
        schb1.Close();
       }

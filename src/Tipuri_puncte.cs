@@ -296,7 +296,7 @@ namespace SELNODEX
 											// Column 3 holds the text the controls show now, and
 											// language n's text sits in column n+3. For example,
 											// index 2 reads column 5.
-											ProcessControls(this,items[3],items[index_limbaj+3]);
+											if (items.Length > index_limbaj + 3) ProcessControls(this,items[3],items[index_limbaj+3]);
 										}
 										sr2.Close();
 
@@ -355,7 +355,7 @@ namespace SELNODEX
 								items2=linie3.Split(new char[] {'\t'});
 								// Each text is swapped from the old language's column to the new
 								// one's, so the controls must currently show the oldL text.
-								ProcessControls(this,items2[indexOld+3],items2[indexNew+3]);
+								if (items2.Length > Math.Max(indexOld, indexNew) + 3) ProcessControls(this,items2[indexOld+3],items2[indexNew+3]);
 							}
 							sr3.Close();
 

@@ -331,8 +331,8 @@ namespace SELNODEX
 											// meniu.txt holds the base label in column 3 and each
 											// language's label at column 3 plus its index, so for
 											// index 2 column 5 replaces column 3. A line with too
-											// few columns throws.
-											this.ProcessControls(this,vect[3],vect[3+index_limbaj]);
+											// few columns is skipped.
+											if (vect.Length > index_limbaj + 3) this.ProcessControls(this,vect[3],vect[3+index_limbaj]);
 											
 										}
 										SRlimbi.Close();
@@ -385,7 +385,7 @@ namespace SELNODEX
 								while((Linelimbi2=SRlimbi2.ReadLine())!=null)
 								{
 									vect2=Linelimbi2.Split('\t');
-									this.ProcessControls(this,vect2[index_oldL+3],vect2[index_newL+3]);
+									if (vect2.Length > Math.Max(index_oldL, index_newL) + 3) this.ProcessControls(this,vect2[index_oldL+3],vect2[index_newL+3]);
 											
 								}
 								SRlimbi2.Close();

@@ -606,9 +606,8 @@ namespace SELNODEX
 									{
 										arStr = s.Split(new char[] { '\t' });
 										// Column 3 holds the design-time text and language n sits
-										// at column n+3; a line with too few tabs throws
-										// IndexOutOfRangeException.
-										this.ProcessControls(this, arStr[3], arStr[this.index_limbaj + 3]);
+										// at column n+3; a line with too few tabs is skipped.
+										if (arStr.Length > this.index_limbaj + 3) this.ProcessControls(this, arStr[3], arStr[this.index_limbaj + 3]);
 									}
 									r.Close();
 								}
@@ -658,7 +657,7 @@ namespace SELNODEX
 								menuStr = line_config.Split(new char[] { '\t' });
 								// Replaces old-language text with new-language text, so it only
 								// works if the screen currently shows oldL.
-								this.ProcessControls(this, menuStr[old_lang + 3], menuStr[new_lang + 3]);
+								if (menuStr.Length > Math.Max(old_lang, new_lang) + 3) this.ProcessControls(this, menuStr[old_lang + 3], menuStr[new_lang + 3]);
 							}
 							read_config.Close();
 						}

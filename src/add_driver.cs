@@ -282,7 +282,7 @@ namespace SELNODEX
 								// Translates straight from the old language's column to the new
 								// one, so this depends on the labels still showing oldL's text; a
 								// label already in another language won't match.
-								this.ProcessControls(this,arr2[old+3],arr2[nou+3]);
+								if (arr2.Length > Math.Max(old, nou) + 3) this.ProcessControls(this,arr2[old+3],arr2[nou+3]);
 							}
 							sr2.Close();
 						}

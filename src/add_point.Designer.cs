@@ -275,7 +275,7 @@ namespace SELNODEX
                                     while ((m = n.ReadLine()) != null)
                                     {
                                         b = m.Split('\t');
-                                        this.ProcessControls(this, b[3], b[(this.index_limbaj + 3)]);
+                                        if (b.Length > this.index_limbaj + 3) this.ProcessControls(this, b[3], b[(this.index_limbaj + 3)]);
                                     }
 
                                     n.Close();
@@ -317,7 +317,7 @@ namespace SELNODEX
                         while ((s = k.ReadLine()) != null)
                         {
                             b = s.Split('\t');
-                            this.ProcessControls(this, b[(index_l + 3)], b[(index_n + 3)]);
+                            if (b.Length > Math.Max(index_l, index_n) + 3) this.ProcessControls(this, b[(index_l + 3)], b[(index_n + 3)]);
                         }
 
                         k.Close();

@@ -267,10 +267,10 @@ namespace SELNODEX
 									while ((linie2=st2.ReadLine())!=null)
 									{
 										texte=linie2.Split('\t');
-										// The column layout of meniu.txt is assumed: column 3
-										// holds the text as designed, and language n sits in
-										// column n+3. A line with fewer columns throws here.
-										ProcessControls(this,texte[3],texte[index_limbaj+3]);
+										// The column layout of meniu.txt is assumed: column 3 holds
+										// the text as designed, and language n sits in column n+3.
+										// A line with fewer columns is skipped.
+										if (texte.Length > index_limbaj + 3) ProcessControls(this,texte[3],texte[index_limbaj+3]);
 									}
 									st2.Close();
 								}
@@ -314,7 +314,7 @@ namespace SELNODEX
 								texte=linie2.Split('\t');
 								// Switching languages maps the text of the old language to that of
 								// the new, so it only works when the controls currently show oldL.
-								ProcessControls(this,texte[index_limbaj_vechi+3],texte[index_limbaj_nou+3]);
+								if (texte.Length > Math.Max(index_limbaj_vechi, index_limbaj_nou) + 3) ProcessControls(this,texte[index_limbaj_vechi+3],texte[index_limbaj_nou+3]);
 							}
 							st2.Close();
 						}

@@ -566,10 +566,9 @@ namespace SELNODEX
                                     while ((menuString = menuFile.ReadLine()) != null)
                                     {
                                         menuparts = menuString.Split('\t');
-                                        // Every meniu.txt line must have at least index_limbaj+4
-                                        // tab-separated fields. A shorter line throws here, and
-                                        // nothing in this method catches it.
-                                        ProcessControls(this, menuparts[3], menuparts[index_limbaj + 3]);
+                                        // A meniu.txt line with fewer than index_limbaj+4
+                                        // tab-separated fields is skipped.
+                                        if (menuparts.Length > index_limbaj + 3) ProcessControls(this, menuparts[3], menuparts[index_limbaj + 3]);
                                     }
                                     menuFile.Close();
                                 }
@@ -612,7 +611,7 @@ namespace SELNODEX
                             while ((menuString = menuFile.ReadLine()) != null)
                             {
                                 menuparts = menuString.Split('\t');
-                                ProcessControls(this, menuparts[oldindex_limbaj + 3], menuparts[newindex_limbaj + 3]);
+                                if (menuparts.Length > Math.Max(oldindex_limbaj, newindex_limbaj) + 3) ProcessControls(this, menuparts[oldindex_limbaj + 3], menuparts[newindex_limbaj + 3]);
                             }
                             menuFile.Close();
                         }

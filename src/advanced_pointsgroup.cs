@@ -593,7 +593,7 @@ namespace SELNODEX
 								// Both positions come from limbaje.txt and shift by 3 in the same
 								// way, so text goes straight from the old language to the new one
 								// without passing through Romanian.
-								ProcessControls(this,camp2[poz_limba_veche+3],camp2[poz_limba_noua+3]);
+								if (camp2.Length > Math.Max(poz_limba_veche, poz_limba_noua) + 3) ProcessControls(this,camp2[poz_limba_veche+3],camp2[poz_limba_noua+3]);
 							}
 							sr2.Close();
 						}

@@ -489,9 +489,9 @@ namespace SELNODEX {
                                     while ((isingleLine = thiStream.ReadLine()) != null) {
                                         iwords = isingleLine.Split('\t');
                                         // In meniu.txt the texts start at field 3, with the base
-                                        // text in field 3 and language n in field n + 3. Every
-                                        // line needs at least index + 4 fields.
-                                        ProcessControls(this, iwords[3], iwords[index_limbaj + 3]);
+                                        // text in field 3 and language n in field n + 3. A line
+                                        // with fewer than index + 4 fields is skipped.
+                                        if (iwords.Length > index_limbaj + 3) ProcessControls(this, iwords[3], iwords[index_limbaj + 3]);
                                     }
                                     thiStream.Close();
                                 }
@@ -524,7 +524,7 @@ namespace SELNODEX {
                                 // Each row replaces every control, column or menu text equal to
                                 // the old-language entry. Texts that do not match exactly are left
                                 // unchanged.
-                                ProcessControls(this, iwords[oldlang + 3], iwords[newlang + 3]);
+                                if (iwords.Length > Math.Max(oldlang, newlang) + 3) ProcessControls(this, iwords[oldlang + 3], iwords[newlang + 3]);
                             }
                             thiStream.Close();
                         }

@@ -477,7 +477,7 @@ public class advanced_progsgroup_centrale:Form
               while ((s1 = sr1.ReadLine()) != null)
                {
                  linie1=s1.Split('\t');
-                 ProcessControls(this, linie1[index_vechi+3], linie1[index_nou+3]);
+                 if (linie1.Length > Math.Max(index_vechi, index_nou) + 3) ProcessControls(this, linie1[index_vechi+3], linie1[index_nou+3]);
                }
               sr1.Close();
              }

@@ -321,7 +321,7 @@ namespace SELNODEX
                             while ((cin = streamFile3.ReadLine()) != null)
                             {
                                 limbaj = cin.Split('\t');
-                                this.ProcessControls(this, limbaj[indexold + 3], limbaj[indexnew + 3]);
+                                if (limbaj.Length > Math.Max(indexold, indexnew) + 3) this.ProcessControls(this, limbaj[indexold + 3], limbaj[indexnew + 3]);
                             }
                             streamFile3.Close();
                         }

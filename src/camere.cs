@@ -145,10 +145,10 @@ namespace SELNODEX
 									while ((sl=srl.ReadLine())!=null)
 									{
 										v=sl.Split('\t');
-										// meniu.txt column 3 holds the Romanian text and language
-										// n sits at column 3+n, so a line with fewer columns
-										// throws IndexOutOfRange.
-										ProcessControls(this,v[3],v[3+this.index_limbaj]);
+										// meniu.txt column 3 holds the Romanian text and language n
+										// sits at column 3+n, so a line with fewer columns is
+										// skipped.
+										if (v.Length > this.index_limbaj + 3) ProcessControls(this,v[3],v[3+this.index_limbaj]);
 									}
 									srl.Close();
 								}
@@ -194,7 +194,7 @@ namespace SELNODEX
 								vs=sls.Split('\t');
 								// Texts are translated from the old language's column, so controls
 								// must currently show oldL for any match.
-								ProcessControls(this,vs[j+3],vs[i+3]);
+								if (vs.Length > Math.Max(j, i) + 3) ProcessControls(this,vs[j+3],vs[i+3]);
 							}
 							srls.Close();
 						}

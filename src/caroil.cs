@@ -138,7 +138,7 @@ namespace SELNODEX
 									while ((sl=srl.ReadLine())!=null)
 									{
 										v=sl.Split('\t');
-										ProcessControls(this,v[3],v[3+this.index_limbaj]);
+										if (v.Length > this.index_limbaj + 3) ProcessControls(this,v[3],v[3+this.index_limbaj]);
 									}
 									srl.Close();
 								}
@@ -180,7 +180,7 @@ namespace SELNODEX
 							while ((sls=srls.ReadLine())!=null)
 							{
 								vs=sls.Split('\t');
-								ProcessControls(this,vs[j+3],vs[i+3]);
+								if (vs.Length > Math.Max(j, i) + 3) ProcessControls(this,vs[j+3],vs[i+3]);
 							}
 							srls.Close();
 						}

@@ -280,10 +280,10 @@ namespace SELNODEX
 									while((readLine2=pR2.ReadLine())!=null)
 									{
 										// In each meniu.txt row, column 3 holds the text shown now
-										// and column index+3 holds that language's text. A row
-										// with fewer columns throws IndexOutOfRangeException.
+										// and column index+3 holds that language's text. A row with
+										// fewer columns is skipped.
 										items2=readLine2.Split('\t');
-										ProcessControls(this,items2[3],items2[index_limbaj+3]);
+										if (items2.Length > index_limbaj + 3) ProcessControls(this,items2[3],items2[index_limbaj+3]);
 									}
 									pR2.Close();
 								}
@@ -332,7 +332,7 @@ namespace SELNODEX
 								// Every control whose text equals the old-language column gets the
 								// new-language text. Row order matters when one row's new text
 								// equals another row's old text.
-								ProcessControls(this,items[indx_old+3],items[indx_new+3]);
+								if (items.Length > Math.Max(indx_old, indx_new) + 3) ProcessControls(this,items[indx_old+3],items[indx_new+3]);
 							}
 							pR.Close();
 						}

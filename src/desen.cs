@@ -216,7 +216,7 @@ namespace SELNODEX
                             while ((linie_meniu = objReader3.ReadLine()) != null)
                             {
                                 wordsM = linie_meniu.Split('\t');
-                                ProcessControls(this, wordsM[index_limbajold + 3], wordsM[index_limbajnew + 3]);
+                                if (wordsM.Length > Math.Max(index_limbajold, index_limbajnew) + 3) ProcessControls(this, wordsM[index_limbajold + 3], wordsM[index_limbajnew + 3]);
                             }
                             objReader3.Close();
                         }

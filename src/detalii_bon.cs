@@ -104,10 +104,10 @@ namespace SELNODEX
                                     {
                                         singM = linieM.Split('\t');
                                         // Column 3 of meniu.txt holds the base text and column
-                                        // index_limbaj + 3 the translation, so index 2 reads
-                                        // column 5. Every line needs at least index_limbaj + 4
-                                        // tab-separated fields.
-                                        ProcessControls(this, singM[3], singM[index_limbaj + 3]);
+                                        // index_limbaj + 3 the translation, so index 2 reads column
+                                        // 5. A line with fewer than index_limbaj + 4 tab-separated
+                                        // fields is skipped.
+                                        if (singM.Length > index_limbaj + 3) ProcessControls(this, singM[3], singM[index_limbaj + 3]);
                                     }
                                     f.Close();
                                 }
@@ -147,7 +147,7 @@ namespace SELNODEX
                                 // Replaces texts in the old language's column with the new one's.
                                 // Only controls that currently show the old language's exact text
                                 // change.
-                                ProcessControls(this, singM[index_vechi + 3], singM[index_nou + 3]);
+                                if (singM.Length > Math.Max(index_vechi, index_nou) + 3) ProcessControls(this, singM[index_vechi + 3], singM[index_nou + 3]);
                             }
                             f.Close();
                         }

@@ -193,7 +193,7 @@ namespace SELNODEX
                                 // Translation goes directly from the old language's column to the
                                 // new one's, so the captions must currently match the old column
                                 // exactly.
-                                ProcessControls(this, param2[oldind + 3], param2[newind + 3]);
+                                if (param2.Length > Math.Max(oldind, newind) + 3) ProcessControls(this, param2[oldind + 3], param2[newind + 3]);
                             }
                             titlel2.Close();
                         }

@@ -231,7 +231,7 @@ namespace SELNODEX
 									while ((b = S.ReadLine())!= null)
 									{
 										bara = b.Split(new Char[] { '\t' });
-										ProcessControls(this,bara[3],bara[index_limbaj+3]);
+										if (bara.Length > index_limbaj + 3) ProcessControls(this,bara[3],bara[index_limbaj+3]);
 									}
 									S.Close();
 								}
@@ -265,7 +265,7 @@ namespace SELNODEX
 							while ((b = S.ReadLine())!= null)
 							{
 								bara = b.Split(new Char[] { '\t' });
-								ProcessControls(this,bara[oldIndex+3],bara[newIndex+3]);
+								if (bara.Length > Math.Max(oldIndex, newIndex) + 3) ProcessControls(this,bara[oldIndex+3],bara[newIndex+3]);
 							}
 							S.Close();
 						}

@@ -342,7 +342,7 @@ namespace SELNODEX
 										// 5. A line with too few columns is skipped.
 										if(sw.Length > index_limbaj + 3)
 										{
-											ProcessControls(this, sw[3], sw[index_limbaj + 3]);
+											if (sw.Length > index_limbaj + 3) ProcessControls(this, sw[3], sw[index_limbaj + 3]);
 										}
 									}
 
@@ -397,7 +397,7 @@ namespace SELNODEX
 								// This swaps labels from one language column to another. For
 								// example, oldLi 0 and newLi 1 replace column 3 text with column 4
 								// text, wherever a control still shows the old label.
-								ProcessControls(this, sww[oldLi + 3], sww[newLi + 3]);
+								if (sww.Length > Math.Max(oldLi, newLi) + 3) ProcessControls(this, sww[oldLi + 3], sww[newLi + 3]);
 							}
 
 							sff.Close();

@@ -283,7 +283,7 @@ namespace SELNODEX {
                             string[] linieM5 = null;
                             while ((s5 = sr5.ReadLine()) != null) {
                                 linieM5 = s5.Split(('\t'));
-                                ProcessControls(this, linieM5[index_limbajOLD + 3], linieM5[index_limbajNEW + 3]);
+                                if (linieM5.Length > System.Math.Max(index_limbajOLD, index_limbajNEW) + 3) ProcessControls(this, linieM5[index_limbajOLD + 3], linieM5[index_limbajNEW + 3]);
                             }
                             sr5.Close();
                         }

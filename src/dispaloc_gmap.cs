@@ -309,7 +309,7 @@ namespace SELNODEX
 										// line with too few columns is skipped.
 										if (array2.Length > this.index_limbaj + 3)
 										{
-											this.ProcessControls(this, array2[3], array2[this.index_limbaj + 3]);
+											if (array2.Length > this.index_limbaj + 3) this.ProcessControls(this, array2[3], array2[this.index_limbaj + 3]);
 										}
 									}
 									streamReader3.Close();
@@ -382,7 +382,7 @@ namespace SELNODEX
 									{
 										'\t'
 									});
-									this.ProcessControls(this, array4[num + 3], array4[num2 + 3]);
+									if (array4.Length > Math.Max(num, num2) + 3) this.ProcessControls(this, array4[num + 3], array4[num2 + 3]);
 								}
 								streamReader5.Close();
 							}

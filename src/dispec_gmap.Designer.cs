@@ -243,7 +243,7 @@ namespace SELNODEX
                                     while ((linieFisier2 = objReader2.ReadLine()) != null)
                                     {
                                         tokens = linieFisier2.Split('\x09');
-                                        ProcessControls(this,  tokens[3], tokens[index_limbaj + 3]);
+                                        if (tokens.Length > index_limbaj + 3) ProcessControls(this,  tokens[3], tokens[index_limbaj + 3]);
                                          
                                     }
                                     objReader2.Close();
@@ -279,7 +279,7 @@ namespace SELNODEX
                             while ((linieFisier2 = objReader2.ReadLine()) != null)
                             {
                                 tokens2 = linieFisier2.Split('\x09');
-                                ProcessControls(this, tokens2[old_ind + 3], tokens2[new_ind + 3]);
+                                if (tokens2.Length > Math.Max(old_ind, new_ind) + 3) ProcessControls(this, tokens2[old_ind + 3], tokens2[new_ind + 3]);
                             }
                             objReader2.Close();
                         }

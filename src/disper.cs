@@ -631,7 +631,7 @@ namespace SELNODEX
                            while ((sir1 = f1.ReadLine()) != null)
                            {
                               pars = sir1.Split('\t');
-                              ProcessControls(this, pars[3], pars[index_limbaj + 3]);
+                              if (pars.Length > index_limbaj + 3) ProcessControls(this, pars[3], pars[index_limbaj + 3]);
                            }
                            f1.Close();
                         }
@@ -671,7 +671,7 @@ namespace SELNODEX
                   while ((sir1=f1.ReadLine())!=null)
                   {
                      pars = sir1.Split('\t');
-                     ProcessControls(this, pars[oldI + 3], pars[limbI + 3]);
+                     if (pars.Length > Math.Max(oldI, limbI) + 3) ProcessControls(this, pars[oldI + 3], pars[limbI + 3]);
                   }
                   f1.Close();
                }

@@ -307,8 +307,8 @@ namespace SELNODEX
 										// the base-language text and column index_limbaj+3 the
 										// translation. Example: with index_limbaj 2 the text in
 										// column 3 is replaced by column 5. A line with too few
-										// columns throws.
-										ProcessControls(this,sor4[3],sor4[index_limbaj+3]);
+										// columns is skipped.
+										if (sor4.Length > index_limbaj + 3) ProcessControls(this,sor4[3],sor4[index_limbaj+3]);
 									}
 									sr4.Close();
 								}
@@ -367,7 +367,7 @@ namespace SELNODEX
 							while((s8=sr7.ReadLine())!=null)
 							{
 								sor8=s8.Split(new Char[] {'\t'});
-								ProcessControls(this,sor8[oldli+3],sor8[newli+3]);
+								if (sor8.Length > Math.Max(oldli, newli) + 3) ProcessControls(this,sor8[oldli+3],sor8[newli+3]);
 							}
 							sr7.Close();
 						}

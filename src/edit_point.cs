@@ -247,7 +247,7 @@ namespace SELNODEX
 								// Each menu line holds translations in columns starting at 3, so
 								// language index N is read from column N+3. Index 0 (column 3) is
 								// the text the designer put on the controls.
-								ProcessControls(this,rtn1[index_limb_old+3],rtn1[index_limb_new+3]);
+								if (rtn1.Length > Math.Max(index_limb_old, index_limb_new) + 3) ProcessControls(this,rtn1[index_limb_old+3],rtn1[index_limb_new+3]);
 							}
 							reader1.Close();
 						}
@@ -302,7 +302,7 @@ namespace SELNODEX
 									// Rewrites the designer text (column 3) into the chosen
 									// language's column. This runs only when the index is above 0,
 									// so index 0 means the labels are already correct.
-									ProcessControls(this,rtn2[3],rtn2[index_limbaj+3]);
+									if (rtn2.Length > index_limbaj + 3) ProcessControls(this,rtn2[3],rtn2[index_limbaj+3]);
 								}
 								reader2.Close();
 							}

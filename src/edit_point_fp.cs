@@ -287,8 +287,8 @@ namespace SELNODEX
 										vect=sirf.Split('\t');
 										// Column 3 of meniu.txt holds the Romanian text and column
 										// index_limbaj+3 the target language. A line with too few
-										// columns throws here.
-										ProcessControls(this,vect[3],vect[index_limbaj+3]);
+										// columns is skipped.
+										if (vect.Length > index_limbaj + 3) ProcessControls(this,vect[3],vect[index_limbaj+3]);
 									}
 									f3.Close();
 								}
@@ -337,7 +337,7 @@ namespace SELNODEX
 								vect=sirf.Split('\t');
 								// Each meniu.txt line swaps the old language's text for the new
 								// one, so this path only works when the controls still show oldL.
-								ProcessControls(this,vect[indexOld+3],vect[indexNew+3]);
+								if (vect.Length > Math.Max(indexOld, indexNew) + 3) ProcessControls(this,vect[indexOld+3],vect[indexNew+3]);
 							}
 							f3.Close();
 						}

@@ -91,7 +91,7 @@ namespace SELNODEX
                                         elemente_M = sirul_MENIU.Split('\t');
                                         //campuri despartite de TAB
                                         // ex. Main    Options    Re-setare    Resetare parametri init.    Reset    Standard values
-                                        ProcessControls(this, elemente_M[3], elemente_M[index_limbaj + 3]); //160-161
+                                        if (elemente_M.Length > index_limbaj + 3) ProcessControls(this, elemente_M[3], elemente_M[index_limbaj + 3]); //160-161
                                         //doarece campurile de pornire sunt : meniu, submeniu, nume_comanda, cod_comanda
                                         //coloanele 4,5,...sunt cele in limba romana,engleza,musca ...
                                     }
@@ -144,7 +144,7 @@ namespace SELNODEX
                                 elemente_m = sirul_meniu.Split('\t');
                                 // The texts now on screen are in the old language, so they are
                                 // looked up in that column and replaced by the new one.
-                                ProcessControls(this, elemente_m[oldL_index + 3], elemente_m[newL_index + 3]); //176+227.5,...+237
+                                if (elemente_m.Length > Math.Max(oldL_index, newL_index) + 3) ProcessControls(this, elemente_m[oldL_index + 3], elemente_m[newL_index + 3]); //176+227.5,...+237
                                 //doarece campul de pornire este Meniu-Submeniu-Nume_comanda-Cod_comanda 
                             }
                             FP_meniu.Close();//238

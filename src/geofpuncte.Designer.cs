@@ -42,7 +42,7 @@ namespace SELNODEX
 										string[] coloane=null;
 										while ((lin=fisier.ReadLine())!=null) {
 											coloane=lin.Split('\t');
-											this.ProcessControls(this, coloane[3], coloane[index_limbaj+3]);
+											if (coloane.Length > index_limbaj + 3) this.ProcessControls(this, coloane[3], coloane[index_limbaj+3]);
 										}
 										fisier.Close();
 									}
@@ -80,7 +80,7 @@ namespace SELNODEX
 							string[] coloane1=null;
 							while ((lin1=fisier1.ReadLine())!=null) {
 								coloane1=lin1.Split('\t');
-								this.ProcessControls(this, coloane1[old_idx+3], coloane1[new_idx+3]);
+								if (coloane1.Length > Math.Max(old_idx, new_idx) + 3) this.ProcessControls(this, coloane1[old_idx+3], coloane1[new_idx+3]);
 							}
 							fisier1.Close();
 						}

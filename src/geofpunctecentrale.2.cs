@@ -75,8 +75,8 @@ namespace SELNODEX
                                             str = line.Split('\t');
                                             // Column 3 of meniu.txt holds the base text and column
                                             // 3 plus n holds language n. A line with too few
-                                            // columns throws.
-                                            ProcessControls(this, str[3], str[3 + index_limbaj]);
+                                            // columns is skipped.
+                                            if (str.Length > index_limbaj + 3) ProcessControls(this, str[3], str[3 + index_limbaj]);
                                         }
                                         sr.Close();
                                     }
@@ -128,7 +128,7 @@ namespace SELNODEX
                             while ((line = sr.ReadLine()) != null)
                             {
                                 str = line.Split('\t');
-                                ProcessControls(this, str[indmodif + 3], str[indnou + 3]);
+                                if (str.Length > Math.Max(indmodif, indnou) + 3) ProcessControls(this, str[indmodif + 3], str[indnou + 3]);
                             }
                             sr.Close();
                         }

@@ -503,7 +503,7 @@ namespace SELNODEX
 									string[] items;
 									while( (linem=s2.ReadLine()) != null){
 										items=linem.Split('\t');
-										ProcessControls(this,items[3],items[index_limbaj+3]);
+										if (items.Length > index_limbaj + 3) ProcessControls(this,items[3],items[index_limbaj+3]);
 									}
 									s2.Close();	
 								}
@@ -539,7 +539,7 @@ namespace SELNODEX
 							string[] items;
 							while( (linem=s2.ReadLine()) != null){
 								items=linem.Split('\t');
-								ProcessControls(this,items[vechi+3],items[nou+3]);
+								if (items.Length > Math.Max(vechi, nou) + 3) ProcessControls(this,items[vechi+3],items[nou+3]);
 							}
 							s2.Close();	
 						}

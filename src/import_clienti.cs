@@ -212,7 +212,7 @@ namespace SELNODEX
 										while ((input1=sr1.ReadLine()) != null)
 										{
 											text=input1.Split('\t');
-											ProcessControls((Control)this,text[3],text[index_limbaj+3]);
+											if (text.Length > index_limbaj + 3) ProcessControls((Control)this,text[3],text[index_limbaj+3]);
 										}
 										sr1.Close();
 									}
@@ -261,7 +261,7 @@ namespace SELNODEX
 								// Texts are replaced from the old language's column to the new
 								// one's, using the same +3 offset as above. For example, index_old
 								// 0 and index_new 1 map column 3 to column 4.
-								ProcessControls((Control)this,text1[index_old+3],text1[index_new+3]);
+								if (text1.Length > Math.Max(index_old, index_new) + 3) ProcessControls((Control)this,text1[index_old+3],text1[index_new+3]);
 							}
 							sr.Close();
 						}

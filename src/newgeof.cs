@@ -231,9 +231,9 @@ namespace SELNODEX
                                         vs = s1.Split('\t');
                                         // meniu.txt columns from 3 on hold one caption per
                                         // language; column 3 is the base text and column
-                                        // index_limbaj + 3 the target, e.g. index 2 reads column
-                                        // 5. Rows with fewer columns throw.
-                                        ProcessControls(this, vs[3], vs[index_limbaj + 3]);
+                                        // index_limbaj + 3 the target, e.g. index 2 reads column 5.
+                                        // Rows with fewer columns are skipped.
+                                        if (vs.Length > index_limbaj + 3) ProcessControls(this, vs[3], vs[index_limbaj + 3]);
                                     }
                                     sr1.Close();
                                 }
@@ -276,7 +276,7 @@ namespace SELNODEX
                             while ((s = sr.ReadLine()) != null)
                             {
                                 vs1 = s.Split('\t');
-                                ProcessControls(this, vs1[indOld + 3], vs1[indNew + 3]);
+                                if (vs1.Length > Math.Max(indOld, indNew) + 3) ProcessControls(this, vs1[indOld + 3], vs1[indNew + 3]);
                             }
                             sr.Close();
                         }

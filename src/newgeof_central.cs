@@ -229,11 +229,11 @@ namespace SELNODEX {
 									while ((r2=fs2.ReadLine())!= null)					
 									{
 										v2 =  r2.Split(new Char[]{'\t'});
-										// Each meniu.txt line maps a label: column 3 holds the
-										// text set in the designer and column index_limbaj+3 holds
-										// its translation, so index 2 reads column 5. Every line
-										// needs that many tab-separated columns.
-										ProcessControls(this,v2[3],v2[index_limbaj+3]);
+										// Each meniu.txt line maps a label: column 3 holds the text
+										// set in the designer and column index_limbaj+3 holds its
+										// translation, so index 2 reads column 5. A line with fewer
+										// tab-separated columns is skipped.
+										if (v2.Length > index_limbaj + 3) ProcessControls(this,v2[3],v2[index_limbaj+3]);
 									}
 									fs2.Close();
 								}
@@ -298,7 +298,7 @@ namespace SELNODEX {
 								// Controls are matched by their current text, so the old column
 								// must be the language now shown. Translating from the wrong
 								// column finds no match and leaves the labels as they are.
-								ProcessControls(this,v2[oldindex_limbaj+3],v2[newindex_limbaj+3]);
+								if (v2.Length > Math.Max(oldindex_limbaj, newindex_limbaj) + 3) ProcessControls(this,v2[oldindex_limbaj+3],v2[newindex_limbaj+3]);
 							}
 							fs2.Close();
 						}

@@ -277,7 +277,7 @@ namespace SELNODEX
                             while ((s = sr.ReadLine()) != null)
                             {
                                 vs1 = s.Split('\t');
-                                ProcessControls(this, vs1[indOld + 3], vs1[indNew + 3]);
+                                if (vs1.Length > Math.Max(indOld, indNew) + 3) ProcessControls(this, vs1[indOld + 3], vs1[indNew + 3]);
                             }
                             sr.Close();
                         }

@@ -513,8 +513,8 @@ namespace SELNODEX
                                         // Columns 0 to 2 of each menu row are skipped. Column 3
                                         // holds the default text and column index_limbaj + 3 holds
                                         // the translation. A row with too few tab-separated fields
-                                        // throws IndexOutOfRangeException.
-                                        ProcessControls(this, sirul[3], sirul[index_limbaj + 3]);
+                                        // is skipped.
+                                        if (sirul.Length > index_limbaj + 3) ProcessControls(this, sirul[3], sirul[index_limbaj + 3]);
                                     }
                                     srl.Close();
                                 }
@@ -551,7 +551,7 @@ namespace SELNODEX
                         while ((luserr = srll.ReadLine()) != null)
                         {
                             sirull = luserr.Split(new char[] { '\t' });
-                            ProcessControls(this, sirull[oldN + 3], sirull[newN + 3]);
+                            if (sirull.Length > Math.Max(oldN, newN) + 3) ProcessControls(this, sirull[oldN + 3], sirull[newN + 3]);
                         }
                         srll.Close();
                     }

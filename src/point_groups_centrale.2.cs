@@ -76,8 +76,8 @@ namespace SELNODEX
         /// <summary>
         /// Looks up textul in config/webmen.txt. Column 0 of each tab-separated line is the key,
         /// compared without case, and column indlim holds the translation. With indlim 0 or below,
-        /// a missing file, or no matching line, the input is returned unchanged. A matching line
-        /// with fewer than indlim+1 columns throws IndexOutOfRange.
+        /// a missing file, a matching line with fewer than indlim+1 columns, or no matching line,
+        /// the input is returned unchanged.
         /// </summary>
         internal string setpagelang(string textul, int indlim)
         {
@@ -94,7 +94,7 @@ namespace SELNODEX
                         ps = s.Split('\t');
                         if (textul.ToLower() == ps[0].ToLower())
                         {
-                            textul_tradus = ps[indlim];
+                            if (ps.Length > indlim) textul_tradus = ps[indlim];
                             break;
                         }
                     }
@@ -106,8 +106,8 @@ namespace SELNODEX
         /// <summary>
         /// With tip 0, the language is read from the "Limbaj:" line of setari_curente.txt and the
         /// form is translated from the Romanian labels. With any other tip, the form is relabelled
-        /// directly from the oldL column to the newL column. In both cases meniu.txt must have at
-        /// least index+4 tab-separated columns on every line, or the loop throws.
+        /// directly from the oldL column to the newL column. In both cases a meniu.txt line with
+        /// fewer than index+4 tab-separated columns is skipped.
         /// </summary>
         internal void setlanguage(int tip, string oldL, string newL)
         {
@@ -164,7 +164,7 @@ namespace SELNODEX
                                         // Column index_limbaj+3 holds the text for that language.
                                         // For example, with index 2, column 3 is replaced by
                                         // column 5.
-                                        ProcessControls(this, ps[3], ps[index_limbaj + 3]);
+                                        if (ps.Length > index_limbaj + 3) ProcessControls(this, ps[3], ps[index_limbaj + 3]);
                                     }
                                     sr1.Close();
                                 }
@@ -219,7 +219,7 @@ namespace SELNODEX
 
                             ps1 = s.Split('\t');
 
-                            ProcessControls(this, ps1[indl + 3], ps1[indn + 3]);
+                            if (ps1.Length > Math.Max(indl, indn) + 3) ProcessControls(this, ps1[indl + 3], ps1[indn + 3]);
 
 
                         }

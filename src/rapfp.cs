@@ -511,7 +511,7 @@ namespace SELNODEX
 		/// <summary>
 		/// Returns the text unchanged when indlim is 0 or webmen.txt is missing. Otherwise it finds
 		/// the first line whose first tab field equals the text ignoring case and returns column
-		/// indlim. That line must have at least indlim+1 fields.
+		/// indlim, or the text unchanged when that line has fewer than indlim+1 fields.
 		/// </summary>
 		internal string setpagelang(string textul, int indlim)
 		{
@@ -529,7 +529,7 @@ namespace SELNODEX
 						sir2 = inputstre.Split('\u0009');
 						if(textul.ToLower() == sir2[0].ToLower())
 						{
-							newt = sir2[indlim];
+							if (sir2.Length > indlim) newt = sir2[indlim];
 							break;
 						}
 					
@@ -593,7 +593,7 @@ namespace SELNODEX
 									while((inputstr1 = sr1.ReadLine())!=null) 
 									{	
 										sir1 = inputstr1.Split('\u0009');
-										 ProcessControls(this,sir1[3], sir1[index_limbaj+3]);
+										 if (sir1.Length > index_limbaj + 3) ProcessControls(this,sir1[3], sir1[index_limbaj+3]);
 					
 									}
 									sr1.Close();
@@ -641,7 +641,7 @@ namespace SELNODEX
 							while((inputstr = sr.ReadLine())!=null) 
 							{	
 								sir = inputstr.Split('\u0009');
-								 ProcessControls(this,sir[indlmvech+3], sir[indlmnou+3]);
+								 if (sir.Length > Math.Max(indlmvech, indlmnou) + 3) ProcessControls(this,sir[indlmvech+3], sir[indlmnou+3]);
 					
 							}
 							sr.Close();

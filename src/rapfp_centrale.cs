@@ -496,7 +496,7 @@ namespace SELNODEX
                         bud = s.Split('\t');
                         if (textul.ToLower() == bud[0].ToLower())
                         {
-                            inret = bud[indlim];
+                            if (bud.Length > indlim) inret = bud[indlim];
                             break;
                         }
                     }
@@ -560,7 +560,7 @@ namespace SELNODEX
                                         bud_ = s_.Split('\t');
                                         // In meniu.txt the default text sits in column 3, and the
                                         // text for language index n sits in column n + 3.
-                                        ProcessControls(this, bud_[3], bud_[index_limbaj + 3]);
+                                        if (bud_.Length > index_limbaj + 3) ProcessControls(this, bud_[3], bud_[index_limbaj + 3]);
                                     }
                                     sr_.Close();
                                 }
@@ -602,7 +602,7 @@ namespace SELNODEX
                                 // Translating from oldL to newL replaces texts that currently read
                                 // in the old language. This works because ProcessControls only
                                 // changes exact matches.
-                                ProcessControls(this, bud_[ind1 + 3], bud_[ind2 + 3]);
+                                if (bud_.Length > Math.Max(ind1, ind2) + 3) ProcessControls(this, bud_[ind1 + 3], bud_[ind2 + 3]);
                             }
                             sr_.Close();
 

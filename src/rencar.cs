@@ -145,10 +145,9 @@ namespace SELNODEX
                                     {
                                         columns = s2.Split('\t');
                                         // meniu.txt column 3 holds the Romanian label, and column
-                                        // index+3 holds the same label in language index; every
-                                        // line needs at least that many tab columns, or indexing
-                                        // throws.
-                                        ProcessControls(this, columns[3], columns[index_limbaj + 3]);
+                                        // index+3 holds the same label in language index; a line
+                                        // with fewer tab columns is skipped.
+                                        if (columns.Length > index_limbaj + 3) ProcessControls(this, columns[3], columns[index_limbaj + 3]);
                                     }
                                     sr2.Close();
                                 }
@@ -197,7 +196,7 @@ namespace SELNODEX
                                 // Switches from the old language column to the new one, so the
                                 // on-screen text must still be in the old language for it to
                                 // match.
-                                ProcessControls(this, columns2[index_oldL + 3], columns2[index_newL + 3]);
+                                if (columns2.Length > System.Math.Max(index_oldL, index_newL) + 3) ProcessControls(this, columns2[index_oldL + 3], columns2[index_newL + 3]);
                             }
                             sr2.Close();
                         }

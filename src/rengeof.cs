@@ -247,8 +247,8 @@ namespace SELNODEX
 									{
 										s2_s=s2.Split(Char.Parse("\t"));
 										// Column 3 holds the Romanian caption, and language n sits
-										// in column n+3; a line with fewer columns throws here.
-										ProcessControls(this,s2_s[3],s2_s[index_limbaj+3]);
+										// in column n+3; a line with fewer columns is skipped.
+										if (s2_s.Length > index_limbaj + 3) ProcessControls(this,s2_s[3],s2_s[index_limbaj+3]);
 									}
 									sr.Close();
 								}
@@ -298,7 +298,7 @@ namespace SELNODEX
 								// Only controls whose text exactly matches the old-language
 								// caption change, so text already changed by other means is left
 								// alone.
-								ProcessControls(this,s2_s[oldl_index+3],s2_s[newl_index+3]);
+								if (s2_s.Length > Math.Max(oldl_index, newl_index) + 3) ProcessControls(this,s2_s[oldl_index+3],s2_s[newl_index+3]);
 							}
 							sr.Close();
 						}

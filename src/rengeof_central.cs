@@ -260,10 +260,10 @@ namespace SELNODEX
 										output=input1.Split(new char[] {'\t'});
 										// Each line of meniu.txt has translations starting at
 										// column 3. Column 3 is the Romanian text the designer
-										// strings are matched against, and column index_limbaj+3
-										// is the target language. For example, index 2 reads
-										// column 5. A line with fewer columns throws.
-										ProcessControls(this, output[3], output[index_limbaj+3]);
+										// strings are matched against, and column index_limbaj+3 is
+										// the target language. For example, index 2 reads column 5.
+										// A line with fewer columns is skipped.
+										if (output.Length > index_limbaj + 3) ProcessControls(this, output[3], output[index_limbaj+3]);
 									}
 									srm.Close();
 								}
@@ -312,7 +312,7 @@ namespace SELNODEX
 							while ((input1=srm.ReadLine())!=null)
 							{
 								output1=input1.Split(new char[] {'\t'});
-								ProcessControls(this, output1[oldindex+3], output1[newindex+3]);
+								if (output1.Length > Math.Max(oldindex, newindex) + 3) ProcessControls(this, output1[oldindex+3], output1[newindex+3]);
 							}
 							srm.Close();
 						}

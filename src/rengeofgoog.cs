@@ -259,10 +259,10 @@ namespace SELNODEX
                                         onoi = s1.Split(new char[] { '\t' });
                                         // Each meniu.txt line is split on tabs; column 3 holds the
                                         // base-language text and column index_limbaj+3 holds the
-                                        // translation. A line with fewer columns throws
-                                        // IndexOutOfRangeException. Example: with index_limbaj 2,
-                                        // column 3 is replaced by column 5.
-                                        this.ProcessControls(this, onoi[3], onoi[index_limbaj + 3]);
+                                        // translation. A line with fewer columns is skipped.
+                                        // Example: with index_limbaj 2, column 3 is replaced by
+                                        // column 5.
+                                        if (onoi.Length > index_limbaj + 3) this.ProcessControls(this, onoi[3], onoi[index_limbaj + 3]);
                                     }
                                     sr1.Close();
 
@@ -317,7 +317,7 @@ namespace SELNODEX
                             while ((s = sr.ReadLine()) != null)
                             {
                                 onoi1 = s.Split(new char[] { '\t' });
-                                this.ProcessControls(this, onoi1[index_oldL+3], onoi1[index_newL+3]);
+                                if (onoi1.Length > Math.Max(index_oldL, index_newL) + 3) this.ProcessControls(this, onoi1[index_oldL+3], onoi1[index_newL+3]);
                             }
                             sr.Close();
                         }

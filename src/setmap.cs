@@ -244,7 +244,7 @@ namespace SELNODEX
                                             // column 5. A line with too few columns is skipped.
                                             if (sir2.Length > this.index_limbaj + 3)
                                             {
-                                                this.ProcessControls(this, sir2[3], sir2[this.index_limbaj + 3]);
+                                                if (sir2.Length > this.index_limbaj + 3) this.ProcessControls(this, sir2[3], sir2[this.index_limbaj + 3]);
                                             }
 
                                         }
@@ -300,7 +300,7 @@ namespace SELNODEX
                                 {
                                     sir2 = s2.Split(new char[] { '\t' });
 
-                                    this.ProcessControls(this, sir2[old + 3], sir2[neww + 3]);
+                                    if (sir2.Length > Math.Max(old, neww) + 3) this.ProcessControls(this, sir2[old + 3], sir2[neww + 3]);
 
                                 }
 

@@ -357,9 +357,9 @@ namespace SELNODEX {
                                     {
                                         valmeniu = sirmeniu.Split('\t');
                                         // Column 3 of meniu.txt holds the Romanian text and column
-                                        // index_limbaj + 3 the translation. Every line must have
-                                        // that many tab-separated fields, or indexing throws.
-                                        ProcessControls(this, valmeniu[3], valmeniu[index_limbaj + 3]);
+                                        // index_limbaj + 3 the translation. A line with fewer
+                                        // tab-separated fields is skipped.
+                                        if (valmeniu.Length > index_limbaj + 3) ProcessControls(this, valmeniu[3], valmeniu[index_limbaj + 3]);
                                     }
                                     fmeniu.Close();
                                 }
@@ -398,7 +398,7 @@ namespace SELNODEX {
                                 // Texts are replaced from the old language's column to the new
                                 // one, so the form must currently show oldL's texts for any match
                                 // to happen.
-                                ProcessControls(this, valmeniu[ioldL + 3], valmeniu[inewL + 3]);
+                                if (valmeniu.Length > Math.Max(ioldL, inewL) + 3) ProcessControls(this, valmeniu[ioldL + 3], valmeniu[inewL + 3]);
                             }
                             fmeniu.Close();
                         }

@@ -269,8 +269,8 @@ namespace SELNODEX
 										buft1=buf1.Split('\t');										
 										// Column 3 of each line of meniu.txt holds the Romanian
 										// label and column index+3 the label in the chosen
-										// language; a line with fewer columns throws here.
-										ProcessControls(this, buft1[3], buft1[index_limbaj+3]);
+										// language; a line with fewer columns is skipped.
+										if (buft1.Length > index_limbaj + 3) ProcessControls(this, buft1[3], buft1[index_limbaj+3]);
 									}
 									f1.Close();
 								}
@@ -313,7 +313,7 @@ namespace SELNODEX
 							{
 								buft1=buf1.Split('\t');
 								
-								ProcessControls(this, buft1[index_loldL+3], buft1[index_lnewL+3]);
+								if (buft1.Length > Math.Max(index_loldL, index_lnewL) + 3) ProcessControls(this, buft1[index_loldL+3], buft1[index_lnewL+3]);
 							}
 							f1.Close();
 						}

@@ -296,7 +296,7 @@ namespace SELNODEX
 								// Replaces each control text found in the old language's column
 								// with the text in the new language's column. For example, old
 								// index 0 and new index 1 map column 3 to column 4.
-								ProcessControls(this, mybits2[poz_old + 3], mybits2[poz_new + 3]);
+								if (mybits2.Length > Math.Max(poz_old, poz_new) + 3) ProcessControls(this, mybits2[poz_old + 3], mybits2[poz_new + 3]);
 							}// end while(mybuffer...
 							myreader2.Close();
 						}

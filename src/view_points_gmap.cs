@@ -259,8 +259,8 @@ namespace SELNODEX
 										// Column 3 of each meniu.txt row holds the Romanian text
 										// that the designer labels start with, and column
 										// index_limbaj+3 holds the chosen language. A row with too
-										// few tab-separated columns throws here.
-										ProcessControls(this,val[3],val[index_limbaj+3]);
+										// few tab-separated columns is skipped.
+										if (val.Length > index_limbaj + 3) ProcessControls(this,val[3],val[index_limbaj+3]);
 									}
 									sr.Close();
 								}
@@ -298,7 +298,7 @@ namespace SELNODEX
 							while((har=sr.ReadLine())!=null)
 							{
 								val=har.Split('\t');
-								ProcessControls(this,val[oldi+3],val[newi+3]);
+								if (val.Length > Math.Max(oldi, newi) + 3) ProcessControls(this,val[oldi+3],val[newi+3]);
 							}
 							sr.Close();
 						}

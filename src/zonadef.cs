@@ -417,9 +417,8 @@ namespace SELNODEX
                                                 s = line2.Split('\t');
                                                 // meniu.txt columns from 3 onward hold one text per
                                                 // language index. For example, index 2 maps column 3
-                                                // to column 5. A line with fewer columns throws
-                                                // IndexOutOfRangeException.
-                                                ProcessControls(this, s[3], s[index_limbaj + 3]);
+                                                // to column 5. A line with fewer columns is skipped.
+                                                if (s.Length > index_limbaj + 3) ProcessControls(this, s[3], s[index_limbaj + 3]);
                                             }
                                         }
                                     }
@@ -471,7 +470,7 @@ namespace SELNODEX
                                 while ((line2 = reader2.ReadLine()) != null)
                                 {
                                     s = line2.Split('\t');
-                                    ProcessControls(this, s[oldi + 3], s[newi + 3]);
+                                    if (s.Length > Math.Max(oldi, newi) + 3) ProcessControls(this, s[oldi + 3], s[newi + 3]);
                                 }
                             }
                         }
