@@ -117,6 +117,7 @@ namespace SELNODEX
 			catch (Exception ex)
 			{
 				MessageBox.Show(ex.Message);
+				return;
 			}
 			webView21.CoreWebView2.WebMessageReceived += receptiemesaj;
 		}
