@@ -65,8 +65,8 @@ namespace SELNODEX
                     {
                         // Columns 9 and 10 hold latitude and longitude in arc-seconds. For
                         // example, 93600 / 3600 = 26 degrees, rounded to 12 decimals.
-                        np = System.Math.Round(double.Parse(tm[1 + 6 * l + 4]) / 3600, 12).ToString();
-                        kf = System.Math.Round(double.Parse(tm[1 + 6 * l + 5]) / 3600, 12).ToString();
+                        np = System.Math.Round(double.Parse(tm[1 + 6 * l + 4]) / 3600, 12).ToString(System.Globalization.CultureInfo.InvariantCulture);
+                        kf = System.Math.Round(double.Parse(tm[1 + 6 * l + 5]) / 3600, 12).ToString(System.Globalization.CultureInfo.InvariantCulture);
                         this.gtext.AppendText
                             ("<Placemark>\n" +
                              "<name>P" + (l + 1).ToString() + "</name>\n" +
