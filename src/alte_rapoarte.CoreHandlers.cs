@@ -852,7 +852,7 @@ namespace SELNODEX
 			raport_depasiri(tabel, parinte.DateTimeToStringMySQL(loco_from.Value) + " <--> " + parinte.DateTimeToStringMySQL(loco_to.Value));
 		}
 
-		// The handlers below are wired by the designer parts; the reports issue fills them.
+		// The handlers below are wired by the designer parts.
 		private void button1_Click(object sender, System.EventArgs e)
 		{
 			// The dispatcher's login: the server's id for the user, kept in richTextBox1.
