@@ -384,9 +384,9 @@ namespace SELNODEX
             }
             catch (Exception ex)
             {
-                // Errors are not rethrown; the caller receives text containing the exception and
-                // must parse it like a normal reply. The getid methods rely on this: an error page
-                // normally lacks a "(...)" pair and so maps to status "0".
+                // Errors are not rethrown; the caller receives text containing the exception. The getid
+                // methods map a reply ending in "Eroare de transmisie" to status "0", since the exception
+                // text can hold a "(...)" pair.
                 rez = "<html><body>\r\n" + ex.ToString() + "\r\nEroare de transmisie</body></html>";
             }
             finally
