@@ -208,7 +208,7 @@ namespace SELNODEX
                 // The new server id is expected between the first "(" and the first ")" in the
                 // reply. Example: a reply "OK(42)" gives gn1 = "42", and the file is uploaded as
                 // 42.txt. Without a well-formed pair the program is never uploaded to that server.
-                if (rspc.IndexOf("(") >= 0 && rspc.IndexOf(")") > rspc.IndexOf("("))
+                if (rspc.IndexOf("Eroare de transmisie") < 0 && rspc.IndexOf("(") >= 0 && rspc.IndexOf(")") > rspc.IndexOf("("))
                 {
                     string gn1 = rspc.Substring(rspc.IndexOf("(")+1, rspc.IndexOf(")")-rspc.IndexOf("(")-1);
                     File.Copy(Directory.GetCurrentDirectory() + "" + Path.DirectorySeparatorChar + "points" + Path.DirectorySeparatorChar + "programe_centrale" + Path.DirectorySeparatorChar + def_cbx_progs.Text + ".txt", Directory.GetCurrentDirectory() + "" + Path.DirectorySeparatorChar + "temp" + Path.DirectorySeparatorChar + gn1 + ".txt", true);
@@ -231,7 +231,7 @@ namespace SELNODEX
             {
                 string[] upls = upsloggeofpuncte.Split('\t');
                 rssp = postPage(server_selnodex + "/central/addprog.php", "nume=" + def_cbx_progs.Text + "&firma=" + firma + "&user=" + upls[0] + "&pass=" + upls[1]);
-                if (rssp.IndexOf("(") >= 0 && rssp.IndexOf(")") > rssp.IndexOf("("))
+                if (rssp.IndexOf("Eroare de transmisie") < 0 && rssp.IndexOf("(") >= 0 && rssp.IndexOf(")") > rssp.IndexOf("("))
                 {
                     string gn1 = rssp.Substring(rssp.IndexOf("(")+1, rssp.IndexOf(")")-rssp.IndexOf("(")-1);
                     File.Copy(Directory.GetCurrentDirectory() + "" + Path.DirectorySeparatorChar + "points" + Path.DirectorySeparatorChar + "programe_centrale" + Path.DirectorySeparatorChar + def_cbx_progs.Text + ".txt", Directory.GetCurrentDirectory() + "" + Path.DirectorySeparatorChar + "temp" + Path.DirectorySeparatorChar + gn1 + ".txt", true);

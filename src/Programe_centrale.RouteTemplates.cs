@@ -127,7 +127,7 @@ namespace SELNODEX
                         // The new id is taken from between the first "(" and the first ")" of the
                         // reply, e.g. "OK (42)" gives "42". Any other reply skips the upload
                         // without a message.
-                        if (idforTFP.IndexOf("(") >= 0 && idforTFP.IndexOf(")") > idforTFP.IndexOf("("))
+                        if (idforTFP.IndexOf("Eroare de transmisie") < 0 && idforTFP.IndexOf("(") >= 0 && idforTFP.IndexOf(")") > idforTFP.IndexOf("("))
                         {
                             string idstrung = idforTFP.Substring(idforTFP.IndexOf("(") + 1, idforTFP.IndexOf(")") - idforTFP.IndexOf("(") - 1);
                             File.Copy(Directory.GetCurrentDirectory() + Path.DirectorySeparatorChar.ToString() + "sabloane" + Path.DirectorySeparatorChar.ToString() + "central_fp" + Path.DirectorySeparatorChar.ToString() + temp_cbx_tfp.Text + ".txt", Directory.GetCurrentDirectory() + Path.DirectorySeparatorChar.ToString() + "temp" + Path.DirectorySeparatorChar.ToString() + idstrung + ".txt", true);
@@ -155,7 +155,7 @@ namespace SELNODEX
                     {
                         string[] up = upsloggeofpuncte.Split('\t');
                         string idforTFP = postPage(server_selnodex + "/central/addtfp.php", "nume=" + temp_cbx_tfp.Text + "&firma=" + firma + "&user=" + up[0] + "&pass=" + up[1]);
-                        if (idforTFP.IndexOf("(") >= 0 && idforTFP.IndexOf(")") > idforTFP.IndexOf("("))
+                        if (idforTFP.IndexOf("Eroare de transmisie") < 0 && idforTFP.IndexOf("(") >= 0 && idforTFP.IndexOf(")") > idforTFP.IndexOf("("))
                         {
                             string idstrung = idforTFP.Substring(idforTFP.IndexOf("(") + 1, idforTFP.IndexOf(")") - idforTFP.IndexOf("(") - 1);
                             File.Copy(Directory.GetCurrentDirectory() + Path.DirectorySeparatorChar.ToString() + "sabloane" + Path.DirectorySeparatorChar.ToString() + "central_fp" + Path.DirectorySeparatorChar.ToString() + temp_cbx_tfp.Text + ".txt", Directory.GetCurrentDirectory() + Path.DirectorySeparatorChar.ToString() + "temp" + Path.DirectorySeparatorChar.ToString() + idstrung + ".txt", true);

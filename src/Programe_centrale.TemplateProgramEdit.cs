@@ -75,7 +75,7 @@ namespace SELNODEX
 						// The new id is the text between the first "(" and the first ")" of the
 						// reply. A reply of "ok(42)" gives id 42. A reply without that pattern
 						// skips the upload with no message.
-						if(resp.IndexOf("(")>=0 && resp.IndexOf(")")>resp.IndexOf("("))
+						if(resp.IndexOf("Eroare de transmisie")<0 && resp.IndexOf("(")>=0 && resp.IndexOf(")")>resp.IndexOf("("))
 						{
 							string idprog=resp.Substring(resp.IndexOf("(")+1,resp.IndexOf(")")-resp.IndexOf("(")-1);
 							string file2upload=Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"sabloane"+Path.DirectorySeparatorChar+"central_programs"+Path.DirectorySeparatorChar+temp_cbx_prog.Text+".txt";
@@ -105,7 +105,7 @@ namespace SELNODEX
 					{
 						string[] up_up=upsloggeofpuncte.Split('\t');
 						resp2=postPage(server_selnodex+"/central/addtprog.php","nume="+temp_cbx_prog.Text+"&firma="+firma+"&user="+up_up[0]+"&pass="+up_up[1]);
-						if(resp2.IndexOf("(")>=0 && resp2.IndexOf(")")>resp2.IndexOf("("))
+						if(resp2.IndexOf("Eroare de transmisie")<0 && resp2.IndexOf("(")>=0 && resp2.IndexOf(")")>resp2.IndexOf("("))
 						{
 							string idprog=resp2.Substring(resp2.IndexOf("(")+1,resp2.IndexOf(")")-resp2.IndexOf("(")-1);
 							string file2upload=Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"sabloane"+Path.DirectorySeparatorChar+"central_programs"+Path.DirectorySeparatorChar+temp_cbx_prog.Text+".txt";

@@ -136,7 +136,7 @@ namespace SELNODEX
 									}
 									string[] userlog = upsloggeofpuncte.Split('\t');
 									raspunssrv = postPage(pb[1] + "/central/addgeof.php", "nume=" + cbx_geof.Text + "&harta=" + cbx_harta.Text + "&firma=" + firma + "&user=" + userlog[0] + "&pass=" + userlog[1] + "&tip=" + tiip);
-									if (raspunssrv.IndexOf("(") >= 0 && raspunssrv.IndexOf(")") > raspunssrv.IndexOf("(") && raspunssrv.Substring(raspunssrv.IndexOf("(") + 1, raspunssrv.IndexOf(")") - raspunssrv.IndexOf("(") - 1).IndexOfAny(Path.GetInvalidFileNameChars()) < 0)
+									if (raspunssrv.IndexOf("Transmission error") < 0 && raspunssrv.IndexOf("(") >= 0 && raspunssrv.IndexOf(")") > raspunssrv.IndexOf("(") && raspunssrv.Substring(raspunssrv.IndexOf("(") + 1, raspunssrv.IndexOf(")") - raspunssrv.IndexOf("(") - 1).IndexOfAny(Path.GetInvalidFileNameChars()) < 0)
 									{
 										string idzonacentrala = raspunssrv.Substring(raspunssrv.IndexOf("(") + 1, raspunssrv.IndexOf(")") - raspunssrv.IndexOf("(") - 1);
 										string sourceFile = Directory.GetCurrentDirectory() + Path.DirectorySeparatorChar + "geofencing_centrale" + Path.DirectorySeparatorChar + cbx_harta.Text + Path.DirectorySeparatorChar + cbx_geof.Text + ".mas";
@@ -216,7 +216,7 @@ namespace SELNODEX
 									}
 									string[] userlog = upsloggeofpuncte.Split('\t');
 									raspunsbeac = postPage(server_selnodex + "/central/addgeof.php", "nume=" + cbx_geof.Text + "&harta=" + cbx_harta.Text + "&firma=" + firma + "&user=" + userlog[0] + "&pass=" + userlog[1] + "&tip=" + tiip);
-									if (raspunsbeac.IndexOf("(") >= 0 && raspunsbeac.IndexOf(")") > raspunsbeac.IndexOf("(") && raspunsbeac.Substring(raspunsbeac.IndexOf("(") + 1, raspunsbeac.IndexOf(")") - raspunsbeac.IndexOf("(") - 1).IndexOfAny(Path.GetInvalidFileNameChars()) < 0)
+									if (raspunsbeac.IndexOf("Transmission error") < 0 && raspunsbeac.IndexOf("(") >= 0 && raspunsbeac.IndexOf(")") > raspunsbeac.IndexOf("(") && raspunsbeac.Substring(raspunsbeac.IndexOf("(") + 1, raspunsbeac.IndexOf(")") - raspunsbeac.IndexOf("(") - 1).IndexOfAny(Path.GetInvalidFileNameChars()) < 0)
 									{
 										string idzonacentrala = raspunsbeac.Substring(raspunsbeac.IndexOf("(") + 1, raspunsbeac.IndexOf(")") - raspunsbeac.IndexOf("(") - 1);
 										string sourceFile = Directory.GetCurrentDirectory() + Path.DirectorySeparatorChar + "geofencing_centrale" + Path.DirectorySeparatorChar + cbx_harta.Text + Path.DirectorySeparatorChar + cbx_geof.Text + ".mas";

@@ -18,7 +18,7 @@ namespace SELNODEX
                 {
                     string lswebpage12="";
                     lswebpage12=postPage(this.pb[1]+"/central/getidzona.php","nume="+denzona+"&harta="+harta+"&firma="+this.firma);
-                    if (lswebpage12.IndexOf("(")>=0 && lswebpage12.IndexOf(")")>lswebpage12.IndexOf("("))
+                    if (lswebpage12.IndexOf("Transmission error")<0 && lswebpage12.IndexOf("(")>=0 && lswebpage12.IndexOf(")")>lswebpage12.IndexOf("("))
                     {
                         string sss=lswebpage12.Substring(lswebpage12.IndexOf("(")+1,lswebpage12.IndexOf(")")-lswebpage12.IndexOf("(")-1);
                         string[] pparts=sss.Split(new char[] {','});
@@ -51,7 +51,7 @@ namespace SELNODEX
                     infozona[2]="-1";
                 }
                 lswebpage=postPage(this.server_selnodex+"/central/getidzona.php","nume="+denzona+"&harta="+harta+"&firma="+this.firma);
-                if (lswebpage.IndexOf("(")>=0 && lswebpage.IndexOf(")")>lswebpage.IndexOf("("))
+                if (lswebpage.IndexOf("Transmission error")<0 && lswebpage.IndexOf("(")>=0 && lswebpage.IndexOf(")")>lswebpage.IndexOf("("))
                 {
                     string ss=lswebpage.Substring(lswebpage.IndexOf("(")+1,lswebpage.IndexOf(")")-lswebpage.IndexOf("(")-1);
                     string[] parts=ss.Split(new char[] {','});
@@ -98,7 +98,7 @@ namespace SELNODEX
                 {
                     string lswebpage12="";
                     lswebpage12=postPage(this.pb[1]+"/central/getidzona.php","nume="+denzona+"&harta="+harta+"&firma="+this.firma);
-                    if (lswebpage12.IndexOf("(")>=0 && lswebpage12.IndexOf(")")>lswebpage12.IndexOf("("))
+                    if (lswebpage12.IndexOf("Transmission error")<0 && lswebpage12.IndexOf("(")>=0 && lswebpage12.IndexOf(")")>lswebpage12.IndexOf("("))
                     {
                         string sss=lswebpage12.Substring(lswebpage12.IndexOf("(")+1,lswebpage12.IndexOf(")")-lswebpage12.IndexOf("(")-1);
                         string[] pparts=sss.Split(new char[] {','});
@@ -120,7 +120,7 @@ namespace SELNODEX
                     infozona[2]="-1";
                 }
                 string lswebpage=postPage(this.server_selnodex+"/central/getidzona.php","nume="+denzona+"&harta="+harta+"&firma="+this.firma);
-                if (lswebpage.IndexOf("(")>=0 && lswebpage.IndexOf(")")>lswebpage.IndexOf("("))
+                if (lswebpage.IndexOf("Transmission error")<0 && lswebpage.IndexOf("(")>=0 && lswebpage.IndexOf(")")>lswebpage.IndexOf("("))
                 {
                     string ss=lswebpage.Substring(lswebpage.IndexOf("(")+1,lswebpage.IndexOf(")")-lswebpage.IndexOf("(")-1);
                     string[] parts=ss.Split(new char[] {','});
@@ -156,7 +156,7 @@ namespace SELNODEX
                 {
                     string lswebpage12="";
                     lswebpage12=postPage(this.pb[1]+"/central/getidgrup.php","nume="+dengrup+"&firma="+this.firma);
-                    if (lswebpage12.IndexOf("(")>=0 && lswebpage12.IndexOf(")")>lswebpage12.IndexOf("("))
+                    if (lswebpage12.IndexOf("Transmission error")<0 && lswebpage12.IndexOf("(")>=0 && lswebpage12.IndexOf(")")>lswebpage12.IndexOf("("))
                     {
                         infozona[0]=lswebpage12.Substring(lswebpage12.IndexOf("(")+1,lswebpage12.IndexOf(")")-lswebpage12.IndexOf("(")-1);
                         infozona[1]="1";
@@ -173,7 +173,7 @@ namespace SELNODEX
                     infozona[1]="-1";
                 }
                 string lswebpage=postPage(this.server_selnodex+"/central/getidgrup.php","nume="+dengrup+"&firma="+this.firma);
-                if (lswebpage.IndexOf("(")>=0 && lswebpage.IndexOf(")")>lswebpage.IndexOf("("))
+                if (lswebpage.IndexOf("Transmission error")<0 && lswebpage.IndexOf("(")>=0 && lswebpage.IndexOf(")")>lswebpage.IndexOf("("))
                 {
                     infozona[2]=lswebpage.Substring(lswebpage.IndexOf("(")+1,lswebpage.IndexOf(")")-lswebpage.IndexOf("(")-1);
                     infozona[3]="1";

@@ -71,7 +71,7 @@ namespace SELNODEX
                         string[] splituserloggof = upsloggeofpuncte.Split('\t');
 
                         errmsg = postPage(pb[1] + "/central/addgrup.php", "nume=" + def_cbx_points.Text + "&firma=" + firma + "&user=" + splituserloggof[0] + "&pass=" + splituserloggof[1]);
-                        if (errmsg.IndexOf("(") >= 0 && errmsg.IndexOf(")") > errmsg.IndexOf("("))
+                        if (errmsg.IndexOf("Eroare de transmisie") < 0 && errmsg.IndexOf("(") >= 0 && errmsg.IndexOf(")") > errmsg.IndexOf("("))
                         {
                             // The server's reply to addgrup.php carries the new group id between
                             // the first "(" and the first ")"; e.g. "created (57)" gives "57". The
@@ -102,7 +102,7 @@ namespace SELNODEX
                     {
                         string[] splituserloggof = upsloggeofpuncte.Split('\t');
                         errmsg1 = postPage(server_selnodex + "/central/addgrup.php", "nume=" + def_cbx_points.Text + "&firma=" + firma + "&user=" + splituserloggof[0] + "&pass=" + splituserloggof[1]);
-                        if (errmsg1.IndexOf("(") >= 0 && errmsg1.IndexOf(")") > errmsg1.IndexOf("("))
+                        if (errmsg1.IndexOf("Eroare de transmisie") < 0 && errmsg1.IndexOf("(") >= 0 && errmsg1.IndexOf(")") > errmsg1.IndexOf("("))
                         {
                             // Same parsing as for the first server: the id of the newly created
                             // group is the text inside the first pair of round brackets in the

@@ -81,7 +81,7 @@ namespace SELNODEX
 							// 1, separated by a tab.
 							string[] ups=upsloggeofpuncte.Split('\t');
 							rpcsm=postPage(pb[1]+"/central/addtgrup.php","nume="+temp_cbx_point.Text+"&firma="+firma+"&user="+ups[0]+"&pass="+ups[1]);
-							if(rpcsm.IndexOf("(")>=0)
+							if(rpcsm.IndexOf("Eroare de transmisie")<0 && rpcsm.IndexOf("(")>=0)
 								if(rpcsm.IndexOf(")")>rpcsm.IndexOf("("))
 							{
 								// The new id is the text between the first "(" and the first ")".
@@ -115,7 +115,7 @@ namespace SELNODEX
 						
 							string[] ups=upsloggeofpuncte.Split('\t');
 							rpcsa=postPage(server_selnodex+"/central/addtgrup.php","nume="+temp_cbx_point.Text+"&firma="+firma+"&user="+ups[0]+"&pass="+ups[1]);
-							if(rpcsa.IndexOf("(")>=0)
+							if(rpcsa.IndexOf("Eroare de transmisie")<0 && rpcsa.IndexOf("(")>=0)
 								if(rpcsa.IndexOf(")")>rpcsa.IndexOf("("))
 							{
 								string idoggi = rpcsa.Substring(rpcsa.IndexOf("(")+1,rpcsa.IndexOf(")") - rpcsa.IndexOf("(")-1);
