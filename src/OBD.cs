@@ -674,36 +674,23 @@ namespace SELNODEX
                                     sttt = stt[y].Split('=');
                                     if (sttt.Length == 3)
                                     {
-                                        bool gasit = false;
+                                        // A code found in coduri is matched by its label, the title its column got;
+                                        // an unknown code by its raw text.
+                                        string titlu = sttt[1];
                                         for (int z = 0; z < coduri.Items.Count; z++)
                                         {
-                                            // Values for codes found in coduri are written by
-                                            // matching the column title to the code's label.
                                             if (sttt[1] == coduri.Items[z].SubItems[0].Text)
                                             {
-                                                gasit = true;
-                                                for (int s = 5; s < lst_rez.Columns.Count; s++)
-                                                {
-                                                    if (lst_rez.Columns[s].Text == coduri.Items[z].SubItems[1].Text)
-                                                    {
-                                                        linie[s] = sttt[2];
-                                                        break;
-                                                    }
-                                                }
-
+                                                titlu = coduri.Items[z].SubItems[1].Text;
                                                 break;
                                             }
-
                                         }
-                                        if (!gasit)
+                                        for (int s = 5; s < lst_rez.Columns.Count; s++)
                                         {
-                                            for (int s = 5; s < lst_rez.Columns.Count; s++)
+                                            if (lst_rez.Columns[s].Text == titlu)
                                             {
-                                                if (lst_rez.Columns[s].Text == sttt[1])
-                                                {
-                                                    linie[s] = sttt[2];
-                                                    break;
-                                                }
+                                                linie[s] = sttt[2];
+                                                break;
                                             }
                                         }
                                     }
