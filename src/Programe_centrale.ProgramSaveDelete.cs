@@ -250,11 +250,6 @@ namespace SELNODEX
             for (int nr1 = 0; nr1 < def_cbx_progs.Items.Count; nr1++)
                 if (def_cbx_progs.Items[nr1].ToString() == def_cbx_progs.Text)
                 {
-                    // Mono empties the box when its chosen item is removed; the name is read again below.
-                    string nume_ales = def_cbx_progs.Text;
-                    def_cbx_progs.Items.RemoveAt(nr1);
-                    def_cbx_progs.Text = nume_ales;
-                    def_progs.Items.Clear();
                     if (System.IO.File.Exists(Directory.GetCurrentDirectory() + "" + Path.DirectorySeparatorChar + "points" + Path.DirectorySeparatorChar + "programe_centrale" + Path.DirectorySeparatorChar + def_cbx_progs.Text + ".txt"))
                     {
                         string[] upl = getidprog(def_cbx_progs.Text);
@@ -281,6 +276,11 @@ namespace SELNODEX
                             return;
                         }
                     }
+                    // Mono empties the box when its chosen item is removed; the name is read again below.
+                    string nume_ales = def_cbx_progs.Text;
+                    def_cbx_progs.Items.RemoveAt(nr1);
+                    def_cbx_progs.Text = nume_ales;
+                    def_progs.Items.Clear();
                 }
             // Removes matches from the group list while the index keeps moving forward. After a
             // removal, the item that slides into that slot is not checked.

@@ -133,11 +133,6 @@ namespace SELNODEX
 				for(int i=0;i<temp_cbx_prog.Items.Count;i++)
 					if(temp_cbx_prog.Items[i].ToString()==temp_cbx_prog.Text)
 					{
-						// Mono empties the box when its chosen item is removed; the name is read again below.
-						string nume_ales = temp_cbx_prog.Text;
-						temp_cbx_prog.Items.RemoveAt(i);
-						temp_cbx_prog.Text = nume_ales;
-						temp_point_p.Items.Clear();
 						string path=Directory.GetCurrentDirectory()+Path.DirectorySeparatorChar+"sabloane"+Path.DirectorySeparatorChar+"central_programs"+Path.DirectorySeparatorChar+temp_cbx_prog.Text+".txt";
 						if(File.Exists(path))
 						{
@@ -162,13 +157,14 @@ namespace SELNODEX
 							}
 							else
 							{
-								// Returning here leaves the entry already removed from the combo
-								// and the point list already cleared, while the file stays on
-								// disk.
+								// Returning here keeps the entry in the combo, its points and
+								// its file.
 								MessageBox.Show("Eroare de comunicare cu serverele centrale!");
 								return;
 							}
 						}
+						temp_cbx_prog.Items.RemoveAt(i);
+						temp_point_p.Items.Clear();
 						// Resetting the controls puts the form back into the "no template chosen"
 						// state that the save handler checks.
 						temp_cbx_prog.Text="";

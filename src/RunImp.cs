@@ -78,7 +78,7 @@ namespace SELNODEX
 				while ((input=sr.ReadLine())!=null)
 				{
 					string[] d=input.Split('\t');
-					limite.Items.Add(new ListViewItem(new String [] {d[0],d[1],d[2],d[3],d[4]}));
+					if (d.Length>=5) limite.Items.Add(new ListViewItem(new String [] {d[0],d[1],d[2],d[3],d[4]}));
 
 				}
 				sr.Close();
@@ -656,11 +656,11 @@ namespace SELNODEX
 						while ((input2=sr2.ReadLine())!=null)
 						{
 							t=input2.Split('\t');
-							if ((t.Length>1)&(t[1]==oldL))
+							if ((t.Length>1)&&(t[1]==oldL))
 							{
 								ioldL=int.Parse(t[0]);
 							}else
-								if ((t.Length>1)&(t[1]==newL))
+								if ((t.Length>1)&&(t[1]==newL))
 								{
 									inewL=int.Parse(t[0]);
 								}

@@ -823,7 +823,7 @@ namespace SELNODEX
         StreamReader sr = File.OpenText(System.IO.Directory.GetCurrentDirectory()+System.IO.Path.DirectorySeparatorChar.ToString() + "limite.txt");
         string line;
         // Rebuilds the file as newline-joined lines without a trailing separator. If the file is
-        // missing, limits holds one empty string, and zonez[1] below throws.
+        // missing, limits holds one empty string, which the loop below passes over.
         while ((line = sr.ReadLine())!=null)
           limit += (limit.Length>0?"\n":"")+line;
         sr.Close();
@@ -835,7 +835,7 @@ namespace SELNODEX
         string[] zonez = limits[i].Split(new char[]{'\t'});
         // Collects every zone whose bounds contain the point, using strict inequalities on both
         // axes. A point lying exactly on a boundary is not placed in that zone.
-        if (parinte.ll_s(zonez[1])<coors[0] && coors[0]<parinte.ll_s(zonez[2]) && parinte.ll_s(zonez[3])<coors[1] && coors[1]<parinte.ll_s(zonez[4]))
+        if (zonez.Length>4 && parinte.ll_s(zonez[1])<coors[0] && coors[0]<parinte.ll_s(zonez[2]) && parinte.ll_s(zonez[3])<coors[1] && coors[1]<parinte.ll_s(zonez[4]))
           hri += zonez[0]+";";
       }
       // When the special zone is among the matches, the trailing ';' is kept and the Gauss zone

@@ -82,11 +82,6 @@ namespace SELNODEX
                 {
                     if (def_cbx_points.Items[i].ToString() == ((Control)def_cbx_points).Text)
                     {
-                        // Mono empties the box when its chosen item is removed; the name is read again below.
-                        string nume_ales = def_cbx_points.Text;
-                        def_cbx_points.Items.RemoveAt(i);
-                        def_cbx_points.Text = nume_ales;
-                        def_points.Items.Clear();
                         if (File.Exists(Directory.GetCurrentDirectory() + @"\points\central_points\" + ((Control)this.def_cbx_points).Text + ".txt"))
                         {
                             string[] idg = getidgrup(((Control)this.def_cbx_points).Text);
@@ -102,8 +97,7 @@ namespace SELNODEX
                                 s = s + ",SP:" + this.postPage(this.server_selnodex + "/central/delgrup.php", "idg=" + idg[2]);
                             }
                             // The local file is removed when either reply contains "R:DA";
-                            // otherwise the handler returns and leaves the combo entry already
-                            // removed.
+                            // otherwise the handler returns with the combo entry kept.
                             if (s.IndexOf("R:DA") >= 0)
                             {
                                 File.Delete(Directory.GetCurrentDirectory() + @"\points\central_points\" + ((Control)this.def_cbx_points).Text + ".txt");
@@ -114,6 +108,11 @@ namespace SELNODEX
                                 return;
                             }
                         }
+                        // Mono empties the box when its chosen item is removed; the name is read again below.
+                        string nume_ales = def_cbx_points.Text;
+                        def_cbx_points.Items.RemoveAt(i);
+                        def_cbx_points.Text = nume_ales;
+                        def_points.Items.Clear();
                     }
                 }
                 // Removing inside a forward loop skips the entry right after a removed one, so

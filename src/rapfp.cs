@@ -656,8 +656,6 @@ namespace SELNODEX
 		
 		private void xpButton1_Click(object sender, System.EventArgs e)
 		{
-			def_stat.Items.Clear();
-			def_progs.Items.Clear();
 		    string locatie = Directory.GetCurrentDirectory() +Path.DirectorySeparatorChar.ToString()+"temp"+Path.DirectorySeparatorChar.ToString()+"raport_programe.html";
 			// The report file is recreated on each click, so the previous report in the temp
 			// folder is overwritten. Everything below writes into this one stream, and the finally
@@ -670,7 +668,8 @@ namespace SELNODEX
 				srrap.Flush();
 				for(int i=0;i<def_fp.Items.Count;i++)
 				{
-					
+					def_stat.Items.Clear();
+					def_progs.Items.Clear();
 					srrap.Write("<p style=\"text-align: 'center'; font: '16pt'; courier; color: 'blue';page-break-before: always\">Program:"+def_fp.Items[i].SubItems[0].Text+" din "+parinte.DateToString(parinte.StringMySQLToDate(day.Text))+"</p>"+"Masina: "+def_fp.Items[i].SubItems[1].Text+"<br>"+setpagelang("Geofencing",index_limbaj)+": "+def_fp.Items[i].SubItems[2].Text+"<br>"+setpagelang("Interval orar",index_limbaj)+": "+def_fp.Items[i].SubItems[3].Text+" <-> "+def_fp.Items[i].SubItems[4].Text+"<br>");
 					srrap.Flush();
 					// Each route's point list is read from points/programe/<route name>.txt. Every

@@ -832,9 +832,6 @@ namespace SELNODEX
         }
         private void xpButton1_Click(object sender, EventArgs e)
         {
-            // Both lists act as working tables for the matching and are emptied before each run.
-            def_stat.Items.Clear();
-            def_progs.Items.Clear();
             // The report always overwrites temp/raport_programe.html, then shows it in the help
             // window with its buttons hidden.
             string fp = Directory.GetCurrentDirectory() + System.IO.Path.DirectorySeparatorChar + "temp" + System.IO.Path.DirectorySeparatorChar + "raport_programe.html";
@@ -844,6 +841,10 @@ namespace SELNODEX
                 sw.Flush();
                 for (int cont = 0; cont < def_fp.Items.Count; cont++)
                 {
+                    // Both lists act as working tables for the matching and are emptied before
+                    // each program.
+                    def_stat.Items.Clear();
+                    def_progs.Items.Clear();
                     // Each program starts on a new printed page. Its columns are program, car,
                     // geofencing, and the From/To hours.
                     sw.Write("<p style=\"text-align: 'center'; font: '16pt'; courier; color: 'blue';page-break-before: always\">" + setpagelang("Program", index_limbaj) + ":" + def_fp.Items[cont].SubItems[0].Text + " " + setpagelang("din", index_limbaj) + " " + parinte.parinte.DateToString(parinte.parinte.StringMySQLToDate(day.Text)) + "</p>" + setpagelang("Masina", index_limbaj) + ": " + def_fp.Items[cont].SubItems[1].Text + "<br>" + setpagelang("Geofencing", index_limbaj) + ": " + def_fp.Items[cont].SubItems[2].Text + "<br>" + setpagelang("Interval orar", index_limbaj) + ": " + def_fp.Items[cont].SubItems[3].Text + " <-> " + def_fp.Items[cont].SubItems[4].Text + "<br>");

@@ -137,6 +137,13 @@ namespace SELNODEX.Tests
                 WorkDir.Click(groups, "xpButton41_Click");
                 Assert.Equal(new[] { "1:G1" }, Names("grupuri"));
 
+                // A delete the store cannot match keeps the group listed and shown.
+                Endpoints.Execute("update grupuri set denumire='X'");
+                WorkDir.Click(groups, "xpButton40_Click");
+                Assert.Equal("Eroare de comunicare cu serverele centrale!", dir.Messages.Last());
+                Assert.Contains("G1", Combo(groups, "def_cbx_points").Items.Cast<string>());
+                Assert.Single(groups.def_points.Items);
+                Endpoints.Execute("update grupuri set denumire='G1'");
                 WorkDir.Click(groups, "xpButton40_Click");
                 Assert.Empty(Names("grupuri"));
                 Assert.False(IsUploaded("grupuri/1.txt"));
@@ -303,6 +310,13 @@ namespace SELNODEX.Tests
                 Type(programs, "def_cbx_progs", "P1");
                 WorkDir.Click(programs, "xpButton57_Click");
                 Assert.Equal(new[] { "Magazin", "Depozit" }, programs.def_progs.Items.Cast<ListViewItem>().Select(i => i.Text));
+                // A delete the store cannot match keeps the program listed and shown.
+                Endpoints.Execute("update programe set denumire='X'");
+                WorkDir.Click(programs, "xpButton54_Click");
+                Assert.Equal("Eroare de comunicare cu serverele centrale!", dir.Messages.Last());
+                Assert.Contains("P1", Combo(programs, "def_cbx_progs").Items.Cast<string>());
+                Assert.Equal(2, programs.def_progs.Items.Count);
+                Endpoints.Execute("update programe set denumire='P1'");
                 WorkDir.Click(programs, "xpButton54_Click");
                 Assert.Empty(Names("programe"));
                 Assert.False(IsUploaded("programe/1.txt"));
@@ -353,6 +367,12 @@ namespace SELNODEX.Tests
                 WorkDir.Click(programs, "xpButton53_Click");
                 Assert.Equal(new[] { "Magazin|Romania|Str. B 2|159000|93000|100|300||depozit" }, Rows(programs.def_progs));
 
+                Endpoints.Execute("update tprograme set denumire='X'");
+                WorkDir.Click(programs, "xpButton49_Click");
+                Assert.Equal("Eroare de comunicare cu serverele centrale!", dir.Messages.Last());
+                Assert.Contains("TP", Combo(programs, "temp_cbx_prog").Items.Cast<string>());
+                Assert.NotEmpty(List(programs, "temp_point_p").Items);
+                Endpoints.Execute("update tprograme set denumire='TP'");
                 WorkDir.Click(programs, "xpButton49_Click");
                 Assert.Empty(Names("tprograme"));
                 Assert.False(IsUploaded("tprograme/1.txt"));
@@ -409,14 +429,17 @@ namespace SELNODEX.Tests
                 Picker(programs, "h_from2").Value = day.AddHours(8);
                 Picker(programs, "h_to2").Value = day.AddHours(12);
                 WorkDir.Click(programs, "xpButton66_Click");
+                Picker(programs, "h_from2").Value = day.AddHours(13);
+                Picker(programs, "h_to2").Value = day.AddHours(14);
+                WorkDir.Click(programs, "xpButton66_Click");
                 WorkDir.Click(programs, "xpButton63_Click");
-                Assert.Equal("P1\tB-01-DEM\tBucharest~Z\t08:00:00\t12:00:00\n", Uploaded(sheet));
+                Assert.Equal("P1\tB-01-DEM\tBucharest~Z\t08:00:00\t12:00:00\nP1\tB-01-DEM\tBucharest~Z\t13:00:00\t14:00:00\n", Uploaded(sheet));
 
                 WorkDir.Click(programs, "xpButton65_Click");
                 File.Delete(dir.PathOf("points", "fp_centrale", "2025-06-02.txt"));
                 Picker(programs, "date_fp").Value = day;
                 WorkDir.Click(programs, "xpButton65_Click");
-                Assert.Equal(new[] { "P1|B-01-DEM|Bucharest~Z|08:00:00|12:00:00" }, Rows(List(programs, "def_fp")));
+                Assert.Equal(new[] { "P1|B-01-DEM|Bucharest~Z|08:00:00|12:00:00", "P1|B-01-DEM|Bucharest~Z|13:00:00|14:00:00" }, Rows(List(programs, "def_fp")));
 
                 Picker(programs, "date_genfp").Value = day;
                 WorkDir.Click(programs, "xpButton71_Click");
@@ -424,6 +447,9 @@ namespace SELNODEX.Tests
                 dir.WhenOpen<rapfp_centrale>(r => WorkDir.Click(r, "xpButton1_Click"));
                 WorkDir.Click(programs, "xpButton69_Click");
                 Assert.Contains("Program:P1 din 2/Iun/2025</p>Masina: B-01-DEM<br>Geofencing: Bucharest~Z<br>Interval orar: 08:00:00 <-> 12:00:00<br><br>Raport cumulat<br><table border='1'><tr><td rowspan='2'>Program</td><td>Vizitate</td><td>Nevizitate</td><td>TOTAL</td></tr><tr><td>1</td><td>0</td><td>1</td></tr>",
+                    File.ReadAllText(dir.PathOf("temp", "raport_programe.html")));
+                // The second row counts its own point once, not the first row's too.
+                Assert.Contains("Interval orar: 13:00:00 <-> 14:00:00<br><br>Raport cumulat<br><table border='1'><tr><td rowspan='2'>Program</td><td>Vizitate</td><td>Nevizitate</td><td>TOTAL</td></tr><tr><td>0</td><td>1</td><td>1</td></tr>",
                     File.ReadAllText(dir.PathOf("temp", "raport_programe.html")));
 
                 WorkDir.Click(programs, "xpButton64_Click");

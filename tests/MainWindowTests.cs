@@ -311,6 +311,8 @@ namespace SELNODEX.Tests
             using (var dir = new WorkDir())
             {
                 Form1 form = StartTests.Start(dir, server);
+                // An empty last line of the map limits is passed over.
+                File.AppendAllText(dir.PathOf("limite.txt"), "\r\n");
                 string[] maps = null;
                 dir.WhenOpen<newpoint>(np =>
                 {

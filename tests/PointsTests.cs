@@ -490,6 +490,8 @@ namespace SELNODEX.Tests
                 report(dir);
                 using (var points = Points(dir, "127.0.0.1:1"))
                 {
+                    // An empty last line of the map limits is passed over.
+                    File.AppendAllText(dir.PathOf("limite.txt"), "\r\n");
                     dir.Write("B-01-DEM\r\n", "masini.txt");
                     dir.Write("Client 1\tStr.~Lunga~1~\tclient\t" + visit + "\tetaj 2\r\nClient 2\tStr.~Scurta~2~\tdepozit\t15:00:00~15:10:00\t\r\n",
                         "import", "B-01-DEM~Ion~" + day + ".txt");
