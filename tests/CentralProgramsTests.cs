@@ -446,11 +446,10 @@ namespace SELNODEX.Tests
                 Assert.Contains("Depozit", File.ReadAllText(dir.PathOf("temp", "programare_programe.html")));
                 dir.WhenOpen<rapfp_centrale>(r => WorkDir.Click(r, "xpButton1_Click"));
                 WorkDir.Click(programs, "xpButton69_Click");
-                Assert.Contains("Program:P1 din 2/Iun/2025</p>Masina: B-01-DEM<br>Geofencing: Bucharest~Z<br>Interval orar: 08:00:00 <-> 12:00:00<br><br>Raport cumulat<br><table border='1'><tr><td rowspan='2'>Program</td><td>Vizitate</td><td>Nevizitate</td><td>TOTAL</td></tr><tr><td>1</td><td>0</td><td>1</td></tr>",
-                    File.ReadAllText(dir.PathOf("temp", "raport_programe.html")));
+                string report = File.ReadAllText(dir.PathOf("temp", "raport_programe.html"));
+                Assert.Contains("Program:P1 din 2/Iun/2025</p>Masina: B-01-DEM<br>Geofencing: Bucharest~Z<br>Interval orar: 08:00:00 <-> 12:00:00<br><br>Raport cumulat<br><table border='1'><tr><td rowspan='2'>Program</td><td>Vizitate</td><td>Nevizitate</td><td>TOTAL</td></tr><tr><td>1</td><td>0</td><td>1</td></tr>", report);
                 // The second row counts its own point once, not the first row's too.
-                Assert.Contains("Interval orar: 13:00:00 <-> 14:00:00<br><br>Raport cumulat<br><table border='1'><tr><td rowspan='2'>Program</td><td>Vizitate</td><td>Nevizitate</td><td>TOTAL</td></tr><tr><td>0</td><td>1</td><td>1</td></tr>",
-                    File.ReadAllText(dir.PathOf("temp", "raport_programe.html")));
+                Assert.Contains("Interval orar: 13:00:00 <-> 14:00:00<br><br>Raport cumulat<br><table border='1'><tr><td rowspan='2'>Program</td><td>Vizitate</td><td>Nevizitate</td><td>TOTAL</td></tr><tr><td>0</td><td>1</td><td>1</td></tr>", report);
 
                 WorkDir.Click(programs, "xpButton64_Click");
                 Assert.False(IsUploaded(sheet));
