@@ -559,13 +559,19 @@ namespace SELNODEX
 		private void grupuri_centrale_Click(object sender, EventArgs e)
 		{
 			if (parinte.autentificare_puncte())
-				new point_groups_centrale(parinte.upsloggeofpuncte, parinte.firma, this).Show();
+			{
+				point_groups_centrale pgc = new point_groups_centrale(parinte.upsloggeofpuncte, parinte.firma, this);
+				if (!pgc.IsDisposed) pgc.Show();
+			}
 		}
 
 		private void programe_centrale_Click(object sender, EventArgs e)
 		{
 			if (parinte.autentificare_puncte())
-				new Programe_centrale(parinte.upsloggeofpuncte, parinte.firma, this).Show();
+			{
+				Programe_centrale pc = new Programe_centrale(parinte.upsloggeofpuncte, parinte.firma, this);
+				if (!pc.IsDisposed) pc.Show();
+			}
 		}
 
 		internal string DateToString(DateTime date) { return parinte.DateToString(date); }

@@ -767,6 +767,7 @@ namespace SELNODEX
 					  for (int j=0;j<linii_captura.Length-1;j++)
 					  {
 
+						  nrinputuri=0;
 						  if (File.Exists(Directory.GetCurrentDirectory()+@"\masini_io.txt"))
 						  {
 							  StreamReader reader=File.OpenText(Directory.GetCurrentDirectory()+@"\masini_io.txt");

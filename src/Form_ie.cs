@@ -728,6 +728,16 @@ namespace SELNODEX
 					// The final '\n' leaves an empty last element, which the loop below skips.
 					c=str.Split( new Char [] {'\n'});
 
+					// The new names go on from the highest "PunctN" already in clienti.txt.
+					int maxp=0;
+					if(System.IO.File.Exists(System.IO.Directory.GetCurrentDirectory()+System.IO.Path.DirectorySeparatorChar+"clienti.txt"))
+						foreach(string r in System.IO.File.ReadAllLines(System.IO.Directory.GetCurrentDirectory()+System.IO.Path.DirectorySeparatorChar+"clienti.txt"))
+						{
+							string[] x=r.Split('\t');
+							int cpct;
+							if(x.Length>5 && x[0].Length>5 && x[0].Substring(0,5).ToLower()=="punct" && int.TryParse(x[0].Substring(5),out cpct) && cpct>maxp) maxp=cpct;
+						}
+
 					using (System.IO.StreamWriter outputFile = System.IO.File.AppendText(System.IO.Directory.GetCurrentDirectory()+System.IO.Path.DirectorySeparatorChar+"clienti.txt"))
 					{
 						for(int i=0;i<c.Length-1;i++)
@@ -747,13 +757,11 @@ namespace SELNODEX
 								for(j=k;j<10;j++)
 									sp=sp+"\t";
 					
-								// Names here run Punct1, Punct2 and so on within each batch and do
-								// not follow the max+1 numbering used for single captures.
-								outputFile.WriteLine("Punct"+(i+1).ToString()+"\t"+v[0]+"\t"+"-#-"+"\t"+v[1]+"\t"+v[2]+"\t"+"50"+"\t"+v[3]+"\t"+v[4]+"\t"+"generic"+"\t"+v[5]+"\t"+v[6]+sp);
+								outputFile.WriteLine("Punct"+(maxp+i+1).ToString()+"\t"+v[0]+"\t"+"-#-"+"\t"+v[1]+"\t"+v[2]+"\t"+"50"+"\t"+v[3]+"\t"+v[4]+"\t"+"generic"+"\t"+v[5]+"\t"+v[6]+sp);
 							}
 							else
 							{
-								outputFile.WriteLine("Punct"+(i+1).ToString()+"\t"+v[0]+"\t"+"-#-"+"\t"+v[1]+"\t"+v[2]+"\t"+"50"+"\t"+v[3]+"\t"+v[4]+"\t"+"generic"+"\t"+v[5]+"\t"+v[6]+"\t"+"\t"+"\t"+"\t"+"\t"+"\t"+"\t"+"\t"+"\t"+"\t"+"\t");
+								outputFile.WriteLine("Punct"+(maxp+i+1).ToString()+"\t"+v[0]+"\t"+"-#-"+"\t"+v[1]+"\t"+v[2]+"\t"+"50"+"\t"+v[3]+"\t"+v[4]+"\t"+"generic"+"\t"+v[5]+"\t"+v[6]+"\t"+"\t"+"\t"+"\t"+"\t"+"\t"+"\t"+"\t"+"\t"+"\t"+"\t");
 							}
 							outputFile.Flush();
 						}

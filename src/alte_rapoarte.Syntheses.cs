@@ -149,9 +149,10 @@ namespace SELNODEX
 				while(curdate<=parinte.StringMySQLToDateTime(parinte.DateToStringMySQL(panala_sinteze.Value)+" 00:00:01"))
 				{
 					// Month and day have no leading zero, so month 3, day 5 maps to
-					// .../3/5/temp/raport_global.txt. If any day's file is missing, OpenText
-					// throws and the load stops there.
-					System.IO.StreamReader sr=System.IO.File.OpenText(System.IO.Directory.GetCurrentDirectory()+System.IO.Path.DirectorySeparatorChar+"conflicte"+System.IO.Path.DirectorySeparatorChar+"zile"+System.IO.Path.DirectorySeparatorChar+curdate.Year.ToString()+System.IO.Path.DirectorySeparatorChar+curdate.Month.ToString()+System.IO.Path.DirectorySeparatorChar+curdate.Day.ToString()+System.IO.Path.DirectorySeparatorChar+"temp"+System.IO.Path.DirectorySeparatorChar+"raport_global.txt");
+					// .../3/5/temp/raport_global.txt. A day without that file keeps its "-" rows.
+					string fglobal=System.IO.Directory.GetCurrentDirectory()+System.IO.Path.DirectorySeparatorChar+"conflicte"+System.IO.Path.DirectorySeparatorChar+"zile"+System.IO.Path.DirectorySeparatorChar+curdate.Year.ToString()+System.IO.Path.DirectorySeparatorChar+curdate.Month.ToString()+System.IO.Path.DirectorySeparatorChar+curdate.Day.ToString()+System.IO.Path.DirectorySeparatorChar+"temp"+System.IO.Path.DirectorySeparatorChar+"raport_global.txt";
+					if(!System.IO.File.Exists(fglobal)) { curdate=curdate.AddDays(1); continue; }
+					System.IO.StreamReader sr=System.IO.File.OpenText(fglobal);
 					string str=null;
 					while((str=sr.ReadLine())!=null)
 					{
@@ -260,11 +261,11 @@ namespace SELNODEX
 		}
 
 		/// <summary>
-		/// Needs at least one checked vehicle in points_car2, because CheckedItems[0] throws when
-		/// none is checked.
+		/// Shows the first checked vehicle's activity and consumption figures for the chosen range.
 		/// </summary>
 		private void xpButton36_Click(object sender, System.EventArgs e)
 		{
+			if(points_car2.CheckedItems.Count<1) { MessageBox.Show("There is no car checked!"); return; }
 			double[] stf=parinte.supra_activitate(points_car2.CheckedItems[0].SubItems[0].Text,parinte.DateTimeToStringMySQL(points_from.Value),parinte.DateTimeToStringMySQL(points_to.Value));
 			double[] stfc=parinte.supra_consum(points_car2.CheckedItems[0].SubItems[0].Text,parinte.DateTimeToStringMySQL(points_from.Value),parinte.DateTimeToStringMySQL(points_to.Value));
 			// The last term is stfc[6] minus parts 8 to 10, so the shown sum always adds up. For

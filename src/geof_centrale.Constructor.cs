@@ -128,6 +128,7 @@ namespace SELNODEX
             {
                 MessageBox.Show("The pb.txt file was moved, removed or renamed unauthorised!");
                 this.Close();
+                return;
             }
             if (pb[2].Length > 0)
             {

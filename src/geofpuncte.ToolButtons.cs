@@ -206,7 +206,7 @@ namespace SELNODEX
                 }
                 geof = new geofpunctecentrale(upsloggeofpuncte, firma, this);
                 // Show is non-modal, unlike the other dialogs.
-                geof.Show();
+                if (!geof.IsDisposed) geof.Show();
             }
             catch (System.Exception x)
             {

@@ -219,6 +219,7 @@ namespace SELNODEX
 					{
 						MessageBox.Show("The pb.txt file was moved, removed or renamed unauthorised!");
 						Close();
+						return;
 					}
 
 			if(StorageSettings[2].Length>0)//mysql

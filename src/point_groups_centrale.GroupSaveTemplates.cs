@@ -70,7 +70,7 @@ namespace SELNODEX
                         // without a tab makes index 1 throw.
                         string[] splituserloggof = upsloggeofpuncte.Split('\t');
 
-                        errmsg = postPage(pb[1] + "/central/addgrup.php", "nume=" + def_cbx_points.Text + "&firma=" + firma + "&user=" + splituserloggof[0] + "&pass=" + splituserloggof[1]);
+                        errmsg = postPage(pb[1] + "/central/addgrup.php", "nume=" + Uri.EscapeDataString(def_cbx_points.Text) + "&firma=" + Uri.EscapeDataString(firma) + "&user=" + Uri.EscapeDataString(splituserloggof[0]) + "&pass=" + Uri.EscapeDataString(splituserloggof[1]));
                         if (errmsg.IndexOf("Eroare de transmisie") < 0 && errmsg.IndexOf("(") >= 0 && errmsg.IndexOf(")") > errmsg.IndexOf("("))
                         {
                             // The server's reply to addgrup.php carries the new group id between
@@ -101,7 +101,7 @@ namespace SELNODEX
                     else if (int.Parse(grupid[2]) == 0)
                     {
                         string[] splituserloggof = upsloggeofpuncte.Split('\t');
-                        errmsg1 = postPage(server_selnodex + "/central/addgrup.php", "nume=" + def_cbx_points.Text + "&firma=" + firma + "&user=" + splituserloggof[0] + "&pass=" + splituserloggof[1]);
+                        errmsg1 = postPage(server_selnodex + "/central/addgrup.php", "nume=" + Uri.EscapeDataString(def_cbx_points.Text) + "&firma=" + Uri.EscapeDataString(firma) + "&user=" + Uri.EscapeDataString(splituserloggof[0]) + "&pass=" + Uri.EscapeDataString(splituserloggof[1]));
                         if (errmsg1.IndexOf("Eroare de transmisie") < 0 && errmsg1.IndexOf("(") >= 0 && errmsg1.IndexOf(")") > errmsg1.IndexOf("("))
                         {
                             // Same parsing as for the first server: the id of the newly created

@@ -379,21 +379,21 @@ namespace SELNODEX
 
                     // Each piece between '?', '=' and '&' is URL-encoded, and the delimiters
                     // themselves are kept raw. For example, "nume=a b&firma=x" is sent as
-                    // "nume=a+b&firma=x". A value that itself contains one of the delimiters is
-                    // split at that point.
+                    // "nume=a+b&firma=x". A piece is unescaped first, so a value escaped by its
+                    // caller (Uri.EscapeDataString) may hold '&' and '=' and is sent once-encoded.
                     for (int i = 0; i < payload.Length; )
                     {
                         int j = payload.IndexOfAny(delimiterChars, i);
                         if (j == -1)
                         {
                             output.Append(System.Web.HttpUtility.UrlEncode(
-                              payload.Substring(i, payload.Length - i)));
+                              Uri.UnescapeDataString(payload.Substring(i, payload.Length - i))));
                             break;
                         }
                         else
                         {
                             output.Append(System.Web.HttpUtility.UrlEncode(
-                              payload.Substring(i, j - i)));
+                              Uri.UnescapeDataString(payload.Substring(i, j - i))));
                             output.Append(payload.Substring(j, 1));
                         }
                         i = j + 1;
@@ -469,9 +469,7 @@ namespace SELNODEX
 
                 if (pb[1].Length > 0)
                 {
-                    // dengrup and firma are inserted unescaped, so any '&' or '=' in them splits
-                    // the form fields during encoding in postPage.
-                    string reqhis = postPage(pb[1] + "/central/getidgrup.php", "nume=" + dengrup + "&firma=" + firma);
+                    string reqhis = postPage(pb[1] + "/central/getidgrup.php", "nume=" + Uri.EscapeDataString(dengrup) + "&firma=" + Uri.EscapeDataString(firma));
 
                     if (!reqhis.EndsWith("\r\nEroare de transmisie</body></html>", StringComparison.Ordinal) && reqhis.IndexOf("(") >= 0 && reqhis.IndexOf(")") > reqhis.IndexOf("("))
                     {
@@ -492,7 +490,7 @@ namespace SELNODEX
                     okhis[1] = "-1";
                 }
 
-                string req = postPage(server_selnodex + "/central/getidgrup.php", "nume=" + dengrup + "&firma=" + firma);
+                string req = postPage(server_selnodex + "/central/getidgrup.php", "nume=" + Uri.EscapeDataString(dengrup) + "&firma=" + Uri.EscapeDataString(firma));
 
                 if (!req.EndsWith("\r\nEroare de transmisie</body></html>", StringComparison.Ordinal) && req.IndexOf("(") >= 0 && req.IndexOf(")") > req.IndexOf("("))
                 {
@@ -528,7 +526,7 @@ namespace SELNODEX
 
                 if (pb[1].Length > 0)
                 {
-                    string reqhis = postPage(pb[1] + "/central/getidtgrup.php", "nume=" + dengrup + "&firma=" + firma);
+                    string reqhis = postPage(pb[1] + "/central/getidtgrup.php", "nume=" + Uri.EscapeDataString(dengrup) + "&firma=" + Uri.EscapeDataString(firma));
 
                     if (!reqhis.EndsWith("\r\nEroare de transmisie</body></html>", StringComparison.Ordinal) && reqhis.IndexOf("(") >= 0 && reqhis.IndexOf(")") > reqhis.IndexOf("("))
                     {
@@ -547,7 +545,7 @@ namespace SELNODEX
                     okhis[1] = "-1";
                 }
 
-                string req = postPage(server_selnodex + "/central/getidtgrup.php", "nume=" + dengrup + "&firma=" + firma);
+                string req = postPage(server_selnodex + "/central/getidtgrup.php", "nume=" + Uri.EscapeDataString(dengrup) + "&firma=" + Uri.EscapeDataString(firma));
 
                 if (!req.EndsWith("\r\nEroare de transmisie</body></html>", StringComparison.Ordinal) && req.IndexOf("(") >= 0 && req.IndexOf(")") > req.IndexOf("("))
                 {

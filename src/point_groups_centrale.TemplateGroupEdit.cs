@@ -80,7 +80,7 @@ namespace SELNODEX
 							// upsloggeofpuncte holds the user in field 0 and the password in field
 							// 1, separated by a tab.
 							string[] ups=upsloggeofpuncte.Split('\t');
-							rpcsm=postPage(pb[1]+"/central/addtgrup.php","nume="+temp_cbx_point.Text+"&firma="+firma+"&user="+ups[0]+"&pass="+ups[1]);
+							rpcsm=postPage(pb[1]+"/central/addtgrup.php","nume="+Uri.EscapeDataString(temp_cbx_point.Text)+"&firma="+Uri.EscapeDataString(firma)+"&user="+Uri.EscapeDataString(ups[0])+"&pass="+Uri.EscapeDataString(ups[1]));
 							if(rpcsm.IndexOf("Eroare de transmisie")<0 && rpcsm.IndexOf("(")>=0)
 								if(rpcsm.IndexOf(")")>rpcsm.IndexOf("("))
 							{
@@ -114,7 +114,7 @@ namespace SELNODEX
 						{
 						
 							string[] ups=upsloggeofpuncte.Split('\t');
-							rpcsa=postPage(server_selnodex+"/central/addtgrup.php","nume="+temp_cbx_point.Text+"&firma="+firma+"&user="+ups[0]+"&pass="+ups[1]);
+							rpcsa=postPage(server_selnodex+"/central/addtgrup.php","nume="+Uri.EscapeDataString(temp_cbx_point.Text)+"&firma="+Uri.EscapeDataString(firma)+"&user="+Uri.EscapeDataString(ups[0])+"&pass="+Uri.EscapeDataString(ups[1]));
 							if(rpcsa.IndexOf("Eroare de transmisie")<0 && rpcsa.IndexOf("(")>=0)
 								if(rpcsa.IndexOf(")")>rpcsa.IndexOf("("))
 							{

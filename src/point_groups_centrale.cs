@@ -155,6 +155,7 @@ namespace SELNODEX
             {
                 MessageBox.Show("The pb.txt file was moved, removed or renamed unauthorised!");
                 Close();
+                return;
             }
 
             if (pb[2].Length > 0)

@@ -109,6 +109,14 @@ namespace SELNODEX.Tests
                 Assert.DoesNotContain(dir.Messages, m => m.StartsWith("Eroare"));
                 groups.Dispose();
                 programs.Dispose();
+
+                // Without pb.txt each button says so and opens no window.
+                File.Delete(dir.PathOf("pb.txt"));
+                WorkDir.Click(fp, "grupuri_centrale_Click");
+                WorkDir.Click(fp, "programe_centrale_Click");
+                Assert.Equal(2, dir.Messages.Count(m => m == "The pb.txt file was moved, removed or renamed unauthorised!"));
+                Assert.Empty(Application.OpenForms.OfType<point_groups_centrale>());
+                Assert.Empty(Application.OpenForms.OfType<Programe_centrale>());
                 form.Dispose();
             }
         }
@@ -149,6 +157,11 @@ namespace SELNODEX.Tests
                 Assert.False(IsUploaded("grupuri/1.txt"));
                 Assert.False(File.Exists(dir.PathOf("points", "central_points", "G1.txt")));
                 Assert.Equal("Grupul de puncte a fost sters", dir.Messages.Last());
+
+                // A name with '&' and '=' is kept whole, and the next save finds it again.
+                SaveGroup(groups, "Nord & Sud=1", "Depozit");
+                WorkDir.Click(groups, "xpButton41_Click");
+                Assert.Equal(new[] { "2:Nord & Sud=1" }, Names("grupuri"));
                 groups.Dispose();
             }
         }

@@ -363,6 +363,20 @@ namespace SELNODEX.Tests
                 Assert.DoesNotContain("B-02-DEM", report);
                 Assert.StartsWith("Europa\tB-01-DEM\t", File.ReadAllText(dir.PathOf("temp", "stationari.txt")));
                 Assert.EndsWith("raport.html", Last<Form_ie>().webView21.Source.ToString());
+                // Capture names the stops' points on from the highest Punct already kept.
+                File.AppendAllText(dir.PathOf("clienti.txt"), "Punct1\tBucharest\t-#-\t0\t0\t50\t\t\tgeneric\t0\t0\r\n");
+                WorkDir.Click(Last<Form_ie>(), "button1_Click");
+                Assert.StartsWith("Punct2\tEuropa\t", File.ReadAllLines(dir.PathOf("clienti.txt")).Last());
+                Last<Form_ie>().Dispose();
+
+                // The IO report names each car's inputs by its own masini_io.txt entry; B-02-DEM has none.
+                dir.Write("B-01-DEM\tI#1#motor#inchis#2.5\r\n", "masini_io.txt");
+                dir.Write("08:10:00\t1\t0\r\n", "date", "2025", "6", "2", "ev_b01dem.txt");
+                dir.Write("08:20:00\t1\t0\r\n", "date", "2025", "6", "2", "ev_b02dem.txt");
+                Message(form, "raport_io;2025-06-02~07_00_00,2025-06-02~09_00_00," + server.Address + ",0,0,,1");
+                report = File.ReadAllText(dir.PathOf("temp", "raport.html"));
+                Assert.Contains(">2025-06-02 08:10:00</font></td><td align='center' bgcolor='#FFEBCD'  width='100'><font face='arial, verdana' color='#CD3700' size='1'>motor</font></td><td align='center' bgcolor='#FFEBCD' width='500'><font face='arial, verdana' color='#CD3700' size='1'>inchis<", report);
+                Assert.Contains(">2025-06-02 08:20:00</font></td><td align='center' bgcolor='#FFEBCD'  width='100'><font face='arial, verdana' color='#CD3700' size='1'>Motor</font></td><td align='center' bgcolor='#FFEBCD' width='500'><font face='arial, verdana' color='#CD3700' size='1'>deschis<", report);
                 Last<Form_ie>().Dispose();
                 form.Dispose();
             }

@@ -301,6 +301,9 @@ namespace SELNODEX.Tests
                     Assert.Contains("B-01-DEM/2025-06-01 00:00:00 <--> 2025-06-02 12:00:00", page);
                     Assert.DoesNotContain("Sinteza masini", page);
                     Assert.Single(L(f, "sinteza").Items);
+                    foreach (ListViewItem car in f.points_car2.Items) car.Checked = false;
+                    WorkDir.Click(f, "xpButton36_Click");
+                    Assert.Equal("There is no car checked!", dir.Messages.Last());
                 });
                 form.Dispose();
             }
@@ -728,6 +731,11 @@ namespace SELNODEX.Tests
                     Assert.Empty(dir.Messages.Where(m => m.StartsWith("Eroare")));
                     WorkDir.Click(f, "xpButton53_Click");
                     Assert.Contains("<td>B-01-DEM</td><td align='right'>0h 27m 0s</td><td align='right'>9h 13m 0s</td><td align='right'>14h 20m 0s</td><td align='right'>20231</td><td align='right'>45</td>", Temp(dir, "ar_sinteza.html"));
+                    // A day that was never backed up keeps its "-" and the days after it are filled.
+                    D(f, "dela_sinteze").Value = Sunday;
+                    WorkDir.Click(f, "xpButton34_Click");
+                    Assert.Equal(new[] { "B-01-DEM", "2025-06-01", "-", "-", "-", "-", "-", "-", "-" }, Row(L(f, "lista_sinteze").Items[0]));
+                    Assert.Equal("0h 27m 0s", Row(L(f, "lista_sinteze").Items[1])[2]);
                 });
                 string data = (string)typeof(ServerFixture).GetField("data", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(server);
                 Assert.Equal(new[] { "501\t2025-06-02\t20231\t1.85", "502\t2025-06-02\t7520\t0.53" }, File.ReadAllLines(Path.Combine(data, "flota", "m2mkm.txt")).Skip(1).ToArray());
