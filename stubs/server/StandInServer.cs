@@ -3,7 +3,8 @@
 // site (a folder of data/) that answers each host; a site's endpoints are in Endpoints.cs, and any
 // other file under data/<site>/ is served as it stands. Proxy-form requests
 // ("GET http://host/path HTTP/1.1") are taken too, so the program reaches the fixed vendor hosts
-// through http_proxy. Unknown hosts and paths get a 404.
+// through http_proxy. Unknown hosts and paths get a 404. Each connection carries one request:
+// Mono reads a proxy's Proxy-Connection, not Connection, before it reuses a socket.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -116,7 +117,7 @@ namespace StandIn
                         type = "text/plain";
                     }
                     if (Log != null) lock (Log) Log.WriteLine(request[0] + " " + host + path + " " + status);
-                    Write(stream, "HTTP/1.1 " + status + "\r\nContent-Type: " + type + "\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n");
+                    Write(stream, "HTTP/1.1 " + status + "\r\nContent-Type: " + type + "\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\nProxy-Connection: close\r\n\r\n");
                     stream.Write(body, 0, body.Length);
                 }
                 catch (IOException) { }
